@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.Business.Utils;
 
 namespace Cognex.GalnoRia.DataMan.UI
 {

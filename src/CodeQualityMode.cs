@@ -1,4 +1,3 @@
-using Cognex.GalnoRia.DataMan.Tools;
 
 namespace Cognex.GalnoRia.DataMan.UI
 {

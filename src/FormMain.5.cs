@@ -20,17 +20,12 @@ using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UIBase.CommandProcessing;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.Business.Controllers;
-using Cognex.GalnoRia.DataMan.Business.DmccUpdate;
 using Cognex.GalnoRia.DataMan.UI.Controls;
 using Cognex.GalnoRia.DataMan.UIBase.Filters;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UIBase.EventBridging;
 using Cognex.GalnoRia.DataMan.UIBase.SetupLoading;
 
-using Cognex.GalnoRia.DataMan.Syntax;
-using Cognex.GalnoRia.DataMan.Syntax.ASTTree;
-using Cognex.GalnoRia.DataMan.Utils.Http;
 
 #endregion
 

@@ -28,11 +28,7 @@ using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.Utils.Scripting;
-using Cognex.GalnoRia.DataMan.Utils.Scripting.Common;
-using Cognex.GalnoRia.DataMan.Utils.Scripting.Controller;
-using Cognex.GalnoRia.DataMan.Utils.Scripting.Model;
-using Cognex.GalnoRia.DataMan.Utils.Scripting.View;
+using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 using Cognex.GalnoRia.DataMan.Vericode.UIBase;
 
 using TD.SandBar;

@@ -14,7 +14,6 @@ using Cognex.GalnoRia.DataMan.UI.Controls;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
 
-using NativeWindow = Cognex.GalnoRia.DataMan.Utils.NativeWindow;
 
 using RM = Cognex.GalnoRia.DataMan.UI.Resources.UIResources;
 using TD.SandBar;

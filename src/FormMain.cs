@@ -11,9 +11,7 @@ namespace Cognex.GalnoRia.DataMan.UI
     using System.Threading;
     using System.Windows.Forms;
     using System.Xml.Xsl;
-    using Cognex.GalnoRia.DataMan.ArgParseCS;
     using Cognex.GalnoRia.DataMan.Business;
-    using Cognex.GalnoRia.DataMan.Business.Interfaces;
     using Cognex.GalnoRia.DataMan.DataObjects;
     using Cognex.GalnoRia.DataMan.Data;
     using Cognex.GalnoRia.DataMan.UI.Panes;

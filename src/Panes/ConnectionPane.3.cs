@@ -22,7 +22,6 @@ using Cognex.GalnoRia.DataMan.UIBase.MenuGuiInterface;
 using Cognex.GalnoRia.DataMan.UIBase.PopupWindows;
 using Cognex.GalnoRia.DataMan.UIBase.ToolbarGuiInterface;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.Business.GUIActions;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.Utils;
 

@@ -13,12 +13,9 @@ using Cognex.GalnoRia.DataMan.Utils;
 using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.Business.AccessToDevices;
-using Cognex.GalnoRia.DataMan.Business.Communication.OperationCallback;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
-using Cognex.GalnoRia.DataMan.Business.Responses;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

@@ -15,6 +15,7 @@ using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
+using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 
 using System.Threading;
 

@@ -13,15 +13,12 @@ using System.Media;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UI.BaseClasses;
 using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
-using Cognex.GalnoRia.DataMan.Business.BusinessObjects;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.Data;
-using Cognex.GalnoRia.DataMan.Business.BusinessObjects.ValidationEventArgs;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Components;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.DataObjects.Sequencer;
-using Cognex.GalnoRia.DataMan.Data.Exceptions;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 

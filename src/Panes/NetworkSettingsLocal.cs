@@ -12,6 +12,7 @@ using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
+using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
 using Sockets = System.Net.Sockets;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes {

@@ -8,7 +8,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-	using Cognex.GalnoRia.DataMan.Syntax;
 	using Cognex.GalnoRia.DataMan.Utils;
 	using Cognex.GalnoRia.DataMan.Business;
 	using Cognex.GalnoRia.DataMan.DataObjects.Utils;

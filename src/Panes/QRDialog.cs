@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Utils;
+using Cognex.GalnoRia.DataMan.Common;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Resources;
 using Cognex.GalnoRia.DataMan.UI.Resources;

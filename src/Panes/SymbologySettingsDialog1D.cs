@@ -7,6 +7,8 @@ using System.ComponentModel;
 
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.Utils;
+using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
+using Cognex.GalnoRia.DataMan.Common;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UI.Editing;

@@ -18,7 +18,6 @@ using Cognex.GalnoRia.DataMan.UI.Panes.Show_Image;
 using Cognex.GalnoRia.DataMan.UI.Panes.RuntimeStatistics;
 using Cognex.GalnoRia.DataMan.DataObjects.Results;
 using Cognex.GalnoRia.DataMan.UI.Panes.RuntimeStatistics.PerformanceRuntimeStatistics;
-using Cognex.GalnoRia.DataMan.Communication;
 using Cognex.GalnoRia.DataMan.UIBase.ScanBuffer;
 using Cognex.GalnoRia.DataMan.UI.Panes.AutoTune;
 using System.Drawing.Printing;

@@ -10,6 +10,7 @@ using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Utils;
+using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
