@@ -12,11 +12,10 @@ using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using SetupTool_DmccFirmwareUpdate;
 using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 
 namespace Cognex.GalnoRia.DataMan.UI

@@ -32,7 +32,6 @@ using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 using Cognex.GalnoRia.DataMan.Vericode.UIBase;
 
 using TD.SandBar;
-using TD.SandDock;
 
 using SMcMaster;
 

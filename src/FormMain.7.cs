@@ -5,7 +5,7 @@ using System.Threading;
 using System.IO;
 
 using Cognex.GalnoRia.DataMan.IDProtocol;
-using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UIBase;

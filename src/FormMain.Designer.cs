@@ -4,7 +4,6 @@ namespace Cognex.GalnoRia.DataMan.UI
     using System;
     using System.Drawing;
     using System.ComponentModel;
-    using SandBarConfiguration = TD.SandBar.SandBarManager.Configuration;
     using System.Threading;
     using Cognex.GalnoRia.DataMan.Lib.Utils;
     using Cognex.GalnoRia.DataMan.DataObjects;

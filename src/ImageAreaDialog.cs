@@ -2,7 +2,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 {
     using System;
     using System.ComponentModel;
-    using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+    using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
     using Cognex.GalnoRia.DataMan.UIBase;
     using Cognex.GalnoRia.DataMan.Utils;
     using System.Drawing;

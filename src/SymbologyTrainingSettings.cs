@@ -5,7 +5,7 @@ using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
+using static Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.Utils;
 using BribeRel.SetupTool.UI;

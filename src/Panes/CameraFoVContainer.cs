@@ -11,7 +11,7 @@ using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.UIBase.Panes;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

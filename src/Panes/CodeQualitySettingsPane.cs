@@ -1,4 +1,4 @@
-using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Forms;

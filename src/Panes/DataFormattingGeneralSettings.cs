@@ -9,6 +9,7 @@ using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.Utils;

@@ -12,7 +12,7 @@ using System.Media;
 
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UI.BaseClasses;
-using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;

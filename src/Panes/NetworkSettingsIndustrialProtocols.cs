@@ -10,6 +10,7 @@ using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 
 

@@ -751,7 +751,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         return false;
 
       // An unknown id returns false and keeps the previous copy.
-      columnCopyData = source.ContentDataObjects();
+      columnCopyData = source.ContentDataObjects;
       return true;
     }
 
@@ -777,7 +777,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     /// </summary>
     private bool PasteIntoSetup(int destinationId, bool newSetup, string newName, bool? newEnabled)
     {
-      ContentParameterCollection destinationParameters = mManager.SetupContainer.SearchPublicSetupsById(destinationId).ContentDataObjects();
+      ContentParameterCollection destinationParameters = mManager.SetupContainer.SearchPublicSetupsById(destinationId).ContentDataObjects;
       if (destinationParameters == null)
         return false;
 

@@ -18,7 +18,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
     using System.Reflection;
     using System.Runtime.Serialization;
     using Cognex.GalnoRia.DataMan.Business;
-    using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
+    using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
     using Cognex.GalnoRia.DataMan.Data;
     using Cognex.GalnoRia.DataMan.DataObjects;
     using Cognex.GalnoRia.DataMan.DataObjects.Exceptions;

@@ -222,7 +222,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             systemSettingsEncoder.Init(mManager);
             systemSettingsHeightSensor.Init(mManager);
 
-            Parameter[] buttonTrigParameters, buttonTuneParameters, inputsSingleParameters, outputParameters, outputDelayParameters, encoderParameters, heightSensorParameters;
+            object[] buttonTrigParameters, buttonTuneParameters, inputsSingleParameters, outputParameters, outputDelayParameters, encoderParameters, heightSensorParameters;
             int insertIndex = 0;
             // The selection is captured before the tab pages are cleared, because clearing them
             // changes which page the control reports as selected.

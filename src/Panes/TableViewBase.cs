@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using SandBar;
 
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
@@ -534,7 +533,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
                 // value column for each. Each clone is bound to that setup's parameters and
                 // collected under the shared name node.
                 foreach (SetupTree allSetups in mManager.SetupContainer.AllPublicSetups) {
-                    ContentParameterCollection paramsAllSetups = allSetups.ContentDataObjects();
+                    ContentParameterCollection paramsAllSetups = allSetups.ContentDataObjects;
                     TableViewNode cloneNode = node.CloneForParameterCollection(paramsAllSetups);
                     nameNode.AddChildNode(cloneNode);
                     row.Cells.Add(cloneNode.CreateAndGetGridViewCell());
