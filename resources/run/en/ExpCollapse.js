@@ -1,0 +1,2 @@
+var L_COLLAPSE_TEXT="Collapse";
+var L_EXPAND_TEXT="Expand";

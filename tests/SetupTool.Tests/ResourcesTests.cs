@@ -1,0 +1,113 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Resources;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.UI.Resources;
+using Xunit;
+
+namespace SetupTool.Tests
+{
+    /// <summary>The string tables, the per-class .resx images and the manifest images.</summary>
+    public class ResourcesTests
+    {
+        private const string Root = "Cognex.GalnoRia.DataMan.UI.";
+        private static readonly string[] Languages = { "de", "fr", "es", "pt-BR", "ja", "zh-CHS", "ko" };
+
+        /// <summary>The string library the program loads, read from beside the program.</summary>
+        private static Assembly StringLibrary()
+        {
+            string dir = Path.GetDirectoryName(typeof(UIResources).Assembly.Location);
+            return Assembly.Load(File.ReadAllBytes(Path.Combine(dir, "UI_resources.dll")));
+        }
+
+        private static Hashtable Table(Assembly library, string name)
+        {
+            Hashtable table = new Hashtable();
+            using (Stream stream = library.GetManifestResourceStream(Root + "Resources." + name + ".resources"))
+            {
+                if (stream == null) return null;
+                using (ResourceReader reader = new ResourceReader(stream))
+                {
+                    foreach (DictionaryEntry entry in reader) table[entry.Key] = entry.Value;
+                }
+            }
+            return table;
+        }
+
+        [Fact]
+        public void SwitchingTheLanguageChangesTheText()
+        {
+            Assembly library = StringLibrary();
+            try
+            {
+                UIResources.ResourceBase = "Strings_en";
+                Assert.Equal("Cancel", UIResources.GetString("Cancel"));
+                foreach (string language in Languages)
+                {
+                    if (Table(library, "Strings_" + language) == null) continue;
+                    UIResources.ResourceBase = "Strings_" + language;
+                    string text = UIResources.GetString("Cancel");
+                    Assert.False(string.IsNullOrEmpty(text), language);
+                    Assert.NotEqual("Cancel", text);
+                }
+            }
+            finally
+            {
+                UIResources.ResourceBase = "Strings_en";
+            }
+        }
+
+        [Fact]
+        public void EveryTableHoldsEveryEnglishKeyWithItsPlaceholders()
+        {
+            Assembly library = StringLibrary();
+            Hashtable english = Table(library, "Strings_en");
+            Assert.True(english.Count > 1000);
+            Assert.Contains("{0}", (string)english["gbSetupName"]);
+            foreach (string language in Languages)
+            {
+                Hashtable table = Table(library, "Strings_" + language);
+                if (table == null) continue;
+                foreach (DictionaryEntry entry in english)
+                {
+                    string text = table[entry.Key] as string;
+                    Assert.True(!string.IsNullOrEmpty(text), language + ": " + entry.Key);
+                    foreach (Match placeholder in Regex.Matches((string)entry.Value, @"\{\d+\}"))
+                    {
+                        Assert.True(text.Contains(placeholder.Value), language + ": " + entry.Key + " lacks " + placeholder.Value);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ResxImagesAndManifestIconsLoad()
+        {
+            Assembly program = typeof(UIResources).Assembly;
+
+            // The per-class table a pane reads through ComponentResourceManager(typeof(ResultsPane)).
+            ResourceManager pane = new ResourceManager(Root + "Panes.ResultsPane", program);
+            Icon icon = (Icon)pane.GetObject("$this.MenuItemIcon");
+            Assert.Equal(new Size(16, 16), icon.Size);
+            using (ImageList list = new ImageList())
+            {
+                list.ImageStream = (ImageListStreamer)pane.GetObject("imageListEnabled.ImageStream");
+                Assert.Equal(2, list.Images.Count);
+            }
+
+            // An image of Properties.Resources and a manifest icon loaded by its name.
+            ResourceManager properties = new ResourceManager(Root + "Properties.Resources", program);
+            Assert.NotNull((Image)properties.GetObject("Tab_X", CultureInfo.InvariantCulture));
+            using (Stream stream = program.GetManifestResourceStream(Root + "Images.Icons.taskbar.Monitor.ico"))
+            {
+                Assert.NotNull(stream);
+                Assert.Equal(16, new Icon(stream).Width);
+            }
+        }
+    }
+}
