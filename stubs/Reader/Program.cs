@@ -1,0 +1,551 @@
+// Stand-in for the code-reading device (the reader), which this machine lacks. It plays one reader
+// on 127.0.0.1 for the setup program: no decoding and no real imaging. It keeps the parameter values
+// it is sent, stores a configuration, accepts a firmware upload, and on a trigger sends the next line
+// of a codes file with an image (a file given to it, or a blank bitmap with the code's text drawn on it).
+// It reports no licence and no feature key, and refuses every key, licence file and licence request.
+//
+// Wire protocol (plain text lines, UTF-8; every frame is one header line, then <len> bytes of payload):
+//   request  "<id> <COMMAND> <len> [text]"      reply "<id> OK|ERR|AUTH <len> [text]"
+//   event    "* <EVENT> <len> [text]"           (RESULT, FRAME, FIRMWARE, LOG)
+// Discovery: a UDP datagram "DISCOVER" to the discovery port is answered with "READER\t" + identity.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace Reader
+{
+    /// <summary>
+    /// Starts the stand-in: Reader.exe --port N [--type MODEL] [--codes FILE] [--image FILE]
+    /// [--discovery-port N] [--name NAME] [--password PASSWORD] [--serial PTY].
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Dictionary<string, string> options = new Dictionary<string, string>();
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                options[args[i].TrimStart('-')] = args[i + 1];
+            }
+            if (!options.ContainsKey("port"))
+            {
+                Console.Error.WriteLine("usage: Reader.exe --port N [--type MODEL] [--codes FILE] [--image FILE] [--discovery-port N] [--name NAME] [--password PASSWORD] [--serial PTY]");
+                return 2;
+            }
+            Device device = new Device(options);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(options["port"]));
+            listener.Start();
+            if (options.ContainsKey("discovery-port"))
+            {
+                new Thread(delegate() { device.AnswerDiscovery(int.Parse(options["discovery-port"])); }) { IsBackground = true }.Start();
+            }
+            if (options.ContainsKey("serial"))
+            {
+                new Thread(delegate() { device.ServeSerial(options["serial"]); }) { IsBackground = true }.Start();
+            }
+            Console.WriteLine("reader listening on 127.0.0.1:" + options["port"]);
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                client.NoDelay = true;
+                Session session = new Session(device, client.GetStream(), client.GetStream());
+                new Thread(session.Run) { IsBackground = true }.Start();
+            }
+        }
+    }
+
+    /// <summary>One connection to the stand-in: reads requests and writes replies and events.</summary>
+    public class Session
+    {
+        private readonly Device mDevice;
+        private readonly Stream mStream;
+        private readonly Stream mOutput;
+        private readonly object mWriteLock = new object();
+
+        /// <summary>Set by LOGIN when the stand-in has a password.</summary>
+        public bool LoggedIn;
+
+        /// <summary>A session reading from input and writing to output (the same stream for TCP).</summary>
+        public Session(Device device, Stream input, Stream output)
+        {
+            mDevice = device;
+            mStream = input;
+            mOutput = output;
+        }
+
+        public void Run()
+        {
+            mDevice.AddSession(this);
+            try
+            {
+                while (true)
+                {
+                    string line = ReadLine();
+                    if (line == null)
+                    {
+                        break;
+                    }
+                    string[] head = line.Split(new char[] { ' ' }, 4);
+                    if (head.Length < 3)
+                    {
+                        continue;
+                    }
+                    byte[] payload = ReadBytes(int.Parse(head[2]));
+                    string text = head.Length > 3 ? head[3] : "";
+                    mDevice.Handle(this, head[0], head[1].ToUpperInvariant(), text, payload);
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            finally
+            {
+                mDevice.RemoveSession(this);
+                Close();
+            }
+        }
+
+        /// <summary>Writes one frame; tag is the request id or "*" for an event.</summary>
+        public void Send(string tag, string name, string text, byte[] payload)
+        {
+            payload = payload ?? new byte[0];
+            byte[] head = Encoding.UTF8.GetBytes(tag + " " + name + " " + payload.Length + (string.IsNullOrEmpty(text) ? "" : " " + text) + "\n");
+            lock (mWriteLock)
+            {
+                try
+                {
+                    mOutput.Write(head, 0, head.Length);
+                    mOutput.Write(payload, 0, payload.Length);
+                    mOutput.Flush();
+                }
+                catch (IOException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
+        }
+
+        public void Close()
+        {
+            mStream.Close();
+            mOutput.Close();
+        }
+
+        private string ReadLine()
+        {
+            MemoryStream line = new MemoryStream();
+            while (true)
+            {
+                int b = mStream.ReadByte();
+                if (b < 0)
+                {
+                    return null;
+                }
+                if (b == '\n')
+                {
+                    return Encoding.UTF8.GetString(line.ToArray()).TrimEnd('\r');
+                }
+                line.WriteByte((byte)b);
+            }
+        }
+
+        private byte[] ReadBytes(int count)
+        {
+            byte[] data = new byte[count];
+            int done = 0;
+            while (done < count)
+            {
+                int n = mStream.Read(data, done, count - done);
+                if (n <= 0)
+                {
+                    throw new IOException("connection closed");
+                }
+                done += n;
+            }
+            return data;
+        }
+    }
+
+    /// <summary>The state of the one device the stand-in plays, and its answers to each command.</summary>
+    public class Device
+    {
+        private const string Realm = "reader";
+        private readonly Dictionary<string, string> mOptions;
+        private readonly object mLock = new object();
+        private readonly List<Session> mSessions = new List<Session>();
+        private Dictionary<string, string> mValues = new Dictionary<string, string>();
+        private Dictionary<string, string> mSaved = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> mScripts = new Dictionary<string, string>();
+        private readonly List<byte[]> mBuffer = new List<byte[]>();
+        private readonly List<string> mLog = new List<string>();
+        private string[] mCodes;
+        private int mNextCode;
+        private int mResultId;
+        private string mLastCode = "";
+        private byte[] mLastImage;
+        private string mFirmware = "5.0.0";
+        private bool mLive;
+
+        public Device(Dictionary<string, string> options)
+        {
+            mOptions = options;
+            mCodes = options.ContainsKey("codes") ? File.ReadAllLines(options["codes"]) : new string[0];
+            Log("power on");
+        }
+
+        private string Option(string name, string fallback)
+        {
+            return mOptions.ContainsKey(name) ? mOptions[name] : fallback;
+        }
+
+        /// <summary>The identity the device reports on IDENTITY and to discovery, tab-separated key=value.</summary>
+        public string Identity()
+        {
+            return "model=" + Option("type", "DM300") + "\tname=" + Option("name", "reader-" + Option("port", "0")) +
+                "\tfirmware=" + mFirmware + "\tserial=SN" + Option("port", "0") + "\tmac=02-00-00-00-" + (int.Parse(Option("port", "0")) >> 8).ToString("X2") + "-" + (int.Parse(Option("port", "0")) & 255).ToString("X2") +
+                "\tip=127.0.0.1\tport=" + Option("port", "0") + "\tfeaturekeys=";
+        }
+
+        public void AddSession(Session s)
+        {
+            lock (mLock)
+            {
+                mSessions.Add(s);
+            }
+            Log("connected");
+        }
+
+        public void RemoveSession(Session s)
+        {
+            lock (mLock)
+            {
+                mSessions.Remove(s);
+            }
+        }
+
+        private void Log(string text)
+        {
+            lock (mLog)
+            {
+                mLog.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text);
+                if (mLog.Count > 200)
+                {
+                    mLog.RemoveAt(0);
+                }
+            }
+        }
+
+        private void Push(string name, string text, byte[] payload)
+        {
+            Session[] sessions;
+            lock (mLock)
+            {
+                sessions = mSessions.ToArray();
+            }
+            foreach (Session s in sessions)
+            {
+                s.Send("*", name, text, payload);
+            }
+        }
+
+        /// <summary>Answers one request; every request gets exactly one reply.</summary>
+        public void Handle(Session s, string id, string command, string text, byte[] payload)
+        {
+            if (mOptions.ContainsKey("password") && !s.LoggedIn && command != "IDENTITY" && command != "LOGIN" && command != "REALM" && command != "PING")
+            {
+                s.Send(id, "AUTH", Realm, null);
+                return;
+            }
+            string arg = text.Split(' ')[0].ToUpperInvariant();
+            string rest = text.IndexOf(' ') < 0 ? "" : text.Substring(text.IndexOf(' ') + 1);
+            lock (mLock)
+            {
+                switch (command)
+                {
+                    case "PING":
+                        s.Send(id, "OK", "", null);
+                        return;
+                    case "IDENTITY":
+                        s.Send(id, "OK", Identity(), null);
+                        return;
+                    case "REALM":
+                        s.Send(id, "OK", Realm, null);
+                        return;
+                    case "LOGIN":
+                        // "LOGIN <user>\t<password>"; the stand-in checks only the password.
+                        s.LoggedIn = text.Substring(text.IndexOf('\t') + 1) == Option("password", "");
+                        s.Send(id, s.LoggedIn ? "OK" : "AUTH", s.LoggedIn ? "" : Realm, null);
+                        return;
+                    case "GET":
+                        s.Send(id, "OK", mValues.ContainsKey(text) ? mValues[text] : "unknown", null);
+                        return;
+                    case "SET":
+                        // "SET <path>\t<value>": paths hold spaces, values never hold a tab.
+                        string[] pv = text.Split(new char[] { '\t' }, 2);
+                        mValues[pv[0]] = pv.Length > 1 ? pv[1] : "";
+                        Log("set " + pv[0]);
+                        s.Send(id, "OK", "", null);
+                        return;
+                    case "GETALL":
+                        s.Send(id, "OK", "", Encoding.UTF8.GetBytes(Serialize(mValues)));
+                        return;
+                    case "APPLY":
+                        mSaved = new Dictionary<string, string>(mValues);
+                        Log("apply");
+                        s.Send(id, "OK", "", null);
+                        return;
+                    case "RESET":
+                        mValues.Clear();
+                        Log("reset to defaults");
+                        s.Send(id, "OK", "", null);
+                        return;
+                    case "REBOOT":
+                        s.Send(id, "OK", "", null);
+                        Reboot();
+                        return;
+                    case "CONFIG":
+                        if (arg == "PUT")
+                        {
+                            mValues = Deserialize(Encoding.UTF8.GetString(payload));
+                            Log("configuration stored");
+                            s.Send(id, "OK", "", null);
+                        }
+                        else
+                        {
+                            s.Send(id, "OK", "", Encoding.UTF8.GetBytes(Serialize(mValues)));
+                        }
+                        return;
+                    case "TRIGGER":
+                        s.Send(id, "OK", "", null);
+                        if (arg != "OFF")
+                        {
+                            Read();
+                        }
+                        return;
+                    case "FORMATTEST":
+                    case "TUNE":
+                        s.Send(id, "OK", "", null);
+                        if (arg != "CANCEL")
+                        {
+                            Read();
+                        }
+                        return;
+                    case "IMAGE":
+                    case "IMAGEAREA":
+                        s.Send(id, "OK", "png", mLastImage ?? MakeImage(""));
+                        return;
+                    case "LIVE":
+                        s.Send(id, "OK", "", null);
+                        if (arg == "ON" && !mLive)
+                        {
+                            mLive = true;
+                            new Thread(SendFrames) { IsBackground = true }.Start();
+                        }
+                        mLive = arg == "ON";
+                        return;
+                    case "BUFFER":
+                        if (arg == "DELETE")
+                        {
+                            mBuffer.Clear();
+                            s.Send(id, "OK", "", null);
+                        }
+                        else if (arg == "GET" && int.Parse(rest) < mBuffer.Count)
+                        {
+                            s.Send(id, "OK", "png", mBuffer[int.Parse(rest)]);
+                        }
+                        else
+                        {
+                            s.Send(id, arg == "GET" ? "ERR" : "OK", arg == "GET" ? "no such image slot" : mBuffer.Count.ToString(), null);
+                        }
+                        return;
+                    case "TRAIN":
+                        Log(arg == "DELETE" ? "training data deleted" : "trained");
+                        s.Send(id, "OK", "", null);
+                        return;
+                    case "SCRIPT":
+                        if (arg == "PUT")
+                        {
+                            mScripts[rest] = Encoding.UTF8.GetString(payload);
+                        }
+                        s.Send(id, "OK", "", arg == "PUT" ? null : Encoding.UTF8.GetBytes(mScripts.ContainsKey(rest) ? mScripts[rest] : ""));
+                        return;
+                    case "FIRMWARE":
+                        UpdateFirmware(s, id, text, payload);
+                        return;
+                    case "FEATUREKEYS":
+                        // The stand-in has no feature key and takes none.
+                        s.Send(id, arg == "" || arg == "GET" ? "OK" : "ERR", arg == "" || arg == "GET" ? "" : "feature keys are refused", null);
+                        return;
+                    case "LICENSE":
+                        Log("licence request refused");
+                        s.Send(id, "ERR", "licence requests are refused", null);
+                        return;
+                    case "LOG":
+                        if (arg == "DELETE")
+                        {
+                            lock (mLog)
+                            {
+                                mLog.Clear();
+                            }
+                            s.Send(id, "OK", "", null);
+                        }
+                        else
+                        {
+                            lock (mLog)
+                            {
+                                s.Send(id, "OK", "", Encoding.UTF8.GetBytes(string.Join("\n", mLog.ToArray())));
+                            }
+                        }
+                        return;
+                    default:
+                        s.Send(id, "ERR", "unknown command " + command, null);
+                        return;
+                }
+            }
+        }
+
+        /// <summary>Sends the next code of the codes file with its image as a RESULT event.</summary>
+        private void Read()
+        {
+            mLastCode = mCodes.Length == 0 ? "" : mCodes[mNextCode++ % mCodes.Length];
+            mLastImage = mOptions.ContainsKey("image") ? File.ReadAllBytes(mOptions["image"]) : MakeImage(mLastCode);
+            mBuffer.Add(mLastImage);
+            if (mBuffer.Count > 10)
+            {
+                mBuffer.RemoveAt(0);
+            }
+            mResultId++;
+            Log("read " + mResultId);
+            Push("RESULT", mResultId + " " + mLastCode, mLastImage);
+        }
+
+        /// <summary>A blank bitmap with the text drawn on it, as PNG bytes.</summary>
+        private static byte[] MakeImage(string text)
+        {
+            using (Bitmap bitmap = new Bitmap(320, 240))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 14f))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                g.Clear(Color.White);
+                g.DrawString(text, font, Brushes.Black, new RectangleF(10, 100, 300, 120));
+                bitmap.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
+            }
+        }
+
+        private void SendFrames()
+        {
+            while (mLive)
+            {
+                Push("FRAME", "png", MakeImage(DateTime.Now.ToString("HH:mm:ss.fff")));
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>Takes a firmware file, reports its stages, answers with the new version and reboots.</summary>
+        private void UpdateFirmware(Session s, string id, string name, byte[] payload)
+        {
+            if (payload.Length == 0)
+            {
+                s.Send(id, "ERR", "empty firmware file", null);
+                return;
+            }
+            foreach (string stage in new string[] { "Extract", "Burn", "CleanUp" })
+            {
+                s.Send("*", "FIRMWARE", stage + " 100", null);
+            }
+            Match version = Regex.Match(name, @"\d+(\.\d+)+");
+            if (version.Success)
+            {
+                mFirmware = version.Value;
+            }
+            else
+            {
+                string[] parts = mFirmware.Split('.');
+                parts[parts.Length - 1] = (int.Parse(parts[parts.Length - 1]) + 1).ToString();
+                mFirmware = string.Join(".", parts);
+            }
+            Log("firmware " + mFirmware + " from " + name);
+            s.Send(id, "OK", mFirmware + " 1", null);
+            Reboot();
+        }
+
+        /// <summary>Drops every connection and falls back to the applied values.</summary>
+        private void Reboot()
+        {
+            Log("reboot");
+            mLive = false;
+            mValues = new Dictionary<string, string>(mSaved);
+            foreach (Session session in mSessions.ToArray())
+            {
+                session.Close();
+            }
+        }
+
+        private static string Serialize(Dictionary<string, string> values)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (KeyValuePair<string, string> kv in values)
+            {
+                sb.Append(kv.Key).Append('\t').Append(kv.Value).Append('\n');
+            }
+            return sb.ToString();
+        }
+
+        private static Dictionary<string, string> Deserialize(string text)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            foreach (string line in text.Split('\n'))
+            {
+                int tab = line.IndexOf('\t');
+                if (tab > 0)
+                {
+                    values[line.Substring(0, tab)] = line.Substring(tab + 1);
+                }
+            }
+            return values;
+        }
+
+        /// <summary>Answers "DISCOVER" datagrams on the given UDP port of 127.0.0.1.</summary>
+        public void AnswerDiscovery(int port)
+        {
+            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port)))
+            {
+                while (true)
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] probe = udp.Receive(ref from);
+                    if (Encoding.UTF8.GetString(probe).Trim() == "DISCOVER")
+                    {
+                        byte[] answer = Encoding.UTF8.GetBytes("READER\t" + Identity());
+                        udp.Send(answer, answer.Length, from);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Serves the same protocol on a serial line (one end of a pseudo-terminal pair).</summary>
+        public void ServeSerial(string path)
+        {
+            while (true)
+            {
+                // One stream each way: a file stream takes no read and write at once.
+                new Session(this, new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1),
+                    new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1)).Run();
+            }
+        }
+    }
+}

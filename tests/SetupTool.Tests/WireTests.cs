@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.Business.Wire;
+using Cognex.GalnoRia.DataMan.DataObjects;
+using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
+using Xunit;
+
+namespace SetupTool.Tests
+{
+	/// <summary>The program's side of the wire against the device stand-in (Reader.exe) on free loopback ports.</summary>
+	public class WireTests
+	{
+		/// <summary>Runs Reader.exe on a free port of 127.0.0.1 until disposed.</summary>
+		private sealed class StandIn : IDisposable
+		{
+			public readonly int Port = FreeTcpPort();
+			public readonly int DiscoveryPort;
+			private readonly Process mProcess;
+			private readonly string mCodes = Path.GetTempFileName();
+
+			public StandIn(string extraArguments)
+			{
+				File.WriteAllLines(mCodes, new string[] { "ABC123", "XYZ789" });
+				using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+				{
+					DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+				}
+				string exe = Path.Combine(Path.GetDirectoryName(typeof(WireTests).Assembly.Location), "Reader.exe");
+				string arguments = "--port " + Port + " --type DM8600 --codes \"" + mCodes + "\" --discovery-port " + DiscoveryPort + " " + extraArguments;
+				bool mono = Type.GetType("Mono.Runtime") != null;
+				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
+				psi.UseShellExecute = false;
+				psi.RedirectStandardOutput = true;
+				mProcess = Process.Start(psi);
+				// The first line tells that it listens.
+				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
+			}
+
+			public void Kill()
+			{
+				if (!mProcess.HasExited)
+				{
+					mProcess.Kill();
+					mProcess.WaitForExit(5000);
+				}
+			}
+
+			public void Dispose()
+			{
+				Kill();
+				File.Delete(mCodes);
+			}
+
+			private static int FreeTcpPort()
+			{
+				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+				listener.Start();
+				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+				listener.Stop();
+				return port;
+			}
+		}
+
+		private static SetupToolBusinessLayer Connect(StandIn reader)
+		{
+			SetupToolBusinessLayer layer = new SetupToolBusinessLayer();
+			layer.Timeout = 5000;
+			layer.Connect("127.0.0.1", reader.Port);
+			return layer;
+		}
+
+		[Fact]
+		public void Connect_ReadsTheDeviceIdentity()
+		{
+			using (StandIn reader = new StandIn(""))
+			using (SetupToolBusinessLayer layer = Connect(reader))
+			{
+				Dictionary<string, string> identity = layer.GetIdentity();
+				Assert.True(layer.Connected);
+				Assert.Equal("DM8600", identity["model"]);
+				Assert.Equal(reader.Port.ToString(), identity["port"]);
+				Assert.Equal("", identity["featurekeys"]);
+			}
+		}
+
+		[Fact]
+		public void SetParameter_Reconnect_GetsItBack()
+		{
+			const string path = "/1D Barcode/Decoder/Codabar/Any";
+			using (StandIn reader = new StandIn(""))
+			{
+				using (SetupToolBusinessLayer layer = Connect(reader))
+				{
+					Assert.Equal("unknown", layer.GetParameter(path));
+					layer.SetParameter(path, "True");
+				}
+				using (SetupToolBusinessLayer layer = Connect(reader))
+				{
+					Assert.Equal("True", layer.GetParameter(path));
+					Assert.Equal("True", layer.GetAll()[path]);
+					layer.Reset();
+					Assert.Equal("unknown", layer.GetParameter(path));
+				}
+			}
+		}
+
+		[Fact]
+		public void Trigger_SendsTheNextCodeWithItsImage()
+		{
+			using (StandIn reader = new StandIn(""))
+			using (SetupToolBusinessLayer layer = Connect(reader))
+			{
+				List<WireEventArgs> reads = new List<WireEventArgs>();
+				AutoResetEvent arrived = new AutoResetEvent(false);
+				layer.DeviceEventArrived += delegate(object sender, WireEventArgs e)
+				{
+					lock (reads)
+					{
+						reads.Add(e);
+					}
+					arrived.Set();
+				};
+				layer.TriggerSingle();
+				Assert.True(arrived.WaitOne(5000));
+				layer.TriggerSingle();
+				Assert.True(arrived.WaitOne(5000));
+				lock (reads)
+				{
+					Assert.Equal(new string[] { "RESULT 1 ABC123", "RESULT 2 XYZ789" }, new string[] { reads[0].Name + " " + reads[0].Text, reads[1].Name + " " + reads[1].Text });
+					using (Image image = Image.FromStream(new MemoryStream(reads[1].Payload)))
+					{
+						Assert.Equal(320, image.Width);
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void Discovery_On127001_ListsTheStandIn()
+		{
+			using (StandIn reader = new StandIn(""))
+			{
+				DiscoveryManager discovery = new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null);
+				ManualResetEvent answered = new ManualResetEvent(false);
+				discovery.NetworkDeviceSeeker_PacketReceived += delegate { answered.Set(); };
+				discovery.RefreshNetworkDevices();
+				Assert.True(answered.WaitOne(5000));
+				NetworkDeviceInfo info = Assert.Single(discovery.GetHostsClone());
+				Assert.Equal("DM8600", info.ModelNameProp);
+				Assert.Equal(IPAddress.Loopback, info.IpAddressProp);
+				Assert.Equal(reader.Port, info.HttpPortProp);
+			}
+		}
+
+		[Fact]
+		public void DroppedConnection_RaisesConnectionLost_ButDisconnectDoesNot()
+		{
+			using (StandIn reader = new StandIn(""))
+			{
+				ManualResetEvent lost = new ManualResetEvent(false);
+				using (SetupToolBusinessLayer layer = Connect(reader))
+				{
+					layer.ConnectionLost += delegate { lost.Set(); };
+					layer.Disconnect();
+					Assert.False(lost.WaitOne(500));
+				}
+				using (SetupToolBusinessLayer layer = Connect(reader))
+				{
+					layer.ConnectionLost += delegate { lost.Set(); };
+					reader.Kill();
+					Assert.True(lost.WaitOne(5000));
+					Assert.False(layer.Connected);
+					Assert.Throws<IOException>(delegate { layer.GetParameter("/x"); });
+				}
+			}
+		}
+
+		[Fact]
+		public void RejectedCommand_ThrowsWithTheDevicesReason()
+		{
+			using (StandIn reader = new StandIn("--password secret"))
+			using (SetupToolBusinessLayer layer = Connect(reader))
+			{
+				// A realm login: refused without credentials, accepted with those stored for the realm.
+				WireAuthorizationException auth = Assert.Throws<WireAuthorizationException>(delegate { layer.GetParameter("/x"); });
+				Assert.Equal("reader", auth.Realm);
+				Authorization.Authorize("127.0.0.1", "reader", "admin", "secret", Authorization.AuthorizationSource.UsernamePassword);
+				try
+				{
+					Assert.Equal("unknown", layer.GetParameter("/x"));
+				}
+				finally
+				{
+					Authorization.Unauthorize("127.0.0.1", "reader");
+				}
+				Assert.Equal("licence requests are refused", Assert.Throws<WireCommandException>(delegate { layer.UploadLicenseKey("1234-5678"); }).Message);
+				Assert.Equal("unknown command BOGUS", Assert.Throws<WireCommandException>(delegate { layer.SendCommand("BOGUS 1"); }).Message);
+			}
+		}
+	}
+}
