@@ -18,6 +18,10 @@ namespace Cognex.GalnoRia.DataMan.UI
         public DroppedFileContainer()
         { 
         }
+        public DroppedFileContainer(string[] filePaths)
+        {
+            AddFileNames(filePaths);
+        }
         /// <summary>
         /// This contains the list of files separated into groups, one for each
         /// DroppedFileType. 

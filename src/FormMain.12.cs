@@ -24,11 +24,7 @@ using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Business.Parameters.CommandResponses;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.Business.EditFields;
-using Cognex.GalnoRia.DataMan.UI.Panes.Collections;
-using Cognex.GalnoRia.DataMan.UI.Panes.Reader;
 
 namespace Cognex.GalnoRia.DataMan.UI
 {

@@ -10,20 +10,13 @@ using System.Windows.Forms;
 
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.Events;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.Services;
 
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
-using Cognex.GalnoRia.DataMan.UIBase.CommandProcessing;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.UI.Controls;
-using Cognex.GalnoRia.DataMan.UIBase.Filters;
 using Cognex.GalnoRia.DataMan.UI;
-using Cognex.GalnoRia.DataMan.UIBase.EventBridging;
-using Cognex.GalnoRia.DataMan.UIBase.SetupLoading;
 
 
 #endregion

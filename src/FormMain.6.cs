@@ -17,19 +17,13 @@ using System.Windows.Forms;
 
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.EventArgs;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Data;
-using Cognex.GalnoRia.DataMan.ProgressMonitor.UIBase;
-using Cognex.GalnoRia.DataMan.QuickSetup.UIBase;
-using Cognex.GalnoRia.DataMan.ReadSetups.UIBase;
-using Cognex.GalnoRia.DataMan.ReaderPower.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Utils;
 using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
-using Cognex.GalnoRia.DataMan.Vericode.UIBase;
 
 using TD.SandBar;
 

@@ -4,21 +4,17 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 
-using Cognex.GalnoRia.DataMan.IDProtocol;
 using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Panes;
-using Cognex.GalnoRia.DataMan.UI.Controls;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
 
 
 using RM = Cognex.GalnoRia.DataMan.UI.Resources.UIResources;
 using TD.SandBar;
-using Cognex.GalnoRia.DataMan.UI.Dlg;
-using Cognex.GalnoRia.DataMan.UI.Classes;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 
 
@@ -672,7 +668,7 @@ namespace Cognex.GalnoRia.DataMan.UI
             }
             // The pane manager is reset and the results pane is detached from the manager, so no
             // pane keeps working against the lost connection.
-            SetPaneManagerSafe(viewModes[RM.GetString("MenuButtonItemViewSecret")], null);
+            SetPaneManagerSafe((PaneBase)viewModes[RM.GetString("MenuButtonItemViewSecret")], null);
             raResultsPane.Manager = null;
         }
         #endregion 

@@ -11,19 +11,15 @@ using TD.SandBar;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.Controls;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.AccessMethod;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.DataObjects.Results;
 using Cognex.GalnoRia.DataMan.DmccFirmwareUpdate;
 
-using Cognex.GalnoRia.DataMan.DataObjects.Imager;
 
 namespace Cognex.GalnoRia.DataMan.UI
 {
@@ -837,7 +833,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			Cognex.GalnoRia.DataMan.Utils.Debug.print(this, 3,
 				String.Format("DMCC firmware update progress: {0}% ({1}% overall)", e.StageProgress, e.OverallProgress));
 			// The overall and stage values are percentages within 0 to 100.
-			progressDialog.SetProgressState(0, 100, e.OverallProgress, e.StageProgress);
+			progressDialog.SetProgressState(0, 100, e.OverallProgress);
 		}
 		#endregion
 		#endregion

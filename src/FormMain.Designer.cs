@@ -5,20 +5,13 @@ namespace Cognex.GalnoRia.DataMan.UI
     using System.Drawing;
     using System.ComponentModel;
     using System.Threading;
-    using Cognex.GalnoRia.DataMan.Lib.Utils;
     using Cognex.GalnoRia.DataMan.DataObjects;
-    using Cognex.GalnoRia.DataMan.DataObjects.Outputs;
-    using Cognex.GalnoRia.DataMan.DataObjects.Memory;
-    using Cognex.GalnoRia.DataMan.Services;
     using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
     using Cognex.GalnoRia.DataMan.UIBase;
     using Cognex.GalnoRia.DataMan.Utils;
-    using Cognex.GalnoRia.DataMan.DataObjects.Exceptions;
     using Cognex.GalnoRia.DataMan.Data;
     using Cognex.GalnoRia.DataMan.UI.Properties;
     using Cognex.GalnoRia.DataMan.UI.Panes;
-    using Cognex.GalnoRia.DataMan.DataObjects.LicenseListModel;
-    using Cognex.GalnoRia.DataMan.DataObjects.Errors;
 
     public partial class FormMain : System.Windows.Forms.Form, IFileDragDestination
     {

@@ -138,7 +138,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 this.mContentParameters.Clear();
             }
-            else if (!(this.triggerTypeParameter.Items2Val.Contains("Burst (external)") && !((string) this.triggerTypeParameter.Item2Show["Burst (external)"]).ToLower().Equals("false")))
+            else if (!(this.triggerTypeParameter.Items2Val.Contains("Burst (external)") && this.triggerTypeParameter.Item2Show["Burst (external)"]))
             {
                 this.checkBoxTransferAllBurstImages.Visible = false;
                 this.mContentParameters.Clear();

@@ -12,11 +12,10 @@ using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UIBase;
 using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
-using Cognex.GalnoRia.DataMan.UIBase.Panes;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
-    public class CameraFoVContainer : Cognex.GalnoRia.DataMan.UIBase.Panes.PaneTabPageBase, ISnapshotViewer
+    public class CameraFoVContainer : Cognex.GalnoRia.DataMan.UI.Panes.PaneTabPageBase, ISnapshotViewer
     {
         //
         // From PaneTabPageBase

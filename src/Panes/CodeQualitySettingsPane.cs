@@ -1,7 +1,6 @@
 using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.UI.Forms;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Utils;
@@ -1003,7 +1002,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // Resets the one-time "not calibrated" prompt, so each newly bound device can warn
             // once.
             alreadyWarnedUncalibrated = false;
-            string deviceID = mManager.DeviceID;
+            string deviceID = mManager.DeviceID.ToString();
             // Becomes true as soon as any metric control exists. The metrics group box is hidden
             // when none do.
             bool flag = false;

@@ -18,7 +18,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// <summary>
 	/// Pane holding the serial, network, wi-fi and bluetooth communication settings.
 	/// </summary>
-	public class CommunicationSettingsPane : Cognex.GalnoRia.DataMan.UIBase.PaneBase
+	public class CommunicationSettingsPane : Cognex.GalnoRia.DataMan.UI.Panes.PaneBase
 	{
 		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.Panel panelCommSettings;

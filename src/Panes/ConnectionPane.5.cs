@@ -19,7 +19,7 @@ using Cognex.GalnoRia.DataMan.Utils;
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
     public partial class ConnectionPane
-        : PaneBase, Cognex.GalnoRia.DataMan.UIBase.IDeveloperMode
+        : PaneBase, Cognex.GalnoRia.DataMan.UI.Panes.IDeveloperMode
     {
         /// <summary>
         /// Returns the direct children of parentNode whose tag yields deviceKey. An empty or null

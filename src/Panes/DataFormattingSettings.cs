@@ -16,7 +16,7 @@ using BribeRel.SetupTool.UI;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
-  public class DataFormattingSettings : Cognex.GalnoRia.DataMan.UIBase.PaneTabPageBase
+  public class DataFormattingSettings : Cognex.GalnoRia.DataMan.UI.Panes.PaneTabPageBase
   {
     #region " Private Fields "
     private System.ComponentModel.IContainer components;

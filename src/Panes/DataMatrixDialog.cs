@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Utils;
 using DIR = Cognex.GalnoRia.DataMan.UIBase.TextContentFormat.DIRECTION;
-using Cognex.GalnoRia.DataMan.UI.Views;
-using Cognex.GalnoRia.DataMan.DataObjects.Exceptions;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

@@ -154,6 +154,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
+		private ManagerBase mDialogManager;
+
+		/// <summary>The manager (the model) of the connected device.</summary>
+		public virtual ManagerBase Manager
+		{
+			get { return mDialogManager; }
+			set { mDialogManager = value; }
+		}
+
 		public DialogBase()
 		{
 			this.InitializeComponent();

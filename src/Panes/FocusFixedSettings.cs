@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.UI.PaneResources;
 using Cognex.GalnoRia.DataMan.UIBase;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

@@ -9,11 +9,9 @@ using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.DataObjects.Scoping;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.UIBase.Logging;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
@@ -168,7 +166,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // These strings get localized in SetLanguage
             // But setting them here fixes tests that don't call SetLanguage,
             // even if we do set them later in SetLanguage.
-            this.Text = ImageFilteringDialog.TitleText = UIResources.GetString("ImageFilteringDialogName");
+            this.Text = this.TitleText = UIResources.GetString("ImageFilteringDialogName");
             this.Name = UIResources.GetString("ImageFilteringDialogNameEnglish");
         }
 
@@ -863,7 +861,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         public override void SetLanguage () 
         {
-            this.Text = ImageFilteringDialog.TitleText = UIResources.GetString ("ImageFilteringDialogName");
+            this.Text = this.TitleText = UIResources.GetString ("ImageFilteringDialogName");
             groupBoxStackedFilters.Text = UIResources.GetString("gbStackedFilters");
             groupBoxFilterProperties.Text = UIResources.GetString("gbFilterProperties");
             buttonAdd.Text = UIResources.GetString("btnAdd");

@@ -12,8 +12,6 @@ using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
-using Cognex.GalnoRia.DataMan.UIBase.Presentation;
-using Cognex.GalnoRia.DataMan.UIBase.Utils;
 using Cognex.GalnoRia.DataMan.Utils;
 
 using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;

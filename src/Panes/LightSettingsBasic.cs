@@ -1183,7 +1183,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     RadioButton rb = buttons[key];
                     // An entry counts as shown when it exists in Items2Val and its Item2Show text
                     // is not "false", compared case-insensitively.
-                    if (illuminationParameter.Items2Val.Contains(key) && !((string)illuminationParameter.Item2Show[key]).ToLower().Equals("false"))
+                    if (illuminationParameter.Items2Val.Contains(key) && illuminationParameter.Item2Show[key])
                     {
                         // The gap is 0, so this line currently never shifts anything. It only
                         // matters if gap is given a value.
@@ -1194,7 +1194,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     }
                     // Visibility uses the same test as the layout step above, so a hidden button
                     // never keeps a slot.
-                    rb.Visible = ((illuminationParameter.Items2Val.Contains(key) && !((string)illuminationParameter.Item2Show[key]).ToLower().Equals("false")));
+                    rb.Visible = ((illuminationParameter.Items2Val.Contains(key) && illuminationParameter.Item2Show[key]));
                 }
                 switch (illuminationParameter.ValueDescription)
                 {
@@ -2083,7 +2083,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 bool showIlluminationSettings = true;
                 // The light group is hidden only when internal illumination is absent or flagged
                 // "false" in Item2Show, and the aimer is absent or set to its "Off" value.
-                if ((illuminationParameter == null || ((string)illuminationParameter.Item2Show["Internal"]).ToLower().Equals("false"))
+                if ((illuminationParameter == null || !illuminationParameter.Item2Show["Internal"])
                     && (targetLedParameter == null || targetLedParameter.Value == (int)targetLedParameter.Items2Val["Off"]))
                 {
                     // Moves the illumination group out of groupBoxLightSettings and into
@@ -2258,7 +2258,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     // Internal also stays hidden when Item2Show marks it "false", whatever the
                     // Show expression says.
                     radioButtonInternal.Visible = (mManager.EvaluateExpression(illuminationParameter.Show, illuminationParameter) &&
-                        !((string)illuminationParameter.Item2Show["Internal"]).ToLower().Equals("false"));
+                        illuminationParameter.Item2Show["Internal"]);
                 }
 
                 radioButtonOff.Enabled = radioButtonInternal.Enabled =

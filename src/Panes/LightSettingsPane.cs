@@ -11,20 +11,17 @@ using System.IO;
 using System.Media;
 
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.BaseClasses;
 using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.UI.Components;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.DataObjects.Sequencer;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
-    public class LightSettingsPane : Cognex.GalnoRia.DataMan.UI.BaseClasses.PaneBase, Cognex.GalnoRia.DataMan.UIBase.ISnapshotViewer
+    public class LightSettingsPane : Cognex.GalnoRia.DataMan.UI.Panes.PaneBase, Cognex.GalnoRia.DataMan.UIBase.ISnapshotViewer
     {
         #region Data members
         /// <summary>
@@ -179,7 +176,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             lightSettingsAdvanced.Location = new Point(0, 0);
 
             // Same order as DialogNamesOrdered. InitDialogs receives this array.
-            mPaneDialogs = new Cognex.GalnoRia.DataMan.UIBase.PaneDialogBase[] { roiDialog, focusSettingsDialog, imageFilteringDialog };
+            mPaneDialogs = new Cognex.GalnoRia.DataMan.UI.Panes.PaneDialogBase[] { roiDialog, focusSettingsDialog, imageFilteringDialog };
 
            
             /*************** Icon Loading in C# ***************/

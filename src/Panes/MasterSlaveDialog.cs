@@ -20,7 +20,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// <summary>
 	/// This Dialog handles the settings in the protocol [Communication\Protocols\MST]
 	/// </summary>
-	public class MasterSlaveDialog : Cognex.GalnoRia.DataMan.UIBase.PaneDialogBase
+	public class MasterSlaveDialog : Cognex.GalnoRia.DataMan.UI.Panes.PaneDialogBase
 	{
         #region Private methods
 

@@ -20,7 +20,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// user name, password and file name from the setup tree to controls. Each control is hidden
 	/// when its parameter is absent.
 	/// </summary>
-	public class NetworkSettingsAutomaticBackup : Cognex.GalnoRia.DataMan.UIBase.PaneTabPageBase
+	public class NetworkSettingsAutomaticBackup : Cognex.GalnoRia.DataMan.UI.Panes.PaneTabPageBase
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel panelAutomaticBackup;

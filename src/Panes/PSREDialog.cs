@@ -10,7 +10,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 	using Cognex.GalnoRia.DataMan.Utils;
 	using Cognex.GalnoRia.DataMan.Business;
-	using Cognex.GalnoRia.DataMan.DataObjects.Utils;
 
 	using Cognex.GalnoRia.DataMan.UIBase;
 	using Cognex.GalnoRia.DataMan.UI.Resources;

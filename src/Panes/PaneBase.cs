@@ -592,6 +592,55 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       }
     }
 
+    private ManagerBase mPaneManager;
+
+    /// <summary>
+    /// The manager (the model) of the connected device; panes override this to set up and tear
+    /// down when it is set and cleared.
+    /// </summary>
+    public virtual ManagerBase Manager
+    {
+      get { return mPaneManager; }
+      set { mPaneManager = value; }
+    }
+
+    /// <summary>The dockstyle the pane was designed to have.</summary>
+    public virtual DockStyle RecommendedDockStyle
+    {
+      get { return DockStyle.Fill; }
+    }
+
+    /// <summary>The name of the pane in the applications menu.</summary>
+    public virtual string MenuItemName
+    {
+      get { return TitleText; }
+    }
+
+    /// <summary>Whether the pane belongs to the advanced view.</summary>
+    public virtual bool Advanced { get; set; }
+
+    /// <summary>The same as MenuItemIcon.</summary>
+    public Icon MenuItemImage
+    {
+      get { return MenuItemIcon; }
+      set { MenuItemIcon = value; }
+    }
+
+    /// <summary>The same as MenuItemIconGr.</summary>
+    public Icon MenuItemImageGr
+    {
+      get { return MenuItemIconGr; }
+      set { MenuItemIconGr = value; }
+    }
+
+    /// <summary>
+    /// Called when a parameter that the Show or State expression of a shown parameter reads has
+    /// changed (and once after subscribing); panes override it to update their controls.
+    /// </summary>
+    protected virtual void paramToSubscribe_ValueChanged(object sender, ParameterValueChangedEventArgs e)
+    {
+    }
+
     [Description("This indicates if the pane supports live display")]
     public virtual bool SupportsLiveDisplay
     {

@@ -320,6 +320,46 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             set { mIconGr = value; }
         }
 
+        private ManagerBase mDialogManager;
+
+        /// <summary>
+        /// The manager (the model) of the connected device; dialogs override this to set up and
+        /// tear down when it is set and cleared.
+        /// </summary>
+        public virtual ManagerBase Manager
+        {
+            get { return mDialogManager; }
+            set { mDialogManager = value; }
+        }
+
+        /// <summary>The dockstyle the dialog was designed to have; dialogs that have one override this.</summary>
+        public virtual DockStyle RecommendedDockStyle
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        /// <summary>The same as MenuItemIcon.</summary>
+        public Icon MenuItemImage
+        {
+            get { return MenuItemIcon; }
+            set { MenuItemIcon = value; }
+        }
+
+        /// <summary>The same as MenuItemIconGr.</summary>
+        public Icon MenuItemImageGr
+        {
+            get { return MenuItemIconGr; }
+            set { MenuItemIconGr = value; }
+        }
+
+        /// <summary>
+        /// Called when a parameter that the Show or State expression of a shown parameter reads
+        /// has changed (and once after subscribing); dialogs override it to update their controls.
+        /// </summary>
+        protected virtual void paramToSubscribe_ValueChanged(object sender, ParameterValueChangedEventArgs e)
+        {
+        }
+
         [Description("This indicates if the pane supports live display")]
         public virtual bool SupportsLiveDisplay
         {

@@ -6,8 +6,6 @@ using System.Data;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UIBase.Commands;
-using Cognex.GalnoRia.DataMan.DataObjects.Visitors;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

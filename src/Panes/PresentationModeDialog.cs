@@ -15,7 +15,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// path in the current setup. Each control group is hidden when its parameter is absent from
 	/// that setup.
 	/// </summary>
-	public class PresentationModeDialog : Cognex.GalnoRia.DataMan.UIBase.Panes.PaneDialogBase
+	public class PresentationModeDialog : Cognex.GalnoRia.DataMan.UI.Panes.PaneDialogBase
 	{
 		
 		//*****************************************************************

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.Commands;
-using Cognex.GalnoRia.DataMan.DataObjects.Visitors;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

@@ -97,5 +97,11 @@ namespace Cognex.GalnoRia.DataMan.UI
     Cdc,
     Firmware,
     License,
+    ImageFileOnly = Image,
+    ConfigFileOnly = Cfg,
+    FormatFileOnly = Cdc,
+    FirmwareFileOnly = Firmware,
+    LicenseFileOnly = License,
+    Other = Unknown,
   }
 }

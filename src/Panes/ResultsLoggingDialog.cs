@@ -21,9 +21,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
     using static Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
     using Cognex.GalnoRia.DataMan.Data;
     using Cognex.GalnoRia.DataMan.DataObjects;
-    using Cognex.GalnoRia.DataMan.DataObjects.Exceptions;
     using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-    using Cognex.GalnoRia.DataMan.UI.Pages;
     using Cognex.GalnoRia.DataMan.UI.Resources;
     using Cognex.GalnoRia.DataMan.UIBase;
     using Cognex.GalnoRia.DataMan.UIBase.Controls;
@@ -32,6 +30,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
     #region pdfWriter usings
     using dbAutoTrack.PDFWriter;
     using dbAutoTrack.PDFWriter.Graphics;
+    using SizeMode = dbAutoTrack.PDFWriter.Graphics.SizeMode;
     #endregion
 
     /// <summary>

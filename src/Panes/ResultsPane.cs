@@ -2275,6 +2275,22 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.UpdateSetupSelectionButtonText();
         }
 
+        /// <summary>
+        /// Each setup selection button shows the translated name of the setup with its index.
+        /// </summary>
+        private void UpdateSetupSelectionButtonText()
+        {
+            Button[] setupSelButtons = { this.buttonXP1, this.buttonXP2, this.buttonXP3, this.buttonXP4 };
+            for (int i = 0; i < setupSelButtons.Length; i++)
+            {
+                SetupTree setup = this.mManager.SetupContainer.SearchPublicSetupsById(i);
+                if (setup != null)
+                {
+                    setupSelButtons[i].Text = setup.NameTranslated;
+                }
+            }
+        }
+
         #region Code Read Event Handlers
         private void mManager_PresentationSvgArrived(object sender, SnapShotEventArgs e)
         {

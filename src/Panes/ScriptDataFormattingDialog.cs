@@ -23,7 +23,6 @@ using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Properties;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.Dialogs;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

@@ -46,13 +46,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.viewer = new Cognex.GalnoRia.DataMan.UIBase.Controls.Viewer();
             this.tabControlSetups = new System.Windows.Forms.TabControl();
             this.tabPageMainSetup = new System.Windows.Forms.TabPage();
-            this.setupContainerControlMain = new Cognex.GalnoRia.DataMan.UI.SetupControlContainer();
+            this.setupContainerControlMain = new Cognex.GalnoRia.DataMan.UI.Panes.SetupControlContainer();
             this.tabPageSetup1 = new System.Windows.Forms.TabPage();
-            this.setupContainerControl1 = new Cognex.GalnoRia.DataMan.UI.SetupControlContainer();
+            this.setupContainerControl1 = new Cognex.GalnoRia.DataMan.UI.Panes.SetupControlContainer();
             this.tabPageSetup2 = new System.Windows.Forms.TabPage();
-            this.setupContainerControl2 = new Cognex.GalnoRia.DataMan.UI.SetupControlContainer();
+            this.setupContainerControl2 = new Cognex.GalnoRia.DataMan.UI.Panes.SetupControlContainer();
             this.tabPageSetup3 = new System.Windows.Forms.TabPage();
-            this.setupContainerControl3 = new Cognex.GalnoRia.DataMan.UI.SetupControlContainer();
+            this.setupContainerControl3 = new Cognex.GalnoRia.DataMan.UI.Panes.SetupControlContainer();
             this.imageListEnabled = new System.Windows.Forms.ImageList(this.components);
             this.timerSlowLiveStream = new System.Windows.Forms.Timer(this.components);
             this.panelBack = new System.Windows.Forms.Panel();

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BribeRel.SetupTool.UI.Panes;
-using Cognex.GalnoRia.DataMan.UI.Pages;
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
     public partial class SymbologyPane : PaneBase

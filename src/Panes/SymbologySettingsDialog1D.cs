@@ -11,7 +11,6 @@ using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 using Cognex.GalnoRia.DataMan.Common;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.Editing;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 

@@ -12,7 +12,7 @@ using Cognex.GalnoRia.DataMan.UI.Resources;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
-    public class SystemSettingsOutputDelay : Cognex.GalnoRia.DataMan.UIBase.PaneTabPageBase
+    public class SystemSettingsOutputDelay : Cognex.GalnoRia.DataMan.UI.Panes.PaneTabPageBase
     {
         private System.ComponentModel.Container components = null;
         private System.Windows.Forms.Panel panelBack;

@@ -13,15 +13,7 @@ using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.UI.Properties;
-using Cognex.GalnoRia.DataMan.UI.Panes.Show_Image;
-using Cognex.GalnoRia.DataMan.UI.Panes.RuntimeStatistics;
-using Cognex.GalnoRia.DataMan.DataObjects.Results;
-using Cognex.GalnoRia.DataMan.UI.Panes.RuntimeStatistics.PerformanceRuntimeStatistics;
-using Cognex.GalnoRia.DataMan.UIBase.ScanBuffer;
-using Cognex.GalnoRia.DataMan.UI.Panes.AutoTune;
 using System.Drawing.Printing;
-using QualityReport.Generation;
-using QualityReport.Generation.Pdf;
 using dbAutoTrack.PDFWriter;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes {

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.Data;
+using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.UIBase;
+using Cognex.GalnoRia.DataMan.UIBase.Controls;
+using Xunit;
+
+namespace SetupTool.Tests
+{
+	/// <summary>
+	/// The table view: nodes over the parameters of a manager connected to the device stand-in,
+	/// shown in table view rows and edited in place in the grid.
+	/// </summary>
+	public class TableViewTests
+	{
+		private const string FlipPath = "/Camera/Flip Horizontal";
+		private const string IntensityPath = "/Camera/Intensity";
+		private const string IlluminationPath = "/Camera/Illumination";
+		private const string NamePath = "/Setup control/Name";
+
+		/// <summary>Runs Reader.exe on a free port of 127.0.0.1.</summary>
+		private sealed class StandIn : IDisposable
+		{
+			public readonly int Port;
+			private readonly Process mProcess;
+
+			public StandIn()
+			{
+				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+				listener.Start();
+				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+				listener.Stop();
+				string exe = Path.Combine(Path.GetDirectoryName(typeof(TableViewTests).Assembly.Location), "Reader.exe");
+				string arguments = "--port " + Port + " --type DM8600";
+				bool mono = Type.GetType("Mono.Runtime") != null;
+				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
+				psi.UseShellExecute = false;
+				psi.RedirectStandardOutput = true;
+				mProcess = Process.Start(psi);
+				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
+			}
+
+			public void Dispose()
+			{
+				if (!mProcess.HasExited)
+				{
+					mProcess.Kill();
+					mProcess.WaitForExit(5000);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The table view grid with the rows the table view builds (glyph, name node, value node).
+		/// The table view pane itself waits for the manager's table view collection.
+		/// </summary>
+		private sealed class Table : DataGridViewForTableView
+		{
+			public Table(IEnumerable<TableViewNode> nodes)
+			{
+				AllowUserToAddRows = false;
+				EditMode = DataGridViewEditMode.EditProgrammatically;
+				Columns.Add(new DataGridViewImageColumn());
+				Columns.Add(new DataGridViewTextBoxColumn());
+				Columns.Add(new DataGridViewTextBoxColumn());
+				foreach (TableViewNode node in nodes)
+				{
+					DataGridViewRow row = new DataGridViewRow();
+					row.Cells.Add(new DataGridViewImageCell { Value = node is TableViewHeaderNode ? TableViewResources.Minus : TableViewResources.Blank });
+					if (node is TableViewHeaderNode)
+					{
+						row.Cells.Add(node.CreateAndGetGridViewCell());
+					}
+					else
+					{
+						TableViewNameNode nameNode = new TableViewNameNode(node);
+						nameNode.AddChildNode(node);
+						row.Cells.Add(nameNode.CreateAndGetGridViewCell());
+						row.Cells.Add(node.CreateAndGetGridViewCell());
+					}
+					Rows.Add(row);
+				}
+			}
+
+			public DataGridView Grid
+			{
+				get { return this; }
+			}
+
+			/// <summary>Edits the value cell of a row as a user does: enter it, change the editor, leave it.</summary>
+			public void Edit(int row, Action<Control> change)
+			{
+				CurrentCell = Rows[row].Cells[2];
+				Assert.True(BeginEdit(true), "no edit: read-only " + CurrentCell.ReadOnly + ", editing " + IsCurrentCellInEditMode);
+				change(EditingControl);
+				NotifyCurrentCellDirty(true);
+				Assert.True(EndEdit());
+			}
+		}
+
+		private static ManagerBase Connect(StandIn reader)
+		{
+			ManagerBase manager = new ManagerBase();
+			ConnectionParameters cp = new ConnectionParameters();
+			cp.ConnectionMethod = ConnectionMethod.Network;
+			cp.IPAddress = IPAddress.Loopback;
+			cp.HttpPortNumber = reader.Port;
+			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
+			ManualResetEvent done = new ManualResetEvent(false);
+			bool completed = false;
+			worker.Completed += delegate { completed = true; done.Set(); };
+			worker.Cancelled += delegate { done.Set(); };
+			worker.Failed += delegate { done.Set(); };
+			worker.StartWorker();
+			Assert.True(done.WaitOne(20000) && completed, "connect failed");
+			return manager;
+		}
+
+		/// <summary>Shows the four kinds of rows under a header in a table on a form and runs test on it.</summary>
+		private static void WithTable(Action<Table, ManagerBase> test)
+		{
+			using (StandIn reader = new StandIn())
+			using (ManagerBase manager = Connect(reader))
+			using (Form form = new Form())
+			{
+				TableViewResources.SetManager(manager);
+				List<TableViewNode> nodes = new List<TableViewNode>();
+				nodes.Add(new TableViewHeaderNode(new Label { Text = "Camera" }, 0));
+				nodes.Add(new TableViewBooleanNode(new CheckBox { Text = "Flip &horizontal" }, (BooleanParameter)manager.CurrentParameter(FlipPath)));
+				nodes.Add(new TableViewIntegerNode(new Label { Text = "Intensity:" }, (IntegerParameter)manager.CurrentParameter(IntensityPath)));
+				nodes.Add(new TableViewEnumerationNode(new Label { Text = "Illumination" }, (EnumerationParameter)manager.CurrentParameter(IlluminationPath)));
+				nodes.Add(new TableViewTextNode(new Label { Text = "Name" }, (TextParameter)manager.CurrentParameter(NamePath)));
+				Table table = new Table(nodes) { Dock = DockStyle.Fill };
+				form.Controls.Add(table);
+				form.Show();
+				try
+				{
+					test(table, manager);
+				}
+				finally
+				{
+					TableViewResources.SetManager(null);
+				}
+			}
+		}
+
+		private static object Shown(Table table, int row, int column)
+		{
+			return table.Grid.Rows[row].Cells[column].Value;
+		}
+
+		[Fact]
+		public void Table_ListsTheParametersOfTheSetupWithTheirValues()
+		{
+			WithTable(delegate(Table table, ManagerBase manager)
+			{
+				Assert.Equal(5, table.Grid.Rows.Count);
+				Assert.Equal("Camera", Shown(table, 0, 1));
+				Assert.Equal(new object[] { "Flip horizontal", false }, new object[] { Shown(table, 1, 1), Shown(table, 1, 2) });
+				Assert.Equal(new object[] { "Intensity", "0" }, new object[] { Shown(table, 2, 1), Shown(table, 2, 2) });
+				Assert.Equal(new object[] { "Illumination", "Off" }, new object[] { Shown(table, 3, 1), Shown(table, 3, 2) });
+
+				// A value that changes elsewhere shows in its row.
+				((IntegerParameter)manager.CurrentParameter(IntensityPath)).Value = 37;
+				Assert.Equal("37", Shown(table, 2, 2));
+			});
+		}
+
+		[Fact]
+		public void EditingCells_ChangesTheParameters()
+		{
+			WithTable(delegate(Table table, ManagerBase manager)
+			{
+				table.Edit(1, delegate { ((IDataGridViewEditingCell)table.Grid.CurrentCell).EditingCellFormattedValue = true; });
+				table.Edit(2, delegate(Control editor) { editor.Text = "55"; });
+				table.Edit(3, delegate(Control editor) { ((ComboBox)editor).SelectedItem = "Internal"; });
+				table.Edit(4, delegate(Control editor) { editor.Text = "Line 3"; });
+
+				Assert.True(((BooleanParameter)manager.CurrentParameter(FlipPath)).Value);
+				Assert.Equal(55, ((IntegerParameter)manager.CurrentParameter(IntensityPath)).Value);
+				Assert.Equal("Internal", ((EnumerationParameter)manager.CurrentParameter(IlluminationPath)).ValueDescription);
+				Assert.Equal("Line 3", ((TextParameter)manager.CurrentParameter(NamePath)).Value);
+				Assert.Equal("55", Shown(table, 2, 2));
+			});
+		}
+
+		[Fact]
+		public void IntegerCell_RefusesANumberOutOfRangeOrNotANumber()
+		{
+			WithTable(delegate(Table table, ManagerBase manager)
+			{
+				IntegerParameter intensity = (IntegerParameter)manager.CurrentParameter(IntensityPath);
+				table.Edit(2, delegate(Control editor) { editor.Text = "20"; });
+				table.Edit(2, delegate(Control editor) { editor.Text = "101"; });
+				Assert.Equal(20, intensity.Value);
+				Assert.Equal("20", Shown(table, 2, 2));
+				Assert.NotEqual("", table.Grid.Rows[2].Cells[2].ErrorText);
+
+				table.Edit(2, delegate(Control editor) { editor.Text = "many"; });
+				Assert.Equal(20, intensity.Value);
+			});
+		}
+
+		[Fact]
+		public void Export_GivesTheValuesTheTableShows_NonDefaultOnlyLeavesDefaultsOut()
+		{
+			WithTable(delegate(Table table, ManagerBase manager)
+			{
+				table.Edit(3, delegate(Control editor) { ((ComboBox)editor).SelectedItem = "Internal"; });
+				TableViewNode intensity = (TableViewNode)table.Grid.Rows[2].Cells[2].Tag;
+				TableViewNode illumination = (TableViewNode)table.Grid.Rows[3].Cells[2].Tag;
+
+				Assert.Equal(Shown(table, 2, 2), intensity.Export(false));
+				Assert.Equal(Shown(table, 3, 2), illumination.Export(true));
+				Assert.Null(intensity.Export(true));
+				Assert.Null(((TableViewNode)table.Grid.Rows[0].Cells[1].Tag).Export(false));
+
+				// Resetting brings the default back.
+				illumination.ResetValueToDefault();
+				Assert.Equal("Off", Shown(table, 3, 2));
+				Assert.Null(illumination.Export(true));
+			});
+		}
+	}
+}
