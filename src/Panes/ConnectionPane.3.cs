@@ -15,12 +15,7 @@ using System.Net;
 using System.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.Actions;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
-using Cognex.GalnoRia.DataMan.UIBase.DockingGuiInterface;
-using Cognex.GalnoRia.DataMan.UIBase.MenuGuiInterface;
-using Cognex.GalnoRia.DataMan.UIBase.PopupWindows;
-using Cognex.GalnoRia.DataMan.UIBase.ToolbarGuiInterface;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.Utils;
@@ -29,6 +24,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
 	public partial class ConnectionPane : PaneBase, IDeveloperMode
 	{
+		private EventHandler ay, az, ba;
+
 		public event EventHandler ConnectClicked
 		{
 			add { ay += value; }

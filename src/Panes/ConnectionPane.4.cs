@@ -13,7 +13,6 @@ using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Properties;
-using Cognex.GalnoRia.DataMan.UI.Mascot;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

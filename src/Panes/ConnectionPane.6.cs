@@ -14,7 +14,6 @@ using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.DmccFirmwareUpdate;
 using System.Windows.Forms.VisualStyles;
-using Cognex.GalnoRia.DataMan.UI.BackupRestore;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

@@ -9,8 +9,6 @@ using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
-using Cognex.GalnoRia.DataMan.UI.Controls;
-using Cognex.GalnoRia.DataMan.UI.Controls.WizardElements;
 using System.IO.Ports;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

@@ -5,12 +5,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.Dialogs;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.UI.UIInPlace;
 using Cognex.GalnoRia.DataMan.Business;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

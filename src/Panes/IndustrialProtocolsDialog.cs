@@ -7,7 +7,6 @@ using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UI.Panes.COutCommunications;
 using Cognex.GalnoRia.DataMan.Business;
 using Res = Cognex.GalnoRia.DataMan.UI.Resources.UIResources;
 

@@ -6,7 +6,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	using System.Windows.Forms;
 
 	using Cognex.GalnoRia.DataMan.Business;
-	using Cognex.GalnoRia.DataMan.DataObjects.Model;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 	using Cognex.GalnoRia.DataMan.UI.Resources;
 	using Cognex.GalnoRia.DataMan.UIBase;

@@ -11,7 +11,6 @@ using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Data;
-using Cognex.GalnoRia.DataMan.UIBase.Extensions;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
@@ -464,6 +463,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     }
                 }
             }
+
+            // Mono inserts a cell assigned through Cells[i] instead of replacing it: drop the cells pushed past the last column.
+            foreach (DataGridViewRow gridRow in dataGridViewInputs.Rows)
+                while (gridRow.Cells.Count > dataGridViewInputs.Columns.Count)
+                    gridRow.Cells.RemoveAt(gridRow.Cells.Count - 1);
 
             // check which columns have to be hidden/shown
             for (int column = 1; column < dataGridViewInputs.Columns.Count; ++column)

@@ -530,6 +530,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 
 
+            // Mono inserts a cell assigned through Cells[i] instead of replacing it: drop the cells pushed past the last column.
+            foreach (DataGridViewRow gridRow in dataGridViewOutputs.Rows)
+                while (gridRow.Cells.Count > dataGridViewOutputs.Columns.Count)
+                    gridRow.Cells.RemoveAt(gridRow.Cells.Count - 1);
+
             //Hide unused columns
             for (int col = 1; col < dataGridViewOutputs.Columns.Count; col++)
             {

@@ -41,7 +41,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
         /// makeTransparent, a bitmap without alpha channel gets its lower-left pixel colour as the
         /// transparent colour.
         /// </summary>
-        public static Image ImageFromResourceBitmap(string resourceName, bool makeTransparent)
+        public static Bitmap ImageFromResourceBitmap(string resourceName, bool makeTransparent)
         {
             using (Stream stream = typeof(ImageListUtils).Assembly.GetManifestResourceStream(resourceName))
             {

@@ -10,7 +10,7 @@ namespace Cognex.GalnoRia.DataMan.Utils
 	/// holding the separator, a quote, a line break or leading/trailing blanks is quoted, with its
 	/// quotes doubled. Lines end with CR LF.
 	/// </summary>
-	public class CsvFileBuilder
+	public class CsvFileBuilder : ITextBuilder
 	{
 		#region Fields
 
@@ -60,6 +60,16 @@ namespace Cognex.GalnoRia.DataMan.Utils
 			}
 			mText.Append("\r\n");
 			mLineHasFields = false;
+		}
+
+		/// <summary>
+		/// Writes a line of two fields: the caption (a format with the value's place in it, written
+		/// without the value) and the value.
+		/// </summary>
+		public void WriteLine(string caption, string value)
+		{
+			AppendField(string.Format(caption, string.Empty).Trim());
+			WriteLine(value);
 		}
 
 		/// <summary>Writes the text to a file in UTF-8 with a byte order mark.</summary>

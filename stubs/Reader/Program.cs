@@ -3,6 +3,7 @@
 // it is sent, stores a configuration, accepts a firmware upload, and on a trigger sends the next line
 // of a codes file with an image (a file given to it, or a blank bitmap with the code's text drawn on it).
 // It reports no licence and no feature key, and refuses every key, licence file and licence request.
+// A read result is pushed as the result element that the program's DataManReadResult.Parse reads.
 //
 // Wire protocol (plain text lines, UTF-8; every frame is one header line, then <len> bytes of payload):
 //   request  "<id> <COMMAND> <len> [text]"      reply "<id> OK|ERR|AUTH <len> [text]"
@@ -18,6 +19,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml;
 
 namespace Reader
 {
@@ -197,6 +199,7 @@ namespace Reader
         private byte[] mLastImage;
         private string mFirmware = "5.0.0";
         private bool mLive;
+        private bool mTriggerOn;
 
         public Device(Dictionary<string, string> options)
         {
@@ -213,9 +216,27 @@ namespace Reader
         /// <summary>The identity the device reports on IDENTITY and to discovery, tab-separated key=value.</summary>
         public string Identity()
         {
-            return "model=" + Option("type", "DM300") + "\tname=" + Option("name", "reader-" + Option("port", "0")) +
+            return "model=" + Option("type", "DM300") + "\tname=" + Name() +
                 "\tfirmware=" + mFirmware + "\tserial=SN" + Option("port", "0") + "\tmac=02-00-00-00-" + (int.Parse(Option("port", "0")) >> 8).ToString("X2") + "-" + (int.Parse(Option("port", "0")) & 255).ToString("X2") +
                 "\tip=127.0.0.1\tport=" + Option("port", "0") + "\tfeaturekeys=";
+        }
+
+        /// <summary>The device name: as set through "/Info/Device name", else from the command line.</summary>
+        private string Name()
+        {
+            return mValues.ContainsKey("/Info/Device name") ? mValues["/Info/Device name"] : Option("name", "reader-" + Option("port", "0"));
+        }
+
+        /// <summary>The values of the "/Info/..." parameters that the identity gives, over the values set.</summary>
+        private Dictionary<string, string> ValuesWithInfo()
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>(mValues);
+            values["/Info/Device"] = Option("type", "DM300");
+            values["/Info/Device name"] = Name();
+            values["/Info/Version"] = mFirmware;
+            values["/Info/Serial number"] = "SN" + Option("port", "0");
+            values["/Info/Software/Enabled licenses"] = "";
+            return values;
         }
 
         public void AddSession(Session s)
@@ -289,7 +310,8 @@ namespace Reader
                         s.Send(id, s.LoggedIn ? "OK" : "AUTH", s.LoggedIn ? "" : Realm, null);
                         return;
                     case "GET":
-                        s.Send(id, "OK", mValues.ContainsKey(text) ? mValues[text] : "unknown", null);
+                        Dictionary<string, string> values = ValuesWithInfo();
+                        s.Send(id, "OK", values.ContainsKey(text) ? values[text] : "unknown", null);
                         return;
                     case "SET":
                         // "SET <path>\t<value>": paths hold spaces, values never hold a tab.
@@ -299,7 +321,7 @@ namespace Reader
                         s.Send(id, "OK", "", null);
                         return;
                     case "GETALL":
-                        s.Send(id, "OK", "", Encoding.UTF8.GetBytes(Serialize(mValues)));
+                        s.Send(id, "OK", "", Encoding.UTF8.GetBytes(Serialize(ValuesWithInfo())));
                         return;
                     case "APPLY":
                         mSaved = new Dictionary<string, string>(mValues);
@@ -328,18 +350,44 @@ namespace Reader
                         }
                         return;
                     case "TRIGGER":
-                        s.Send(id, "OK", "", null);
-                        if (arg != "OFF")
+                        // ON, SINGLE and the learn triggers (AUTOLEARN, TIMEDLEARNMODE) read; STATUS tells ON or OFF.
+                        mTriggerOn = arg == "STATUS" ? mTriggerOn : arg == "ON";
+                        s.Send(id, "OK", arg == "STATUS" ? (mTriggerOn ? "ON" : "OFF") : "", null);
+                        if (arg != "OFF" && arg != "STATUS")
                         {
-                            Read();
+                            Read(null);
                         }
+                        return;
+                    case "IMAGEUPLOAD":
+                        // "IMAGEUPLOAD <name>" with the image: read as if the device had taken it.
+                        s.Send(id, payload.Length > 0 ? "OK" : "ERR", payload.Length > 0 ? "" : "empty image", null);
+                        if (payload.Length > 0)
+                        {
+                            Read(payload);
+                        }
+                        return;
+                    case "CONFIGCODE":
+                        // "CONFIGCODE [BACKUP]": an image of the configuration code (its text drawn, no encoding).
+                        s.Send(id, "OK", "png", MakeImage((arg == "BACKUP" ? "BACKUP " : "CONFIG ") + mValues.Count));
+                        return;
+                    case "FTP":
+                        // "FTP SEND": the stand-in has no FTP client.
+                        s.Send(id, "ERR", "no FTP server reachable", null);
+                        return;
+                    case "FOCUS":
+                    case "INPUT":
+                    case "READSETUP":
+                        // "FOCUS TRAIN", "INPUT <line> ON|OFF", "READSETUP MOVE <id> <index>": the stand-in has
+                        // no optics, no input lines and one set of values, so it only logs them.
+                        Log(command.ToLowerInvariant() + " " + text);
+                        s.Send(id, "OK", "", null);
                         return;
                     case "FORMATTEST":
                     case "TUNE":
                         s.Send(id, "OK", "", null);
                         if (arg != "CANCEL")
                         {
-                            Read();
+                            Read(null);
                         }
                         return;
                     case "IMAGE":
@@ -371,6 +419,8 @@ namespace Reader
                         }
                         return;
                     case "TRAIN":
+                        // "TRAIN [<name>]" with the image file trains on that image, else on the last one.
+                        mLastImage = payload.Length > 0 ? payload : mLastImage;
                         Log(arg == "DELETE" ? "training data deleted" : "trained");
                         s.Send(id, "OK", "", null);
                         return;
@@ -416,11 +466,14 @@ namespace Reader
             }
         }
 
-        /// <summary>Sends the next code of the codes file with its image as a RESULT event.</summary>
-        private void Read()
+        /// <summary>
+        /// Sends the next code of the codes file with its image (the one given, else the image file,
+        /// else the code's text drawn) as a RESULT event: a result element, a good read when there is a code.
+        /// </summary>
+        private void Read(byte[] image)
         {
             mLastCode = mCodes.Length == 0 ? "" : mCodes[mNextCode++ % mCodes.Length];
-            mLastImage = mOptions.ContainsKey("image") ? File.ReadAllBytes(mOptions["image"]) : MakeImage(mLastCode);
+            mLastImage = image ?? (mOptions.ContainsKey("image") ? File.ReadAllBytes(mOptions["image"]) : MakeImage(mLastCode));
             mBuffer.Add(mLastImage);
             if (mBuffer.Count > 10)
             {
@@ -428,7 +481,12 @@ namespace Reader
             }
             mResultId++;
             Log("read " + mResultId);
-            Push("RESULT", mResultId + " " + mLastCode, mLastImage);
+            XmlElement result = new XmlDocument().CreateElement("result");
+            result.SetAttribute("code", mLastCode);
+            result.SetAttribute("status", mLastCode.Length > 0 ? "NoError" : "NotAvailable");
+            result.SetAttribute("imageId", mResultId.ToString());
+            result.SetAttribute("imageCount", "1");
+            Push("RESULT", result.OuterXml, mLastImage);
         }
 
         /// <summary>A blank bitmap with the text drawn on it, as PNG bytes.</summary>

@@ -12,6 +12,10 @@ using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Utils;
 using Xunit;
 
+// The test classes run one after another: Mono's WinForms deadlocks when controls are made and pumped
+// on several threads at once, and the tests share the user's registry and the UI language.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SetupTool.Tests
 {
 	/// <summary>ManagerBase (connection, identity, parameters) against the device stand-in (Reader.exe) on free loopback ports.</summary>

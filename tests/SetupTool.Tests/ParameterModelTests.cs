@@ -127,6 +127,7 @@ namespace SetupTool.Tests
             BooleanParameter any = (BooleanParameter)main.ContentDataObject("/1D Barcode/Decoder/Codabar/Any");
 
             Assert.Equal("{/1D Barcode/Decoder/Codabar/Any} == false", sizeMin.State);
+            any.Value = false;
             Assert.True(ParameterExpression.Evaluate(sizeMin.State, sizeMin));
             any.Value = true;
             Assert.False(ParameterExpression.Evaluate(sizeMin.State, sizeMin));

@@ -133,7 +133,10 @@ namespace SetupTool.Tests
 				Assert.True(arrived.WaitOne(5000));
 				lock (reads)
 				{
-					Assert.Equal(new string[] { "RESULT 1 ABC123", "RESULT 2 XYZ789" }, new string[] { reads[0].Name + " " + reads[0].Text, reads[1].Name + " " + reads[1].Text });
+					Assert.Equal("RESULT", reads[1].Name);
+					DataManReadResult first = DataManReadResult.Parse(reads[0].Text);
+					DataManReadResult second = DataManReadResult.Parse(reads[1].Text);
+					Assert.Equal(new object[] { "ABC123", 1, "XYZ789", 2, DataManResultAvailability.Passed }, new object[] { first.CodeString, first.ImageID, second.CodeString, second.ImageID, second.GeneralStatus });
 					using (Image image = Image.FromStream(new MemoryStream(reads[1].Payload)))
 					{
 						Assert.Equal(320, image.Width);

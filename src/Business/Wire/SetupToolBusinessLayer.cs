@@ -255,7 +255,8 @@ namespace Cognex.GalnoRia.DataMan.Business
 
 		/// <summary>
 		/// Uploads a firmware file; stage messages arrive as FIRMWARE events. Returns the new version
-		/// and the seconds until the device has rebooted; the device reboots and the connection closes.
+		/// and the seconds until the device has rebooted; the device reboots and the connection closes
+		/// (a file the device refuses leaves it open).
 		/// </summary>
 		public string UploadFirmware(string fileName, byte[] firmware, out int secondsToReboot)
 		{

@@ -232,18 +232,29 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 
 		/// <summary>
 		/// Sends a command after which the device closes the connection (reboot, firmware), then
-		/// disconnects; the close does not count as a lost connection.
+		/// disconnects; the close does not count as a lost connection. A command the device refuses
+		/// leaves the connection open.
 		/// </summary>
 		public WireReply SendLast(string command, string text, byte[] payload)
 		{
 			mCloseExpected = true;
+			bool refused = false;
 			try
 			{
 				return Send(command, text, payload);
 			}
+			catch (WireCommandException)
+			{
+				refused = true;
+				mCloseExpected = false;
+				throw;
+			}
 			finally
 			{
-				Close(false);
+				if (!refused)
+				{
+					Close(false);
+				}
 			}
 		}
 

@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.Data;
+using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.UI;
+using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UI.Resources;
+using Cognex.GalnoRia.DataMan.UIBase;
+using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
+using Timer = System.Windows.Forms.Timer;
+using Xunit;
+
+namespace SetupTool.Tests
+{
+	/// <summary>The connection pane (issue 22) against the device stand-in on loopback.</summary>
+	public class ConnectionPaneTests
+	{
+		/// <summary>Runs Reader.exe (DM8600) on free loopback ports, answering discovery, until disposed.</summary>
+		private sealed class StandIn : IDisposable
+		{
+			public readonly int Port = FreeTcpPort();
+			public readonly int DiscoveryPort;
+			private readonly Process mProcess;
+
+			public StandIn(string extraArguments)
+			{
+				using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+				{
+					DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+				}
+				string exe = Path.Combine(Path.GetDirectoryName(typeof(ConnectionPaneTests).Assembly.Location), "Reader.exe");
+				string arguments = "--port " + Port + " --type DM8600 --discovery-port " + DiscoveryPort + " " + extraArguments;
+				bool mono = Type.GetType("Mono.Runtime") != null;
+				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
+				psi.UseShellExecute = false;
+				psi.RedirectStandardOutput = true;
+				mProcess = Process.Start(psi);
+				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
+			}
+
+			public void Dispose()
+			{
+				if (!mProcess.HasExited)
+				{
+					mProcess.Kill();
+					mProcess.WaitForExit(5000);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The pane in a shown window, wired as the main window wires it: discovery probes 127.0.0.1,
+		/// a new connection's manager is handed to the pane, the setups-arrived events are counted.
+		/// Modal windows the pane opens are answered by Answer and closed; their captions are kept.
+		/// </summary>
+		private sealed class Window : IDisposable
+		{
+			public readonly MainGuiManager MainGui;
+			public readonly ConnectionPane Pane;
+			public readonly List<string> Captions = new List<string>();
+			public int SetupsArrived;
+			public int ConnectFailed;
+			public Func<Form, bool> Answer = delegate { return false; };
+			private readonly Form mForm = new Form();
+			private readonly Timer mTimer = new Timer();
+			private readonly string mFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
+			public Window(int discoveryPort, string connectionPort)
+			{
+				Directory.CreateDirectory(mFolder);
+				MainGui = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, discoveryPort, Path.Combine(mFolder, "userDevices")));
+				FormMain.FormMainParameters parameters = new FormMain.FormMainParameters();
+				parameters.mConnectionSpeed = -1;
+				parameters.mPacketSize = -1;
+				parameters.mConnectionPort = connectionPort;
+				Pane = new ConnectionPane(parameters, MainGui);
+				MainGui.ManagerCreated += delegate
+				{
+					Pane.Manager = MainGui.Manager;
+					MainGui.Manager.SetupsArrived += delegate { SetupsArrived++; };
+				};
+				Pane.ConnectFailed += delegate { ConnectFailed++; };
+				Pane.InitWithoutConnection();
+				mForm.Size = new System.Drawing.Size(700, 600);
+				mForm.Controls.Add(Pane);
+				mForm.Show();
+				mTimer.Interval = 100;
+				mTimer.Tick += delegate
+				{
+					List<Form> forms = new List<Form>();
+					foreach (Form form in Application.OpenForms)
+						forms.Add(form);
+					foreach (Form form in forms)
+					{
+						if (form != mForm && form.Visible && form.Modal)
+						{
+							Captions.Add(form.Text);
+							if (!Answer(form))
+								form.Close();
+						}
+					}
+				};
+				mTimer.Start();
+			}
+
+			public TreeView Tree
+			{
+				get { return (TreeView)Pane.Controls.Find("treeViewPortsAndDevices", true)[0]; }
+			}
+
+			public void Click(string buttonName)
+			{
+				((Button)Pane.Controls.Find(buttonName, true)[0]).PerformClick();
+			}
+
+			/// <summary>The device node under the root named rootKey whose text is text (waits for discovery).</summary>
+			public TreeNode WaitForNode(string rootKey, string text)
+			{
+				TreeNode found = null;
+				WaitFor(delegate
+				{
+					foreach (TreeNode root in Tree.Nodes)
+						foreach (TreeNode node in root.Nodes)
+							if (root.Name == UIResources.GetString(rootKey) && node.Text == text)
+								found = node;
+					return found != null;
+				});
+				return found;
+			}
+
+			public void Dispose()
+			{
+				mTimer.Stop();
+				if (Pane.IsConnected())
+				{
+					Click("buttonConnectDisconnect");
+					WaitFor(Pane.IsDisconnected);
+				}
+				mForm.Dispose();
+				MainGui.Dispose();
+				Directory.Delete(mFolder, true);
+			}
+		}
+
+		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
+		private static void WaitFor(Func<bool> condition)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!condition() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Assert.True(condition(), "timed out");
+		}
+
+		private static int FreeTcpPort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		[Fact]
+		public void Discovery_ListsTheStandInWithItsNameAndAddress()
+		{
+			using (StandIn reader = new StandIn("--name line-7"))
+			using (Window window = new Window(reader.DiscoveryPort, null))
+			{
+				TreeNode node = window.WaitForNode("nodeNetworkDevices", "line-7");
+				Assert.Contains("DM8600", node.ToolTipText);
+				Assert.Contains("127.0.0.1:" + reader.Port, node.ToolTipText);
+			}
+		}
+
+		[Fact]
+		public void ConnectingByItsNode_FillsTheManagersSetups_DisconnectLetsGoOfThem()
+		{
+			using (StandIn reader = new StandIn("--name line-8"))
+			using (Window window = new Window(reader.DiscoveryPort, null))
+			{
+				window.Tree.SelectedNode = window.WaitForNode("nodeNetworkDevices", "line-8");
+				window.Click("buttonConnectDisconnect");
+				WaitFor(window.Pane.IsConnected);
+				ManagerBase manager = window.Pane.Manager;
+				Assert.Same(window.MainGui.Manager, manager);
+				Assert.Equal(1, window.SetupsArrived);
+				Assert.Equal(reader.Port, manager.ConnectionParameters.HttpPortNumber);
+				Assert.NotNull(manager.CurrentParameter("/Camera/Gain"));
+
+				window.Click("buttonConnectDisconnect");
+				WaitFor(window.Pane.IsDisconnected);
+				Assert.Null(window.Pane.Manager);
+				Assert.False(manager.Connected);
+				Assert.Empty(window.Captions);
+			}
+		}
+
+		[Fact]
+		public void AnAddressAddedByHand_WithNothingListening_FailsWithThePanesError()
+		{
+			int port = FreeTcpPort();
+			using (Window window = new Window(FreeTcpPort(), null))
+			{
+				window.Answer = delegate(Form form)
+				{
+					AddDeviceDialog dialog = form as AddDeviceDialog;
+					if (dialog == null)
+						return false;
+					dialog.DeviceName = "by hand";
+					dialog.IPAddress = "127.0.0.1";
+					((Button)dialog.AcceptButton).PerformClick();
+					return true;
+				};
+				window.Click("buttonAddDevice");
+				window.Tree.SelectedNode = window.WaitForNode("nodeNetworkDevices", "by hand");
+				((NumericUpDown)window.Pane.Controls.Find("numericUpDownPort", true)[0]).Value = port;
+				DateTime start = DateTime.Now;
+				window.Click("buttonConnectDisconnect");
+				WaitFor(delegate { return window.ConnectFailed == 1 && window.Pane.IsDisconnected(); });
+				Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(10));
+				Assert.Equal(UIResources.GetString("ConnectFailedCaption"), window.Captions[window.Captions.Count - 1]);
+				Assert.Equal(0, window.SetupsArrived);
+			}
+		}
+
+		[Fact]
+		public void APasswordProtectedReader_AsksThroughThePasswordDialog_AndRefusesAWrongOne()
+		{
+			using (StandIn reader = new StandIn("--name line-9 --password right"))
+			using (Window window = new Window(reader.DiscoveryPort, "127.0.0.1"))
+			{
+				bool asked = false;
+				window.Answer = delegate(Form form)
+				{
+					PasswordDialog dialog = form as PasswordDialog;
+					if (dialog == null)
+						return false;
+					asked = true;
+					dialog.Controls.Find("textBoxPassword", true)[0].Text = "wrong";
+					((Button)dialog.AcceptButton).PerformClick();
+					return true;
+				};
+				try
+				{
+					window.WaitForNode("nodeNetworkDevices", "line-9");
+					// The command-line connection to an IPv4 address picks the listed device and connects.
+					window.Pane.ConnectImmediate();
+					WaitFor(delegate { return window.ConnectFailed == 1 && window.Pane.IsDisconnected(); });
+					Assert.True(asked);
+					Assert.Contains(UIResources.GetString("PasswordDialogName"), window.Captions);
+					Assert.Equal(UIResources.GetString("ConnectFailedCaption"), window.Captions[window.Captions.Count - 1]);
+					Assert.Equal(0, window.SetupsArrived);
+				}
+				finally
+				{
+					Authorization.Unauthorize("127.0.0.1", "reader");
+				}
+			}
+		}
+
+		[Fact]
+		public void SerialPort_ConnectsThroughAPseudoTerminalPair()
+		{
+			string link = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + link + "-a pty,raw,echo=0,link=" + link + "-b") { UseShellExecute = false });
+			try
+			{
+				DateTime end = DateTime.Now.AddSeconds(10);
+				while (!(File.Exists(link + "-a") && File.Exists(link + "-b")) && DateTime.Now < end)
+					Thread.Sleep(20);
+				using (StandIn reader = new StandIn("--serial " + link + "-a"))
+				using (Window window = new Window(reader.DiscoveryPort, null))
+				{
+					// As the main window does when a serial port arrives (the pseudo-terminal is no /dev/tty* port).
+					WaitFor(delegate { return window.Tree.Nodes.Count > 0; });
+					window.Pane.insertTreeViewComPort(link + "-b", true);
+					window.Click("buttonConnectDisconnect");
+					WaitFor(window.Pane.IsConnected);
+					Assert.Equal(1, window.SetupsArrived);
+					Assert.Equal(ConnectionMethod.Serial, window.Pane.Manager.ConnectionParameters.ConnectionMethod);
+					Assert.Equal(link + "-b", window.Pane.Manager.ConnectionParameters.PortName);
+				}
+			}
+			finally
+			{
+				socat.Kill();
+				socat.WaitForExit(5000);
+			}
+		}
+	}
+}
