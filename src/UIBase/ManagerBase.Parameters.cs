@@ -375,23 +375,34 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			}
 		}
 
+		/// <summary>Follows the values set on this side; the list is locked, as a lost connection unsubscribes from another thread.</summary>
 		private void SubscribeParameters()
 		{
-			foreach (ParameterTree tree in AllTrees())
+			lock (mSubscribedParameters)
 			{
-				foreach (ContentParameter p in tree.ContentDataObjects.ToArray())
+				foreach (ParameterTree tree in AllTrees())
 				{
-					p.ValueChanged += parameter_ValueChanged;
-					mSubscribedParameters.Add(p);
+					foreach (ContentParameter p in tree.ContentDataObjects.ToArray())
+					{
+						p.ValueChanged += parameter_ValueChanged;
+						mSubscribedParameters.Add(p);
+					}
 				}
 			}
 		}
 
+		/// <summary>
+		/// Stops following the values. A connection can be closed from a worker (or Dispose) and from
+		/// the connection-lost event at the same time, so the list is locked.
+		/// </summary>
 		private void UnsubscribeParameters()
 		{
-			foreach (ContentParameter p in mSubscribedParameters)
-				p.ValueChanged -= parameter_ValueChanged;
-			mSubscribedParameters.Clear();
+			lock (mSubscribedParameters)
+			{
+				foreach (ContentParameter p in mSubscribedParameters)
+					p.ValueChanged -= parameter_ValueChanged;
+				mSubscribedParameters.Clear();
+			}
 			lock (mTransmitQueue)
 				mTransmitQueue.Clear();
 		}

@@ -352,6 +352,7 @@ namespace Reader
                     case "TRIGGER":
                         // ON, SINGLE and the learn triggers (AUTOLEARN, TIMEDLEARNMODE) read; STATUS tells ON or OFF.
                         mTriggerOn = arg == "STATUS" ? mTriggerOn : arg == "ON";
+                        Log("trigger " + text);
                         s.Send(id, "OK", arg == "STATUS" ? (mTriggerOn ? "ON" : "OFF") : "", null);
                         if (arg != "OFF" && arg != "STATUS")
                         {

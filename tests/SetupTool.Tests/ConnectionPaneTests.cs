@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
@@ -22,7 +21,7 @@ namespace SetupTool.Tests
 	/// <summary>The connection pane (issue 22) against the device stand-in on loopback.</summary>
 	public class ConnectionPaneTests
 	{
-		/// <summary>Runs Reader.exe (DM8600) on free loopback ports, answering discovery, until disposed.</summary>
+		/// <summary>Runs Reader.exe (a DM300, a network reader) on free loopback ports, answering discovery, until disposed.</summary>
 		private sealed class StandIn : IDisposable
 		{
 			public readonly int Port = FreeTcpPort();
@@ -36,7 +35,7 @@ namespace SetupTool.Tests
 					DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
 				}
 				string exe = Path.Combine(Path.GetDirectoryName(typeof(ConnectionPaneTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM8600 --discovery-port " + DiscoveryPort + " " + extraArguments;
+				string arguments = "--port " + Port + " --type DM300 --discovery-port " + DiscoveryPort + " " + extraArguments;
 				bool mono = Type.GetType("Mono.Runtime") != null;
 				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
 				psi.UseShellExecute = false;
@@ -177,7 +176,7 @@ namespace SetupTool.Tests
 			using (Window window = new Window(reader.DiscoveryPort, null))
 			{
 				TreeNode node = window.WaitForNode("nodeNetworkDevices", "line-7");
-				Assert.Contains("DM8600", node.ToolTipText);
+				Assert.Contains("DM300", node.ToolTipText);
 				Assert.Contains("127.0.0.1:" + reader.Port, node.ToolTipText);
 			}
 		}

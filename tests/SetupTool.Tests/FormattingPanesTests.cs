@@ -75,7 +75,7 @@ namespace SetupTool.Tests
 			cp.IPAddress = IPAddress.Loopback;
 			cp.HttpPortNumber = reader.Port;
 			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			worker.StartWorker();
+			StartOffTheMessageLoop(worker);
 			WaitFor(delegate { return manager.Connected && !worker.IsWorking; });
 			return manager;
 		}
@@ -84,12 +84,24 @@ namespace SetupTool.Tests
 		private static string ApplyAndReadBack(ManagerBase manager, StandIn reader, string path)
 		{
 			WorkerThreadBase apply = manager.GetApplyWorker();
-			apply.StartWorker();
+			StartOffTheMessageLoop(apply);
 			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
 			ManagerBase fresh = Connect(reader);
 			string value = fresh.CurrentParameter(path).ValueString;
 			fresh.Dispose();
 			return value;
+		}
+
+		/// <summary>
+		/// Starts a worker whose end events run on its own thread: under Mono every WinForms
+		/// context posts to one shared thread, which another test class may be holding.
+		/// </summary>
+		private static void StartOffTheMessageLoop(WorkerThreadBase worker)
+		{
+			SynchronizationContext context = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(null);
+			worker.StartWorker();
+			SynchronizationContext.SetSynchronizationContext(context);
 		}
 
 		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>

@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -84,6 +86,15 @@ namespace SetupTool.Tests
 			return outcome;
 		}
 
+		/// <summary>Waits until the condition holds (at most 20 s).</summary>
+		private static void WaitFor(Func<bool> condition)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!condition() && DateTime.Now < end)
+				Thread.Sleep(20);
+			Assert.True(condition(), "timed out");
+		}
+
 		[Fact]
 		public void ConnectAndDownload_FillsEveryKindOfParameter()
 		{
@@ -101,6 +112,8 @@ namespace SetupTool.Tests
 				Assert.IsType<TextParameter>(manager.CurrentParameter("/1D Barcode/Code parsing/Header"));
 				Assert.IsType<DisplayParameter>(manager.CurrentParameter("/Communication/Interfaces/Bluetooth/Chip address"));
 				Assert.Null(manager.CurrentParameter("/No such/Parameter"));
+				Assert.Equal("reader-" + reader.Port, manager.SetupContainer.MainSetup.ContentDataObject("/Info/Device name").ValueString);
+				Assert.Equal("5.0.0", manager.SetupContainer.MainSetup.ContentDataObject("/Info/Version").ValueString);
 				manager.Dispose();
 			}
 		}
@@ -182,6 +195,59 @@ namespace SetupTool.Tests
 			}
 			Assert.NotNull(Run(manager.GetGetAllWorker()));
 			manager.Dispose();
+		}
+
+		[Fact]
+		public void ImageUpload_IsReadAsAGoodOrMissedReadWithTheUploadedImage()
+		{
+			string png = Path.GetTempFileName();
+			using (Bitmap bitmap = new Bitmap(40, 30))
+				bitmap.Save(png, ImageFormat.Png);
+			using (StandIn reader = new StandIn())
+			{
+				ManagerBase manager = Connect(reader);
+				DataManReadResult read = null;
+				Snapshot snapshot = null;
+				manager.CodeReadArrived += delegate(object sender, SetupToolBusinessLayer.CodeReadEventArgs e) { read = e.Result; };
+				manager.SnapshotArrived += delegate(object sender, SetupToolBusinessLayer.SnapShotEventArgs e) { snapshot = e.Snapshot; };
+				Assert.Null(Run(manager.GetImageUploadWorker(png)));
+				WaitFor(() => snapshot != null);
+
+				// The stand-in has no codes file: the result element tells a missed read of image 1.
+				Assert.Equal(new object[] { "", 1, DataManResultAvailability.NotAvailable }, new object[] { read.CodeString, read.ImageID, read.GeneralStatus });
+				Assert.Equal(40, snapshot.SnapshotImageWidth);
+				manager.Dispose();
+			}
+			File.Delete(png);
+		}
+
+		[Fact]
+		public void DeviceCommands_AreTakenOrRefusedByTheDevice_ARefusedFirmwareKeepsTheConnection()
+		{
+			string empty = Path.GetTempFileName();
+			using (StandIn reader = new StandIn())
+			{
+				ManagerBase manager = Connect(reader);
+				Bitmap code = null;
+				manager.vsBmpArrived += delegate(object sender, ManagerBase.vsBmpEventArgs e) { code = e.vsBmp; };
+				Assert.Null(Run(manager.GetVsBmpWorker(true)));
+				WaitFor(() => code != null);
+
+				manager.TransmitSetInputLine(1, true);
+				manager.TransmitTrainFocus();
+				manager.StartSerialTriggerWorker(TriggerState.Status);
+				manager.TransmitMoveReadSetup(1, 0, manager.SetupContainer);
+				string[] taken = { "input 1 ON", "focus TRAIN", "trigger STATUS", "readsetup MOVE 1 0" };
+				WaitFor(() => Array.TrueForAll(taken, manager.GetDeviceLog().Contains));
+				Assert.DoesNotContain("read 1", manager.GetDeviceLog());
+
+				Assert.Equal("no FTP server reachable", Run(manager.GetTransmitFtpTransferNowWorker()));
+				Assert.Equal("empty firmware file", Run(manager.GetFirmwareUpdateWorker(manager.DeviceID, empty)));
+				Assert.True(manager.Connected);
+				Assert.Null(Run(manager.GetGetAllWorker()));
+				manager.Dispose();
+			}
+			File.Delete(empty);
 		}
 	}
 }

@@ -215,7 +215,7 @@ namespace SetupTool.Tests
 
 		[Theory]
 		[InlineData(typeof(CodabarDialog), "checkBoxCheckChar", "True", "/1D Barcode/Decoder/Codabar/Check character")]
-		[InlineData(typeof(Code128Dialog), "checkBoxAny", "False", "/1D Barcode/Decoder/Code 128/Any")]
+		[InlineData(typeof(Code128Dialog), "checkBoxAny", "True", "/1D Barcode/Decoder/Code 128/Any")]
 		[InlineData(typeof(Code39Dialog), "checkBoxFullAscii", "True", "/1D Barcode/Decoder/Code 39/Full ASCII")]
 		[InlineData(typeof(Code93Dialog), "textBoxCodeSizeMinVal", "12", "/1D Barcode/Decoder/Code 93/Code size min")]
 		[InlineData(typeof(DataBarDialog), "checkBoxGS1DataBarLimited", "True", "/1D Barcode/Decoder/RSS/RSS Limited")]
@@ -259,8 +259,11 @@ namespace SetupTool.Tests
 				using (Form host = Host(code128))
 				{
 					TextBox min = Find<TextBox>(code128, "textBoxCodeSizeMinVal");
+					CheckBox any = Find<CheckBox>(code128, "checkBoxAny");
+					Assert.True(min.Enabled);
+					any.Checked = true;
 					Assert.False(min.Enabled);
-					Find<CheckBox>(code128, "checkBoxAny").Checked = false;
+					any.Checked = false;
 					Assert.True(min.Enabled);
 
 					Use(min, "500");
