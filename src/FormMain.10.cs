@@ -282,7 +282,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		private string InstalledNETFrameworkVersions()
 		{
 			RegistryKey installedVersions = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP");
-			string[] version_names = installedVersions.GetSubKeyNames();
+			string[] version_names = installedVersions == null ? new string[0] : installedVersions.GetSubKeyNames();
 
 			/* ************************************
 					.NET 1.1 = 1.1.4322

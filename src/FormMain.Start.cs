@@ -128,6 +128,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			PaneManager.ConnectionPane.ConnectClicked += new EventHandler(connectionPane_ConnectClicked);
 			PaneManager.ConnectionPane.ConnectFailed += new EventHandler(connectionPane_ConnectFailed);
 			PaneManager.ConnectionPane.ConnectedDeviceUpdated += new EventHandler(connectionPane_ConnectedDeviceUpdated);
+			PaneManager.ConnectionPane.InitWithoutConnection();
 			ConnectionWanted += delegate { PaneManager.ConnectionPane.DoConnectDisconnect(DeviceConnectionType.nothingSpecial); };
 			panelMain.Resize += new EventHandler(panelMain_Resize);
 			toolBarCodeQuality.VisibleChanged += new EventHandler(toolBarCodeQuality_VisibleChanged);
@@ -145,9 +146,11 @@ namespace Cognex.GalnoRia.DataMan.UI
 			LoadStoredFormState();
 			LoadStoredLanguageSetting();
 			ResetStatusBarFields();
-			// The start screen: the connection pane alone.
+			// The start screen: the connection pane alone in the tree view, no developer menus.
 			RemoveAllDynamicPanes();
 			SetCurrentPane(PaneManager.ConnectionPane, true);
+			SetAdvancedView();
+			InitPaneAccessMethod();
 		}
 		#endregion
 

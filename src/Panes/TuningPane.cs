@@ -322,7 +322,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         int measuredSize2 = (int)Math.Ceiling(g.MeasureString(curColRemainderWord, dataGridViewBestThree.Font).Width);
                         // 10 pixels of padding beyond the widest measured part, and never less
                         // than 50 pixels.
-                        column.Width = Math.Max(measuredSize1, measuredSize2) + 10;
+                        column.Width = Math.Max(column.MinimumWidth, Math.Max(measuredSize1, measuredSize2) + 10);
 
                         if (column.MinimumWidth < 50)
                             column.MinimumWidth = 50;

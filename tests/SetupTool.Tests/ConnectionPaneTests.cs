@@ -182,7 +182,7 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void ConnectingByItsNode_FillsTheManagersSetups_DisconnectLetsGoOfThem()
+		public void ConnectingByItsNode_FillsTheManagersSetups_DisconnectAndALostConnectionLetGoOfThem()
 		{
 			using (StandIn reader = new StandIn("--name line-8"))
 			using (Window window = new Window(reader.DiscoveryPort, null))
@@ -197,6 +197,16 @@ namespace SetupTool.Tests
 				Assert.NotNull(manager.CurrentParameter("/Camera/Gain"));
 
 				window.Click("buttonConnectDisconnect");
+				WaitFor(window.Pane.IsDisconnected);
+				Assert.Null(window.Pane.Manager);
+				Assert.False(manager.Connected);
+
+				// Connected again, the pane lets go of the manager when the device drops the connection.
+				window.Click("buttonConnectDisconnect");
+				WaitFor(window.Pane.IsConnected);
+				Assert.Equal(2, window.SetupsArrived);
+				manager = window.Pane.Manager;
+				reader.Dispose();
 				WaitFor(window.Pane.IsDisconnected);
 				Assert.Null(window.Pane.Manager);
 				Assert.False(manager.Connected);

@@ -212,7 +212,6 @@ namespace SetupTool.Tests
 			}
 		}
 
-#if FORMATTING_PANES_JOINED // the panes that name PaneManager: drop this line and its #endif when PaneManager joins the build
 		[Fact]
 		public void DataFormattingPane_TurnsFormattingOnAndTestsItOnTheDevice()
 		{
@@ -274,7 +273,6 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 		}
-#endif
 
 		[Fact]
 		public void NonprintingCharactersDialog_SetsTranslationOnTheDevice()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -11,14 +12,16 @@ using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
+using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
+using Cognex.GalnoRia.DataMan.Utils;
 using Xunit;
 
 namespace SetupTool.Tests
 {
 	/// <summary>
 	/// The table view: nodes over the parameters of a manager connected to the device stand-in,
-	/// shown in table view rows and edited in place in the grid.
+	/// shown in the table view pane's rows and edited in place in its grid.
 	/// </summary>
 	public class TableViewTests
 	{
@@ -59,51 +62,27 @@ namespace SetupTool.Tests
 			}
 		}
 
-		/// <summary>
-		/// The table view grid with the rows the table view builds (glyph, name node, value node).
-		/// The table view pane itself waits for the manager's table view collection.
-		/// </summary>
-		private sealed class Table : DataGridViewForTableView
+		/// <summary>The grid of a table view pane, with the edit a user makes in a value cell.</summary>
+		private sealed class Table
 		{
-			public Table(IEnumerable<TableViewNode> nodes)
-			{
-				AllowUserToAddRows = false;
-				EditMode = DataGridViewEditMode.EditProgrammatically;
-				Columns.Add(new DataGridViewImageColumn());
-				Columns.Add(new DataGridViewTextBoxColumn());
-				Columns.Add(new DataGridViewTextBoxColumn());
-				foreach (TableViewNode node in nodes)
-				{
-					DataGridViewRow row = new DataGridViewRow();
-					row.Cells.Add(new DataGridViewImageCell { Value = node is TableViewHeaderNode ? TableViewResources.Minus : TableViewResources.Blank });
-					if (node is TableViewHeaderNode)
-					{
-						row.Cells.Add(node.CreateAndGetGridViewCell());
-					}
-					else
-					{
-						TableViewNameNode nameNode = new TableViewNameNode(node);
-						nameNode.AddChildNode(node);
-						row.Cells.Add(nameNode.CreateAndGetGridViewCell());
-						row.Cells.Add(node.CreateAndGetGridViewCell());
-					}
-					Rows.Add(row);
-				}
-			}
+			public readonly TableViewPane Pane;
+			public readonly DataGridView Grid;
 
-			public DataGridView Grid
+			public Table(TableViewPane pane)
 			{
-				get { return this; }
+				Pane = pane;
+				Grid = (DataGridView)pane.Controls.Find("dataGridViewTableView", true)[0];
 			}
 
 			/// <summary>Edits the value cell of a row as a user does: enter it, change the editor, leave it.</summary>
 			public void Edit(int row, Action<Control> change)
 			{
-				CurrentCell = Rows[row].Cells[2];
-				Assert.True(BeginEdit(true), "no edit: read-only " + CurrentCell.ReadOnly + ", editing " + IsCurrentCellInEditMode);
-				change(EditingControl);
-				NotifyCurrentCellDirty(true);
-				Assert.True(EndEdit());
+				Grid.CurrentCell = Grid.Rows[row].Cells[2];
+				// The pane's grid enters a cell's editor as soon as the cell is current.
+				Assert.True(Grid.IsCurrentCellInEditMode || Grid.BeginEdit(true), "no edit: read-only " + Grid.CurrentCell.ReadOnly);
+				change(Grid.EditingControl);
+				Grid.NotifyCurrentCellDirty(true);
+				Assert.True(Grid.EndEdit());
 			}
 		}
 
@@ -125,23 +104,30 @@ namespace SetupTool.Tests
 			return manager;
 		}
 
-		/// <summary>Shows the four kinds of rows under a header in a table on a form and runs test on it.</summary>
+		/// <summary>
+		/// Shows the four kinds of rows under a header, as panes add them to the manager's table view
+		/// collection, in the table view pane on a form, and runs test on its grid.
+		/// </summary>
 		private static void WithTable(Action<Table, ManagerBase> test)
 		{
 			using (StandIn reader = new StandIn())
 			using (ManagerBase manager = Connect(reader))
+			using (MainGuiManager main = new MainGuiManager(null))
 			using (Form form = new Form())
+			using (TableViewPane pane = new TableViewPane(main, null))
 			{
 				TableViewResources.SetManager(manager);
-				List<TableViewNode> nodes = new List<TableViewNode>();
+				List<TableViewNode> nodes = manager.TableViewCollection;
 				nodes.Add(new TableViewHeaderNode(new Label { Text = "Camera" }, 0));
 				nodes.Add(new TableViewBooleanNode(new CheckBox { Text = "Flip &horizontal" }, (BooleanParameter)manager.CurrentParameter(FlipPath)));
 				nodes.Add(new TableViewIntegerNode(new Label { Text = "Intensity:" }, (IntegerParameter)manager.CurrentParameter(IntensityPath)));
 				nodes.Add(new TableViewEnumerationNode(new Label { Text = "Illumination" }, (EnumerationParameter)manager.CurrentParameter(IlluminationPath)));
 				nodes.Add(new TableViewTextNode(new Label { Text = "Name" }, (TextParameter)manager.CurrentParameter(NamePath)));
-				Table table = new Table(nodes) { Dock = DockStyle.Fill };
-				form.Controls.Add(table);
+				pane.Dock = DockStyle.Fill;
+				form.Controls.Add(pane);
 				form.Show();
+				pane.Manager = manager;
+				Table table = new Table(pane);
 				try
 				{
 					test(table, manager);
@@ -223,6 +209,19 @@ namespace SetupTool.Tests
 				Assert.Equal(Shown(table, 3, 2), illumination.Export(true));
 				Assert.Null(intensity.Export(true));
 				Assert.Null(((TableViewNode)table.Grid.Rows[0].Cells[1].Tag).Export(false));
+
+				// The pane's export writes the device's identity (caption, value) and the changed row by its path.
+				CsvFileBuilder builder = new CsvFileBuilder();
+				int count = 0;
+				table.Pane.ExportTable(builder, null, null, true, ref count);
+				string file = Path.GetTempFileName();
+				builder.Save(file);
+				string csv = File.ReadAllText(file);
+				File.Delete(file);
+				string separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+				Assert.Equal(1, count);
+				Assert.Contains("\r\nFirmware version:" + separator + "5.0.0\r\n", csv);
+				Assert.Contains("\r\nCamera/Illumination" + separator + "Internal\r\n", csv);
 
 				// Resetting brings the default back.
 				illumination.ResetValueToDefault();

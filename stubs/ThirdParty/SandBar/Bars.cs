@@ -111,6 +111,12 @@ namespace TD.SandBar
             PerformLayout();
         }
 
+        /// <summary>A top or bottom dock is as high as its shown bars (no bar: no height), so it stays shown.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value || Dock == DockStyle.Top || Dock == DockStyle.Bottom);
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
