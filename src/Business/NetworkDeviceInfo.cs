@@ -103,7 +103,7 @@ namespace Cognex.GalnoRia.DataMan.DataObjects
             switch (mInterfaceType)
             {
                 case DeviceInterfaceType.Serial:
-                    return "com|" + NameProp;
+                    return NameProp;
                 case DeviceInterfaceType.HID:
                     return "hid|" + HidPathProp;
                 case DeviceInterfaceType.Network:
