@@ -131,6 +131,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			PaneManager.ConnectionPane.InitWithoutConnection();
 			ConnectionWanted += delegate { PaneManager.ConnectionPane.DoConnectDisconnect(DeviceConnectionType.nothingSpecial); };
 			panelMain.Resize += new EventHandler(panelMain_Resize);
+			treeViewAdvanced.AfterSelect += new TreeViewEventHandler(treeViewAdvanced_AfterSelect);
 			toolBarCodeQuality.VisibleChanged += new EventHandler(toolBarCodeQuality_VisibleChanged);
 
 			msgFilter = new MyMessageFilter(this);
@@ -328,6 +329,22 @@ namespace Cognex.GalnoRia.DataMan.UI
 				foreach (TreeNode dialogNode in node.Nodes)
 					dialogNode.ForeColor = node.ForeColor;
 			}
+		}
+
+		/// <summary>
+		/// Shows the pane, or the pane's dialog, of the node the user selected; nothing while the
+		/// tree is switched off (SetAdvancedView selects nodes that way).
+		/// </summary>
+		private void treeViewAdvanced_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			TreeNode paneNode = e.Node.Parent ?? e.Node;
+			if (!treeViewAdvanced.Enabled || !panes.ContainsKey(paneNode.Text))
+				return;
+			PaneBase pane = panes[paneNode.Text];
+			if (e.Node.Parent == null)
+				SetCurrentPane(pane);
+			else if (pane.Dialogs != null && pane.Dialogs.ContainsKey(e.Node.Name))
+				SetCurrentPane(pane.Dialogs[e.Node.Name]);
 		}
 
 		/// <summary>Expands the pane nodes that were expanded when the tree state was saved.</summary>

@@ -227,6 +227,12 @@ namespace Reader
             return mValues.ContainsKey("/Info/Device name") ? mValues["/Info/Device name"] : Option("name", "reader-" + Option("port", "0"));
         }
 
+        /// <summary>Licence values are the device's own: no SET or configuration changes them.</summary>
+        private static bool IsLicence(string path)
+        {
+            return path.IndexOf("licen", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
         /// <summary>The values of the "/Info/..." parameters that the identity gives, over the values set.</summary>
         private Dictionary<string, string> ValuesWithInfo()
         {
@@ -316,6 +322,11 @@ namespace Reader
                     case "SET":
                         // "SET <path>\t<value>": paths hold spaces, values never hold a tab.
                         string[] pv = text.Split(new char[] { '\t' }, 2);
+                        if (IsLicence(pv[0]))
+                        {
+                            s.Send(id, "ERR", "licences are refused", null);
+                            return;
+                        }
                         mValues[pv[0]] = pv.Length > 1 ? pv[1] : "";
                         Log("set " + pv[0]);
                         s.Send(id, "OK", "", null);
@@ -341,6 +352,13 @@ namespace Reader
                         if (arg == "PUT")
                         {
                             mValues = Deserialize(Encoding.UTF8.GetString(payload));
+                            foreach (string path in new List<string>(mValues.Keys))
+                            {
+                                if (IsLicence(path))
+                                {
+                                    mValues.Remove(path);
+                                }
+                            }
                             Log("configuration stored");
                             s.Send(id, "OK", "", null);
                         }
