@@ -190,6 +190,8 @@ namespace Cognex.GalnoRia.DataMan.UI
       // Collects the parent names of all installed Windows cultures. A neutral language such as
       // "de" counts as installed when any specific culture of it exists.
       m_cultureInfos = System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.InstalledWin32Cultures);
+      if (m_cultureInfos.Length == 0) // Mono has no list of installed Windows cultures
+        m_cultureInfos = System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures);
 
       for (int i = 0; i < m_cultureInfos.GetLength(0); i++)
       {

@@ -113,7 +113,7 @@ namespace Cognex.GalnoRia.DataMan.Business
         /// </summary>
         private static readonly Row[] mTable =
         {
-            R("DM300 DM_300_HRT_A DM530 DM_503_HRT_PRM_A", FM, Multi, Setups, "Serial SERIAL2 Ethernet", AllLayers, Scripts, DevScripts, FixedScripted + " TestMode ManageableSetupIDs IsTwoInputsSupported"),
+            R("DM300 DM_300_HRT_A DM530 DM_503_HRT_PRM_A", FM, Multi, Setups, "Serial SERIAL2 Ethernet", AllLayers, Scripts, DevScripts, FixedScripted + " TestMode ManageableSetupIDs"),
             R("DM50Ind_V2 DM_50_HRT_A DM60Ind_V2 DM_60_HRT_A", FM, Multi, Setups, "Serial Ethernet", AllLayers, Scripts, DevScripts, FixedScripted + " TestMode ManageableSetupIDs"),
             R("DMAT70 DM_AT70", FM, Multi, Setups, "Serial Ethernet", AllLayers, Scripts, DevScripts, FixedScripted + " ManageableSetupIDs"),
             R("DM500 DM_500_HRT_A", FM, Multi, Four, "Serial Ethernet", AllLayers, Scripts, DevScripts, FixedScripted),

@@ -552,7 +552,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
           nameParameter = null;
           enableParameter = null;
 
-          dataGridViewTableView.Columns[1].Width = firstColumnWidth;
+          dataGridViewTableView.Columns[1].Width = Math.Max(firstColumnWidth, dataGridViewTableView.Columns[1].MinimumWidth);
         }
       }
 

@@ -408,7 +408,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
 
             // ADD DEVICE SERIAL NUMBER
             PDFGraphics g = page.Graphics;
-            text = UIResources.GetString("lblSystemInfoDialogSerialNumber") + ": ";
+            text = string.Format(UIResources.GetString("lblSystemInfoDialogSerialNumber"), "");
             g.DrawString(x, y, text, boldFont, contentFontSize);
             ContentParameter p = (ContentParameter)mManager.CurrentParameter("/Info/Serial number");
             g.DrawString(boldFont.GetTextWidth(text, contentFontSize) + x, y, p.ValueString, regularFont, contentFontSize);

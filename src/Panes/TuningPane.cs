@@ -1071,7 +1071,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void mManager_SnapshotArrivedTuning(object sender, SetupToolBusinessLayer.SnapShotEventArgs e)
         {
             // Test, see if there is an svg overlay corresponding to a result we are tracking...
-            if (e.Snapshot.HasImageID)
+            if (e.Snapshot.HasImageID && e.Snapshot.SvgData != null)
             {
                 // A snapshot whose SVG group carries the result id of a top sample is an updated
                 // image for that row. Only the best row (index 0) is shown in the viewer, and it

@@ -231,7 +231,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 					foreach (ContentParameter p in parameters)
 					{
 						if (p.HasDefault)
-							layer.SetParameter(p.ParameterPathIdentifier, p.DefaultValueString);
+							layer.SetParameter(WirePrefix(setup) + p.ParameterPathIdentifier, p.DefaultValueString);
 					}
 				}
 				worker.OnCallerThread(delegate
@@ -359,20 +359,37 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		}
 
 		/// <summary>
-		/// Puts the values the device reported into every tree that has their paths; a value the
-		/// device never got ("unknown") leaves the definition default.
+		/// Puts the values the device reported into every tree that has their paths, those of an
+		/// additional read setup (keys "#id/path") into that setup only; a value the device never got
+		/// ("unknown") leaves the definition default.
 		/// </summary>
 		private void TakeValues(Dictionary<string, string> values)
 		{
+			foreach (string key in values.Keys)
+			{
+				// "#<id>/<path>" is a value of additional read setup <id>: the device has that setup.
+				int slash = key.IndexOf('/');
+				int id;
+				if (key.StartsWith("#") && slash > 1 && int.TryParse(key.Substring(1, slash - 1), out id) && mSetupContainer.SearchPublicSetupsById(id) == null)
+					mSetupContainer.AddSetup(id);
+			}
 			foreach (ParameterTree tree in AllTrees())
 			{
+				string prefix = WirePrefix(tree) + "/";
 				foreach (KeyValuePair<string, string> pair in values)
 				{
-					ContentParameter p = tree.ContentDataObject(pair.Key);
+					ContentParameter p = pair.Key.StartsWith(prefix) ? tree.ContentDataObject(pair.Key.Substring(prefix.Length - 1)) : null;
 					if (p != null)
 						p.SetValueFromDevice(pair.Value);
 				}
 			}
+		}
+
+		/// <summary>What the wire puts before the paths of a tree: "#id" for an additional read setup, else nothing.</summary>
+		private string WirePrefix(ParameterTree tree)
+		{
+			SetupTree setup = tree as SetupTree;
+			return setup != null && mSetupContainer.AdditionalSetups.Contains(setup) ? "#" + setup.Id : "";
 		}
 
 		/// <summary>Follows the values set on this side; the list is locked, as a lost connection unsubscribes from another thread.</summary>
@@ -443,7 +460,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 					}
 					try
 					{
-						RequireConnection().SetParameter(item.Key.ParameterPathIdentifier, item.Value);
+						RequireConnection().SetParameter(WirePrefix(item.Key.ParameterTree) + item.Key.ParameterPathIdentifier, item.Value);
 						RaiseOnUiThread(item.Key.RaiseValueTransmitComplete);
 					}
 					catch (Exception ex)
@@ -459,7 +476,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		{
 			foreach (ContentParameter p in parameters)
 			{
-				layer.SetParameter(p.ParameterPathIdentifier, p.ValueString);
+				layer.SetParameter(WirePrefix(p.ParameterTree) + p.ParameterPathIdentifier, p.ValueString);
 				RaiseOnUiThread(p.RaiseValueTransmitComplete);
 			}
 			mAnyParameterChanges = true;

@@ -1,14 +1,18 @@
 // Stand-in for the code-reading device (the reader), which this machine lacks. It plays one reader
-// on 127.0.0.1 for the setup program: no decoding and no real imaging. It keeps the parameter values
+// on 127.0.0.1 (or another loopback address given with --address) for the setup program: no decoding and no real imaging. It keeps the parameter values
 // it is sent, stores a configuration, accepts a firmware upload, and on a trigger sends the next line
-// of a codes file with an image (a file given to it, or a blank bitmap with the code's text drawn on it).
+// of a codes file with an image (a file given to it, or a blank bitmap with the code's text drawn on it);
+// a line of the codes file may be a whole result element, sent as it stands. A tuning run pushes its
+// samples as results carrying tune data (see Device.Tune).
 // It reports no licence and no feature key, and refuses every key, licence file and licence request.
 // A read result is pushed as the result element that the program's DataManReadResult.Parse reads.
 //
 // Wire protocol (plain text lines, UTF-8; every frame is one header line, then <len> bytes of payload):
 //   request  "<id> <COMMAND> <len> [text]"      reply "<id> OK|ERR|AUTH <len> [text]"
 //   event    "* <EVENT> <len> [text]"           (RESULT, FRAME, FIRMWARE, LOG)
-// Discovery: a UDP datagram "DISCOVER" to the discovery port is answered with "READER\t" + identity.
+// Discovery: a UDP datagram "DISCOVER" to the discovery port is answered with "READER\t" + identity;
+// "SETNETWORK\tmac=...\tpassword=...\tdhcp=...\tip=...\tmask=...\tgateway=..." for its MAC sets its network values.
+// --address takes only loopback addresses (127.0.0.0/8): readers told apart by address stay on this machine.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,8 +28,8 @@ using System.Xml;
 namespace Reader
 {
     /// <summary>
-    /// Starts the stand-in: Reader.exe --port N [--type MODEL] [--codes FILE] [--image FILE]
-    /// [--discovery-port N] [--name NAME] [--password PASSWORD] [--serial PTY].
+    /// Starts the stand-in: Reader.exe --port N [--address 127.x.y.z] [--type MODEL] [--codes FILE] [--image FILE]
+    /// [--discovery-port N] [--name NAME] [--password PASSWORD] [--serial PTY] [--firmware VERSION] [--setups N].
     /// </summary>
     public static class Program
     {
@@ -36,23 +40,31 @@ namespace Reader
             {
                 options[args[i].TrimStart('-')] = args[i + 1];
             }
+            IPAddress address;
+            if (!IPAddress.TryParse(options.ContainsKey("address") ? options["address"] : "127.0.0.1", out address) ||
+                address.AddressFamily != AddressFamily.InterNetwork || address.GetAddressBytes()[0] != 127)
+            {
+                Console.Error.WriteLine("--address takes a loopback address (127.0.0.0/8) only");
+                return 2;
+            }
+            options["address"] = address.ToString();
             if (!options.ContainsKey("port"))
             {
-                Console.Error.WriteLine("usage: Reader.exe --port N [--type MODEL] [--codes FILE] [--image FILE] [--discovery-port N] [--name NAME] [--password PASSWORD] [--serial PTY]");
+                Console.Error.WriteLine("usage: Reader.exe --port N [--address 127.x.y.z] [--type MODEL] [--codes FILE] [--image FILE] [--discovery-port N] [--name NAME] [--password PASSWORD] [--serial PTY] [--firmware VERSION]");
                 return 2;
             }
             Device device = new Device(options);
-            TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(options["port"]));
+            TcpListener listener = new TcpListener(address, int.Parse(options["port"]));
             listener.Start();
             if (options.ContainsKey("discovery-port"))
             {
-                new Thread(delegate() { device.AnswerDiscovery(int.Parse(options["discovery-port"])); }) { IsBackground = true }.Start();
+                new Thread(delegate() { device.AnswerDiscovery(address, int.Parse(options["discovery-port"])); }) { IsBackground = true }.Start();
             }
             if (options.ContainsKey("serial"))
             {
                 new Thread(delegate() { device.ServeSerial(options["serial"]); }) { IsBackground = true }.Start();
             }
-            Console.WriteLine("reader listening on 127.0.0.1:" + options["port"]);
+            Console.WriteLine("reader listening on " + address + ":" + options["port"]);
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
@@ -197,13 +209,15 @@ namespace Reader
         private int mResultId;
         private string mLastCode = "";
         private byte[] mLastImage;
-        private string mFirmware = "5.0.0";
+        private string mFirmware;
         private bool mLive;
         private bool mTriggerOn;
+        private volatile bool mTuning;
 
         public Device(Dictionary<string, string> options)
         {
             mOptions = options;
+            mFirmware = Option("firmware", "5.0.0");
             mCodes = options.ContainsKey("codes") ? File.ReadAllLines(options["codes"]) : new string[0];
             Log("power on");
         }
@@ -218,7 +232,16 @@ namespace Reader
         {
             return "model=" + Option("type", "DM300") + "\tname=" + Name() +
                 "\tfirmware=" + mFirmware + "\tserial=SN" + Option("port", "0") + "\tmac=02-00-00-00-" + (int.Parse(Option("port", "0")) >> 8).ToString("X2") + "-" + (int.Parse(Option("port", "0")) & 255).ToString("X2") +
-                "\tip=127.0.0.1\tport=" + Option("port", "0") + "\tfeaturekeys=";
+                "\tip=" + Option("address", "127.0.0.1") + "\tport=" + Option("port", "0") + "\tgroup=" + Value("/Communication/Protocols/MST/Groupname") + "\tfeaturekeys=";
+        }
+
+        /// <summary>A value as set, else empty.</summary>
+        private string Value(string path)
+        {
+            lock (mLock)
+            {
+                return mValues.ContainsKey(path) ? mValues[path] : "";
+            }
         }
 
         /// <summary>The device name: as set through "/Info/Device name", else from the command line.</summary>
@@ -242,6 +265,16 @@ namespace Reader
             values["/Info/Version"] = mFirmware;
             values["/Info/Serial number"] = "SN" + Option("port", "0");
             values["/Info/Software/Enabled licenses"] = "";
+            // With --setups N the device has read setups 1..N-1 ("#id/path" keys), unused until set, beside the main one.
+            for (int i = 0; i < int.Parse(Option("setups", "0")); i++)
+            {
+                values["/Setup control/Version"] = "1";
+                string used = (i == 0 ? "" : "#" + i) + "/Setup control/Used";
+                if (!values.ContainsKey(used))
+                {
+                    values[used] = i == 0 ? "True" : "False";
+                }
+            }
             return values;
         }
 
@@ -402,11 +435,19 @@ namespace Reader
                         s.Send(id, "OK", "", null);
                         return;
                     case "FORMATTEST":
-                    case "TUNE":
                         s.Send(id, "OK", "", null);
-                        if (arg != "CANCEL")
+                        Read(null);
+                        return;
+                    case "TUNE":
+                        // "TUNE START" runs the tuning samples on a thread of their own; "TUNE CANCEL" ends them.
+                        s.Send(id, "OK", "", null);
+                        if (arg == "CANCEL" || !mTuning)
                         {
-                            Read(null);
+                            mTuning = arg != "CANCEL";
+                            if (mTuning)
+                            {
+                                new Thread(Tune) { IsBackground = true }.Start();
+                            }
                         }
                         return;
                     case "IMAGE":
@@ -488,10 +529,19 @@ namespace Reader
         /// <summary>
         /// Sends the next code of the codes file with its image (the one given, else the image file,
         /// else the code's text drawn) as a RESULT event: a result element, a good read when there is a code.
+        /// A line that is itself a result element (with validation or code-quality blocks, say) is sent
+        /// as it stands, with the image id set; its code attribute is the code.
         /// </summary>
         private void Read(byte[] image)
         {
-            mLastCode = mCodes.Length == 0 ? "" : mCodes[mNextCode++ % mCodes.Length];
+            string line = mCodes.Length == 0 ? "" : mCodes[mNextCode++ % mCodes.Length];
+            XmlDocument document = new XmlDocument();
+            if (line.StartsWith("<result"))
+            {
+                document.LoadXml(line);
+            }
+            XmlElement result = document.DocumentElement ?? document.CreateElement("result");
+            mLastCode = line.StartsWith("<result") ? result.GetAttribute("code") : line;
             mLastImage = image ?? (mOptions.ContainsKey("image") ? File.ReadAllBytes(mOptions["image"]) : MakeImage(mLastCode));
             mBuffer.Add(mLastImage);
             if (mBuffer.Count > 10)
@@ -500,12 +550,85 @@ namespace Reader
             }
             mResultId++;
             Log("read " + mResultId);
-            XmlElement result = new XmlDocument().CreateElement("result");
             result.SetAttribute("code", mLastCode);
-            result.SetAttribute("status", mLastCode.Length > 0 ? "NoError" : "NotAvailable");
+            if (!result.HasAttribute("status"))
+            {
+                result.SetAttribute("status", mLastCode.Length > 0 ? "NoError" : "NotAvailable");
+            }
             result.SetAttribute("imageId", mResultId.ToString());
             result.SetAttribute("imageCount", "1");
             Push("RESULT", result.OuterXml, mLastImage);
+        }
+
+        /// <summary>
+        /// A tuning run: tries three lightings (exposure and gain rising with each), one every 100 ms, each
+        /// pushed as a Running result with its sample and the samples so far; then a Finished result whose
+        /// sub-results hold the samples ranked (position 0 = best, the lighting with most segments lit), or
+        /// a Canceled result when "TUNE CANCEL" came first.
+        /// </summary>
+        private void Tune()
+        {
+            string[] lights = { "SOUTH NORTH", "WEST EAST", "SOUTH WEST NORTH EAST" };
+            XmlDocument doc = new XmlDocument();
+            XmlElement history = doc.CreateElement("history");
+            for (int i = 0; i < lights.Length && mTuning; i++)
+            {
+                Thread.Sleep(100);
+                XmlElement sample = doc.CreateElement("sample");
+                sample.SetAttribute("position", (lights.Length - 1 - i).ToString());
+                sample.SetAttribute("resultId", Interlocked.Increment(ref mResultId).ToString());
+                sample.SetAttribute("current", "1");
+                sample.SetAttribute("brightness", (20 + 10 * i).ToString());
+                sample.SetAttribute("normScore", (40 + 20 * i).ToString());
+                sample.SetAttribute("decodeTime", (30 - 5 * i).ToString());
+                sample.SetAttribute("light", i.ToString());
+                sample.SetAttribute("inner", lights[i]);
+                sample.SetAttribute("outer", lights[i]);
+                sample.SetAttribute("exposure", (250 << i).ToString());
+                sample.SetAttribute("gain", (10 * (i + 1)).ToString());
+                sample.SetAttribute("focus", "0");
+                history.AppendChild(sample);
+                PushTune(doc, "Running", (i + 1) * 100 / (lights.Length + 1), sample, history, false);
+            }
+            Thread.Sleep(100);
+            PushTune(doc, mTuning ? "Finished" : "Canceled", 100, null, history, mTuning);
+            mTuning = false;
+        }
+
+        /// <summary>Pushes one tuning result (with the next code and its image); with top, a sub-result per sample.</summary>
+        private void PushTune(XmlDocument doc, string status, int progress, XmlElement sample, XmlElement history, bool top)
+        {
+            lock (mLock)
+            {
+                mLastCode = mCodes.Length == 0 ? "" : mCodes[mNextCode++ % mCodes.Length];
+                mLastImage = MakeImage(mLastCode);
+                XmlElement result = doc.CreateElement("result");
+                result.SetAttribute("code", mLastCode);
+                result.SetAttribute("status", mLastCode.Length > 0 ? "NoError" : "NotAvailable");
+                result.SetAttribute("imageId", sample != null ? sample.GetAttribute("resultId") : Interlocked.Increment(ref mResultId).ToString());
+                result.SetAttribute("imageCount", "1");
+                XmlElement tune = (XmlElement)result.AppendChild(doc.CreateElement("tune"));
+                tune.SetAttribute("status", status);
+                tune.SetAttribute("progress", progress.ToString());
+                if (sample != null)
+                {
+                    tune.AppendChild(sample.Clone());
+                }
+                tune.AppendChild(history.Clone());
+                foreach (XmlElement s in history.ChildNodes)
+                {
+                    if (top)
+                    {
+                        XmlElement sub = (XmlElement)result.AppendChild(doc.CreateElement("result"));
+                        sub.SetAttribute("imageId", s.GetAttribute("resultId"));
+                        XmlElement subTune = (XmlElement)sub.AppendChild(doc.CreateElement("tune"));
+                        subTune.SetAttribute("status", status);
+                        subTune.AppendChild(s.Clone());
+                    }
+                }
+                Log("tune " + status.ToLowerInvariant());
+                Push("RESULT", result.OuterXml, mLastImage);
+            }
         }
 
         /// <summary>A blank bitmap with the text drawn on it, as PNG bytes.</summary>
@@ -596,15 +719,54 @@ namespace Reader
             return values;
         }
 
-        /// <summary>Answers "DISCOVER" datagrams on the given UDP port of 127.0.0.1.</summary>
-        public void AnswerDiscovery(int port)
+        /// <summary>
+        /// Takes "SETNETWORK" fields meant for its MAC (with the password, when it has one): DHCP, and
+        /// without DHCP the address, mask and gateway, kept as its network values.
+        /// </summary>
+        private void SetNetwork(string message)
         {
-            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port)))
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (string field in message.Split('\t'))
+            {
+                int split = field.IndexOf('=');
+                if (split > 0)
+                {
+                    fields[field.Substring(0, split)] = field.Substring(split + 1);
+                }
+            }
+            string mac = Identity().Split('\t')[4].Substring(4).Replace("-", "");
+            if (!fields.ContainsKey("mac") || !string.Equals(fields["mac"].Replace("-", ""), mac, StringComparison.OrdinalIgnoreCase) ||
+                (mOptions.ContainsKey("password") && (!fields.ContainsKey("password") || fields["password"] != mOptions["password"])))
+            {
+                return;
+            }
+            lock (mLock)
+            {
+                bool dhcp = fields.ContainsKey("dhcp") && fields["dhcp"] == "True";
+                mValues["/Communication/Interfaces/EN0/DHCP"] = dhcp.ToString();
+                if (!dhcp)
+                {
+                    mValues["/Communication/Interfaces/EN0/IP address"] = fields["ip"];
+                    mValues["/Communication/Interfaces/EN0/Netmask"] = fields["mask"];
+                    mValues["/Communication/Protocols/IP/Gateway"] = fields["gateway"];
+                }
+                Log("network set");
+            }
+        }
+
+        /// <summary>Answers "DISCOVER" datagrams on the given UDP port of the stand-in's address, and takes "SETNETWORK" ones.</summary>
+        public void AnswerDiscovery(IPAddress address, int port)
+        {
+            using (UdpClient udp = new UdpClient(new IPEndPoint(address, port)))
             {
                 while (true)
                 {
                     IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
                     byte[] probe = udp.Receive(ref from);
+                    if (Encoding.UTF8.GetString(probe).StartsWith("SETNETWORK\t"))
+                    {
+                        SetNetwork(Encoding.UTF8.GetString(probe));
+                    }
                     if (Encoding.UTF8.GetString(probe).Trim() == "DISCOVER")
                     {
                         byte[] answer = Encoding.UTF8.GetBytes("READER\t" + Identity());

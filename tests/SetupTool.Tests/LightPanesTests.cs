@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
@@ -24,20 +26,35 @@ namespace SetupTool.Tests
 			public readonly int Port;
 			private readonly Process mProcess;
 
-			public StandIn(string deviceType)
+			public StandIn(string deviceType) : this(deviceType, "")
+			{
+			}
+
+			/// <summary>A stand-in with more command-line options, e.g. "--firmware 3.5.0".</summary>
+			public StandIn(string deviceType, string options)
 			{
 				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 				listener.Start();
 				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 				listener.Stop();
 				string exe = Path.Combine(Path.GetDirectoryName(typeof(LightPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type " + deviceType;
+				string arguments = "--port " + Port + " --type " + deviceType + " " + options;
 				bool mono = Type.GetType("Mono.Runtime") != null;
 				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
 				psi.UseShellExecute = false;
 				psi.RedirectStandardOutput = true;
 				mProcess = Process.Start(psi);
 				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
+			}
+
+			/// <summary>Sets a value on the device directly, as another program would.</summary>
+			public void Set(string path, string value)
+			{
+				using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
+				{
+					layer.Connect("127.0.0.1", Port);
+					layer.SetParameter(path, value);
+				}
 			}
 
 			public void Dispose()
@@ -174,6 +191,265 @@ namespace SetupTool.Tests
 					Assert.Equal("^(\\d+)$", ApplyAndReadBack(manager, reader, "/1D Barcode/Code parsing/Match pattern"));
 					Assert.Equal("Advanced", manager.CurrentParameter("/1D Barcode/Code parsing/Mode").ValueString);
 					container.UnInit(setup, "/1D Barcode", manager);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void LightSettingsPane_SetsExposureOnTheDevice_ManualControlsDisabledUnderAutoRegulation()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				using (LightSettingsPane pane = new LightSettingsPane(main))
+				{
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Manager = manager;
+					TabPage imagerTab = Find<TabPage>(pane, "tabPageImagerSettings");
+					Assert.IsType<ImagerControl>(imagerTab.Controls[0]);
+					Assert.NotEmpty(Find<TabPage>(pane, "tabPageTriggerSettings").Controls);
+
+					Control exposurePanel = Find<Control>(imagerTab, "panelExposure");
+					Control brightness = Find<Control>(imagerTab, "textBoxTargetBrightness");
+					Assert.True(exposurePanel.Enabled);
+					Assert.False(brightness.Enabled);
+					Find<RadioButton>(imagerTab, "radioButtonAuto").Checked = true;
+					Assert.False(exposurePanel.Enabled);
+					Assert.True(brightness.Enabled);
+					Find<RadioButton>(imagerTab, "radioButtonManual").Checked = true;
+
+					TypeAndLeave(Find<TextBox>(imagerTab, "textBoxExposure"), "1200");
+					Assert.Equal("1200", ApplyAndReadBack(manager, reader, "/Camera/Exposure [us]"));
+					Assert.Equal("False", manager.CurrentParameter("/Camera/Auto regulation").ValueString);
+					pane.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void LightSettingsPane_PicksTheLegacyImagerControlBefore4_SettingTheUpperExposureLimit()
+		{
+			using (StandIn reader = new StandIn("DM300", "--firmware 3.5.0"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				using (LightSettingsPane pane = new LightSettingsPane(main))
+				{
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Manager = manager;
+					TabPage imagerTab = Find<TabPage>(pane, "tabPageImagerSettings");
+					Assert.IsType<ImagerControlLegacy>(imagerTab.Controls[0]);
+
+					ComboBox maxExposure = Find<ComboBox>(imagerTab, "comboBoxMaxExposure");
+					Assert.False(Find<Control>(imagerTab, "panelMaxExposure").Enabled);
+					Find<RadioButton>(imagerTab, "radioButtonAuto").Checked = true;
+					Assert.True(Find<Control>(imagerTab, "panelMaxExposure").Enabled);
+					maxExposure.SelectedItem = "16";
+					Assert.Equal("16", ApplyAndReadBack(manager, reader, "/Camera/Upper exposure limit"));
+					Assert.Equal("True", manager.CurrentParameter("/Camera/Auto regulation").ValueString);
+					pane.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FocusSettingsDialog_SetsSweepStepsOnTheDevice_OnlyForALiquidLens()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (FocusSettingsDialog dialog = new FocusSettingsDialog())
+				{
+					// Without a liquid lens the dialog has nothing to show, and its pane leaves it out.
+					dialog.Manager = manager;
+					Assert.False(dialog.Active);
+					dialog.Manager = null;
+				}
+				manager.Dispose();
+
+				reader.Set("/Camera/Liquid Lens/Enable", "True");
+				manager = Connect(reader);
+				using (Form form = new Form())
+				using (FocusSettingsDialog dialog = new FocusSettingsDialog())
+				{
+					form.Controls.Add(dialog);
+					form.Show();
+					dialog.Manager = manager;
+					Assert.True(dialog.Active);
+					Control sweep = Find<Control>(dialog, "focusSweepSettingsMain");
+					TextBox rangeLow = Find<TextBox>(sweep, "textBoxRangeLow");
+					Assert.False(rangeLow.Enabled);
+					Find<ComboBox>(sweep, "comboBoxFocusSteps").SelectedItem = "3";
+					Assert.True(rangeLow.Enabled);
+					Assert.Equal("3", ApplyAndReadBack(manager, reader, "/Camera/Liquid Lens/Sweep/Steps"));
+					dialog.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FocusFixedSettings_SetsTheLensModeAndFocusValueOnTheDevice_ClampingOutOfRangeValues()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				reader.Set("/Camera/Liquid Lens/Enable", "True");
+				ManagerBase manager = Connect(reader);
+				using (Form form = new Form())
+				using (FocusFixedSettings settings = new FocusFixedSettings())
+				{
+					form.Controls.Add(settings);
+					form.Show();
+					settings.Init(manager);
+					Assert.True(Find<Control>(settings, "panelBack").Visible);
+					Find<ComboBox>(settings, "comboBoxOperationMode").SelectedItem = "Triggered";
+					TypeAndLeave(Find<TextBox>(settings, "textBoxFocusValue"), "99999");
+					Assert.Equal("65535", manager.CurrentParameter("/Camera/Liquid Lens/Sweep/Range High").ValueString);
+					Assert.Equal("Triggered", ApplyAndReadBack(manager, reader, "/Camera/Liquid Lens/Mode"));
+					settings.UnInit(null, manager);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ImageFilteringDialog_AddsAFilterOnTheDevice()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (Form form = new Form())
+				using (ImageFilteringDialog dialog = new ImageFilteringDialog())
+				{
+					form.Controls.Add(dialog);
+					form.Show();
+					dialog.Manager = manager;
+					Find<Button>(dialog, "buttonAdd").PerformClick();
+					Find<ComboBox>(dialog, "comboBoxFilters").SelectedItem = "Median";
+					WaitFor(delegate { return manager.CurrentParameter("/Decoder/Filter/Filter 1/Method").ValueString == "Median"; });
+					Assert.Equal("Median", ApplyAndReadBack(manager, reader, "/Decoder/Filter/Filter 1/Method"));
+					Assert.Single(Find<ListBox>(dialog, "listBoxFilterStack").Items);
+					dialog.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void PSREDialog_SetsTheUniversalMatchPatternOnTheDevice()
+		{
+			using (StandIn reader = new StandIn("DM8600"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (Form form = new Form())
+				using (PSREDialog dialog = new PSREDialog())
+				{
+					form.Controls.Add(dialog);
+					form.Show();
+					dialog.Manager = manager;
+					Control universal = Find<Control>(dialog, "tabPageUniversal");
+					Find<RadioButton>(universal, "radioButtonPSRE").Checked = true;
+					TypeAndLeave(Find<TextBox>(universal, "textBoxMatchPattern"), "^A");
+					Assert.Equal("^A", ApplyAndReadBack(manager, reader, "/Decoder/Code parsing/Match pattern"));
+					dialog.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void LightControlPanel_TurnsTheAimerOnOnTheDevice()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (Form form = new Form())
+				using (LightControlPanel panel = new LightControlPanel())
+				{
+					form.Controls.Add(panel);
+					form.Show();
+					panel.Init(manager);
+					Find<CheckBox>(panel, "checkBoxAimerEnabled").Checked = true;
+					Assert.Equal("On", ApplyAndReadBack(manager, reader, "/Camera/Target LED"));
+					panel.UnInit();
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SetupSettingsPane_SetsTheTriggerTypeOnTheDevice()
+		{
+			using (StandIn reader = new StandIn("DM8600"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				using (SetupSettingsPane pane = new SetupSettingsPane(main))
+				{
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Manager = manager;
+					EnumerationParameter trigger = (EnumerationParameter)manager.CurrentParameter("/Communication/Interfaces/Input/Operation mode");
+					Find<ComboBox>(pane, "comboBoxTriggerType").SelectedItem = trigger.Val2ItemLocalized[2];
+					Assert.Equal("Manual (button)", ApplyAndReadBack(manager, reader, trigger.ParameterPathIdentifier));
+					pane.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TuningPane_ShowsTheDevicesTuningSamplesAndSetsTheChosenOne_LightColumnOnlyWithLightingTuning()
+		{
+			// A device type that tunes without its lighting has no light column.
+			using (StandIn reader = new StandIn("DM8102"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (TuningPane pane = new TuningPane(main))
+				{
+					pane.Manager = manager;
+					Assert.False(Find<DataGridView>(pane, "dataGridViewBestThree").Columns.Contains("colLight"));
+					pane.Manager = null;
+				}
+				manager.Dispose();
+			}
+
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				using (TuningPane pane = new TuningPane(main))
+				{
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Manager = manager;
+					DataGridView best = Find<DataGridView>(pane, "dataGridViewBestThree");
+					Assert.True(best.Columns.Contains("colLight"));
+
+					Console.WriteLine("DIAG tune enabled=" + Find<Button>(pane, "buttonTune").Enabled + " visible=" + Find<Button>(pane, "buttonTune").Visible);
+					Find<Button>(pane, "buttonTune").PerformClick();
+					for (int k = 0; k < 30; k++) { Application.DoEvents(); Thread.Sleep(50); }
+					Console.WriteLine("DIAG rows=" + best.Rows.Count + " active=" + manager.TuningActive + " status=" + Find<Label>(pane, "labelStatusInfo").Text);
+					WaitFor(delegate { return best.Rows.Count == 3 && !manager.TuningActive; });
+					// Ranked best first: the third lighting tried, with exposure 1000 and gain 30.
+					Assert.Equal(1000, best.Rows[0].Cells["colExposure"].Value);
+					Assert.Equal(250, best.Rows[2].Cells["colExposure"].Value);
+
+					best.Rows[1].Selected = true;
+					WaitFor(delegate { return ((IntegerParameter)manager.CurrentParameter("/Camera/Gain")).Value == 20; });
+					Assert.Equal("500", ApplyAndReadBack(manager, reader, "/Camera/Exposure [us]"));
+					pane.Manager = null;
 				}
 				manager.Dispose();
 			}

@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Xunit;
 
@@ -82,6 +84,49 @@ namespace SetupTool.Tests
                         Assert.True(text.Contains(placeholder.Value), language + ": " + entry.Key + " lacks " + placeholder.Value);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// PaneUtils.InitEnumeration looks each item up by its letters and digits ("key" before a
+        /// leading digit, "filter" under /Filter/): every item a pane shows has its key, and no table
+        /// gives two items of one enumeration the same text (InitEnumeration then throws).
+        /// </summary>
+        [Fact]
+        public void EnumerationItemsHaveTheirKeysAndDistinctTextsInEveryTable()
+        {
+            MethodInfo init = typeof(UIResources).Assembly.GetType(Root + "Panes.PaneUtils")
+                .GetMethod("InitEnumeration", BindingFlags.Static | BindingFlags.NonPublic);
+            Hashtable english = Table(StringLibrary(), "Strings_en");
+            // Enumerations that no pane localizes: the output lines and a few the main form reads.
+            string[] notShown = { "/OUT ", "/Learned symbology", "/Optimize ", "/Code Quality Mode" };
+            SetupTree main = new SetupContainer(ParameterDefinitions.Load(), null).MainSetup;
+            try
+            {
+                for (int i = -1; i < Languages.Length; i++)
+                {
+                    UIResources.ResourceBase = "Strings_" + (i < 0 ? "en" : Languages[i]);
+                    foreach (ContentParameter parameter in main.ContentDataObjects.ToArray())
+                    {
+                        EnumerationParameter enumeration = parameter as EnumerationParameter;
+                        if (enumeration == null) continue;
+                        string path = enumeration.ParameterPathIdentifier;
+                        init.Invoke(null, new object[] { enumeration });
+                        if (i >= 0 || Array.Exists(notShown, delegate(string part) { return path.Contains(part); })) continue;
+                        foreach (string item in enumeration.Items)
+                        {
+                            string key = Regex.Replace(item, "[^A-Za-z0-9]", "");
+                            // "OFF" shows as it is: "Off" holds that key, and resource names are unique ignoring case.
+                            if (!Regex.IsMatch(key, "[A-Za-z]") || item == "OFF") continue;
+                            key = (path.Contains("/Filter/") ? "filter" : "") + (char.IsDigit(key[0]) ? "key" : "") + key;
+                            Assert.True(english.ContainsKey(key), path + ": " + key);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                UIResources.ResourceBase = "Strings_en";
             }
         }
 

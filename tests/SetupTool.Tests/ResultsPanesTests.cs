@@ -27,14 +27,19 @@ namespace SetupTool.Tests
 			public readonly int Port;
 			private readonly Process mProcess;
 
-			public StandIn()
+			public StandIn() : this("DM8600", "")
+			{
+			}
+
+			/// <summary>A stand-in of the device type with more command-line arguments (e.g. "--codes FILE").</summary>
+			public StandIn(string type, string more)
 			{
 				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 				listener.Start();
 				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 				listener.Stop();
 				string exe = Path.Combine(Path.GetDirectoryName(typeof(ResultsPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM8600";
+				string arguments = "--port " + Port + " --type " + type + " " + more;
 				bool mono = Type.GetType("Mono.Runtime") != null;
 				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
 				psi.UseShellExecute = false;
@@ -135,6 +140,203 @@ namespace SetupTool.Tests
 					return editor;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The panes the main window makes for a reader of the DM8400 family (PaneManager), after
+		/// dropping those an earlier test left in PaneManager's static fields.
+		/// </summary>
+		private static PaneBase[] PanesFor(MainGuiManager main, IReadSetupManager setups)
+		{
+			ForgetPanes();
+			return PaneManager.GetPanesForDM8600(main, setups);
+		}
+
+		/// <summary>Empties PaneManager's pane fields, as a pane list without any pane would.</summary>
+		private static void ForgetPanes()
+		{
+			MethodInfo createOrDestroy = typeof(PaneManager).GetMethod("CreateOrDestroyPanes", BindingFlags.NonPublic | BindingFlags.Static);
+			Type paneType = createOrDestroy.GetParameters()[2].ParameterType;
+			createOrDestroy.Invoke(null, new object[] { null, null, Activator.CreateInstance(paneType) });
+		}
+
+		/// <summary>The main window's manager, with discovery on a free loopback port as the program has it.</summary>
+		private static MainGuiManager NewMain()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, port, null));
+		}
+
+		private static T PaneOf<T>(PaneBase[] panes) where T : PaneBase
+		{
+			foreach (PaneBase pane in panes)
+				if (pane is T)
+					return (T)pane;
+			Assert.True(false, typeof(T).Name);
+			return null;
+		}
+
+		[Fact]
+		public void Explore()
+		{
+			string codes = Path.GetTempFileName();
+			File.WriteAllLines(codes, new string[] { "HELLO-1" });
+			using (StandIn reader = new StandIn("DM8400", "--codes " + codes))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = Connect(reader);
+				main.SelectDevice(manager);
+				ReadSetupManager setups = new ReadSetupManager(new ComboBox(), main);
+				DateTime t0 = DateTime.Now;
+				PaneBase[] panes = PanesFor(main, setups);
+				Console.WriteLine("panes made in " + (DateTime.Now - t0));
+				ResultsPane pane = PaneOf<ResultsPane>(panes);
+				using (Form host = Host(pane))
+				{
+					pane.Manager = manager;
+					manager.StartSerialTriggerWorker(TriggerState.On);
+					WaitFor(delegate { return Find<Label>(pane, "labelCode").Text == "HELLO-1"; });
+					Viewer viewer = Find<Viewer>(pane, "viewer");
+					WaitFor(delegate { return viewer.Image != null; });
+					pane.Manager = null;
+				}
+				manager.Dispose();
+				ForgetPanes();
+			}
+			File.Delete(codes);
+		}
+
+		[Fact]
+		public void Explore2()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			string codes = Path.Combine(folder, "codes.txt");
+			File.WriteAllLines(codes, new string[] { "<result code=\"LOT-4711\" symbology=\"DataMatrix\"><validation status=\"Passed\" type=\"ValidGS1\"/><quality status=\"Passed\"><block kind=\"MarkQualityAssessment\" Method=\"ISO15415\" Iso15415Grade=\"A\"><metric name=\"SymbolContrast\" value=\"80\" grade=\"A\" units=\"%\"/></block></quality></result>" });
+			using (StandIn reader = new StandIn("DM8400", "--codes " + codes))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = Connect(reader);
+				main.SelectDevice(manager);
+				PaneBase[] panes = PanesFor(main, new ReadSetupManager(new ComboBox(), main));
+				SystemSettingsPane system = PaneOf<SystemSettingsPane>(panes);
+				ResultsLoggingDialog logging = null;
+				foreach (PaneDialogBase d in system.Dialogs.Values)
+					if (d is ResultsLoggingDialog)
+						logging = (ResultsLoggingDialog)d;
+				using (Form host = Host(logging))
+				{
+					system.Manager = manager;
+					foreach (PaneDialogBase d in system.Dialogs.Values)
+						d.Manager = manager;
+					Find<CheckBox>(logging, "checkBoxSaveCodeQuality").Checked = true;
+					Find<TextBox>(logging, "textBoxSaveCodeQualityPath").Text = folder;
+					manager.StartSerialTriggerWorker(TriggerState.On);
+					WaitFor(delegate { return Directory.GetFiles(folder, "*.pdf").Length > 0 || Directory.GetFiles(Path.GetTempPath(), "*.pdf").Length > 0; });
+					foreach (string f in Directory.GetFiles(folder)) Console.WriteLine(f);
+					system.Manager = null;
+				}
+				manager.Dispose();
+				ForgetPanes();
+			}
+		}
+
+		[Fact]
+		public void Explore3()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			for (int i = 1; i <= 2; i++)
+				using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(64, 48))
+					b.Save(Path.Combine(folder, "Rec0000" + i + ".bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+			using (StandIn reader = new StandIn("DM8400", ""))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = Connect(reader);
+				main.SelectDevice(manager);
+				PaneBase[] panes = PanesFor(main, new ReadSetupManager(new ComboBox(), main));
+				QuickSetupPane quick = PaneOf<QuickSetupPane>(panes);
+				using (Form host = Host(quick))
+				{
+					quick.Manager = manager;
+					ComboBox trigger = Find<ComboBox>(quick, "comboBoxTriggerType");
+					foreach (object o in trigger.Items) Console.WriteLine("item " + o);
+					TextBox timeout = Find<TextBox>(quick, "textBoxTimeout");
+					Console.WriteLine("timeout visible " + timeout.Visible + " " + trigger.Visible);
+					quick.Manager = null;
+				}
+				ImageRecordPlaybackPane play = PaneOf<ImageRecordPlaybackPane>(panes);
+				using (Form host = Host(play))
+				{
+					play.Manager = manager;
+					TypeFolder(Find<ComboBox>(play, "comboBoxPlaybackFolderList"), folder);
+					FilmStrip strip = Find<FilmStrip>(play, "filmStrip1");
+					WaitFor(delegate { return strip.ImageCount == 2; });
+					Console.WriteLine("sel " + strip.SelectedImageIndex + " fwd " + Find<Button>(play, "buttonForward").Enabled + " img " + (Find<Viewer>(play, "viewer").Image != null));
+					play.Manager = null;
+				}
+				manager.Dispose();
+				ForgetPanes();
+			}
+			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void Explore4()
+		{
+			using (StandIn reader = new StandIn("DM8400", "--setups 3"))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = Connect(reader);
+				main.SelectDevice(manager);
+				Console.WriteLine("setups " + manager.SetupContainer.AllPublicSetups.Count);
+				ReadSetupManager setups = new ReadSetupManager(new ComboBox(), main);
+				PaneBase[] panes = PanesFor(main, setups);
+				ReadSetupsPane pane = PaneOf<ReadSetupsPane>(panes);
+				using (Form host = Host(pane))
+				{
+					pane.Manager = manager;
+					Console.WriteLine("active " + pane.Active);
+					Button add = Find<Button>(pane, "btnAddSetup");
+					Console.WriteLine("add enabled " + add.Enabled);
+					System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+					answer.Interval = 100;
+					answer.Tick += delegate
+					{
+						foreach (Form f in Application.OpenForms)
+							if (f is AddSetupDialog)
+							{
+								answer.Stop();
+								Find<TextBox>(f, "textBoxSetupName").Text = "Second";
+								Find<Button>(f, "buttonOK").PerformClick();
+								break;
+							}
+					};
+					answer.Start();
+					add.PerformClick();
+					answer.Stop();
+					Apply(manager);
+					pane.Manager = null;
+				}
+				manager.Dispose();
+				Console.WriteLine("used " + OnDeviceRaw(reader, "#1/Setup control/Used") + " name " + OnDeviceRaw(reader, "#1/Setup control/Name"));
+				ForgetPanes();
+			}
+		}
+
+		private static string OnDeviceRaw(StandIn reader, string key)
+		{
+			using (TcpClient c = new TcpClient("127.0.0.1", reader.Port))
+			{
+				NetworkStream st = c.GetStream();
+				byte[] req = System.Text.Encoding.UTF8.GetBytes("1 GET 0 " + key + "\n");
+				st.Write(req, 0, req.Length);
+				StreamReader r = new StreamReader(st);
+				return r.ReadLine();
+			}
 		}
 
 		[Fact]
