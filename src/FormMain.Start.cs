@@ -253,7 +253,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		#region Language
 		/// <summary>
 		/// Gives the window's texts in the current language: each menu item whose field name, with a
-		/// capital first letter, is a string key; the panes (re-keyed under their new titles), the
+		/// capital first letter, is a string key; the language entries; the panes (re-keyed under their new titles), the
 		/// tree nodes and the view modes.
 		/// </summary>
 		private void SetLanguage()
@@ -269,6 +269,9 @@ namespace Cognex.GalnoRia.DataMan.UI
 						text.SetValue(item, value, null);
 				}
 			}
+			// The language entries carry their language's code; each shows the language's own name.
+			foreach (TD.SandBar.ToolbarItemBase item in menuBarItemLanguage.Items)
+				item.Text = new System.Globalization.CultureInfo((string)item.Tag).NativeName;
 			Dictionary<string, PaneBase> oldPanes = new Dictionary<string, PaneBase>(panes);
 			panes.Clear();
 			foreach (PaneBase pane in oldPanes.Values)
