@@ -321,7 +321,7 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void ImageFilteringDialog_AddsAFilterOnTheDevice()
+		public void ImageFilteringDialog_AddsAFilterOnTheDevice_StackFixedWhileTriggeredExternally()
 		{
 			using (StandIn reader = new StandIn("DM300"))
 			{
@@ -332,8 +332,13 @@ namespace SetupTool.Tests
 					form.Controls.Add(dialog);
 					form.Show();
 					dialog.Manager = manager;
-					Find<Button>(dialog, "buttonAdd").PerformClick();
-					Find<ComboBox>(dialog, "comboBoxFilters").SelectedItem = "Median";
+					Button add = Find<Button>(dialog, "buttonAdd");
+					Assert.False(add.Enabled);
+					((EnumerationParameter)manager.CurrentParameter("/Communication/Interfaces/Input/Operation mode")).Value = 2;
+					Assert.True(add.Enabled);
+					add.PerformClick();
+					ComboBox filters = Find<ComboBox>(dialog, "comboBoxFilters");
+					filters.SelectedItem = "Median";
 					WaitFor(delegate { return manager.CurrentParameter("/Decoder/Filter/Filter 1/Method").ValueString == "Median"; });
 					Assert.Equal("Median", ApplyAndReadBack(manager, reader, "/Decoder/Filter/Filter 1/Method"));
 					Assert.Single(Find<ListBox>(dialog, "listBoxFilterStack").Items);
@@ -431,24 +436,28 @@ namespace SetupTool.Tests
 				using (Form form = new Form())
 				using (TuningPane pane = new TuningPane(main))
 				{
+					// Big enough for the pane's history chart.
+					form.ClientSize = pane.Size;
 					form.Controls.Add(pane);
 					form.Show();
 					pane.Manager = manager;
 					DataGridView best = Find<DataGridView>(pane, "dataGridViewBestThree");
 					Assert.True(best.Columns.Contains("colLight"));
 
-					Console.WriteLine("DIAG tune enabled=" + Find<Button>(pane, "buttonTune").Enabled + " visible=" + Find<Button>(pane, "buttonTune").Visible);
 					Find<Button>(pane, "buttonTune").PerformClick();
-					for (int k = 0; k < 30; k++) { Application.DoEvents(); Thread.Sleep(50); }
-					Console.WriteLine("DIAG rows=" + best.Rows.Count + " active=" + manager.TuningActive + " status=" + Find<Label>(pane, "labelStatusInfo").Text);
 					WaitFor(delegate { return best.Rows.Count == 3 && !manager.TuningActive; });
 					// Ranked best first: the third lighting tried, with exposure 1000 and gain 30.
 					Assert.Equal(1000, best.Rows[0].Cells["colExposure"].Value);
 					Assert.Equal(250, best.Rows[2].Cells["colExposure"].Value);
 
+					// The user clicks the second result.
 					best.Rows[1].Selected = true;
+					typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(best, new object[] { new DataGridViewCellEventArgs(0, 1) });
 					WaitFor(delegate { return ((IntegerParameter)manager.CurrentParameter("/Camera/Gain")).Value == 20; });
 					Assert.Equal("500", ApplyAndReadBack(manager, reader, "/Camera/Exposure [us]"));
+					// Its lighting, the west and east segments, is switched on too.
+					Assert.Equal("True", manager.CurrentParameter("/Camera/Brightfield Inside West").ValueString);
+					Assert.Equal("False", manager.CurrentParameter("/Camera/Brightfield Inside North").ValueString);
 					pane.Manager = null;
 				}
 				manager.Dispose();

@@ -179,8 +179,41 @@ namespace SetupTool.Tests
 			return null;
 		}
 
+		/// <summary>Leaves a control, as the user does by tabbing away from it.</summary>
+		private static void Leave(Control control)
+		{
+			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>The texts a PDF shows: the strings of its text operators (hex, one byte a character).</summary>
+		private static string PdfText(string file)
+		{
+			System.Text.StringBuilder text = new System.Text.StringBuilder();
+			string content = System.Text.Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
+			foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(content, "<([0-9A-F]*)> Tj"))
+			{
+				for (int i = 0; i + 1 < m.Groups[1].Value.Length; i += 2)
+					text.Append((char)Convert.ToInt32(m.Groups[1].Value.Substring(i, 2), 16));
+				text.Append('\n');
+			}
+			return text.ToString();
+		}
+
+		/// <summary>Whether the file is complete: it can be read and ends with the PDF end marker.</summary>
+		private static bool Written(string file)
+		{
+			try
+			{
+				return File.ReadAllText(file).TrimEnd().EndsWith("%%EOF");
+			}
+			catch (IOException)
+			{
+				return false;
+			}
+		}
+
 		[Fact]
-		public void Explore()
+		public void ResultsPane_ShowsTheCodeAndImageOfATrigger()
 		{
 			string codes = Path.GetTempFileName();
 			File.WriteAllLines(codes, new string[] { "HELLO-1" });
@@ -189,18 +222,15 @@ namespace SetupTool.Tests
 			{
 				ManagerBase manager = Connect(reader);
 				main.SelectDevice(manager);
-				ReadSetupManager setups = new ReadSetupManager(new ComboBox(), main);
-				DateTime t0 = DateTime.Now;
-				PaneBase[] panes = PanesFor(main, setups);
-				Console.WriteLine("panes made in " + (DateTime.Now - t0));
-				ResultsPane pane = PaneOf<ResultsPane>(panes);
+				ResultsPane pane = PaneOf<ResultsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 				using (Form host = Host(pane))
 				{
 					pane.Manager = manager;
-					manager.StartSerialTriggerWorker(TriggerState.On);
-					WaitFor(delegate { return Find<Label>(pane, "labelCode").Text == "HELLO-1"; });
 					Viewer viewer = Find<Viewer>(pane, "viewer");
-					WaitFor(delegate { return viewer.Image != null; });
+					Assert.Null(viewer.Image);
+					manager.StartSerialTriggerWorker(TriggerState.On);
+					WaitFor(delegate { return Find<Label>(pane, "labelCode").Text == "HELLO-1" && viewer.Image != null; });
+					Assert.Equal(320, viewer.Image.Width);
 					pane.Manager = null;
 				}
 				manager.Dispose();
@@ -210,132 +240,205 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void Explore2()
+		public void ResultsLogging_ExportsAReportPdf_OnlyForAResultWithQualityOrValidation()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			string codes = Path.Combine(folder, "codes.txt");
-			File.WriteAllLines(codes, new string[] { "<result code=\"LOT-4711\" symbology=\"DataMatrix\"><validation status=\"Passed\" type=\"ValidGS1\"/><quality status=\"Passed\"><block kind=\"MarkQualityAssessment\" Method=\"ISO15415\" Iso15415Grade=\"A\"><metric name=\"SymbolContrast\" value=\"80\" grade=\"A\" units=\"%\"/></block></quality></result>" });
-			using (StandIn reader = new StandIn("DM8400", "--codes " + codes))
-			using (MainGuiManager main = NewMain())
+			File.WriteAllLines(codes, new string[] { "PLAIN-1",
+				"<result code=\"LOT-4711\" symbology=\"DataMatrix\"><validation status=\"Passed\" type=\"ValidGS1\"/>" +
+				"<quality status=\"Passed\"><block kind=\"MarkQualityAssessment\" Method=\"ISO15415\" Iso15415Grade=\"A\">" +
+				"<metric name=\"SymbolContrast\" value=\"80\" grade=\"A\" units=\"%\"/></block></quality></result>" });
+			try
 			{
-				ManagerBase manager = Connect(reader);
-				main.SelectDevice(manager);
-				PaneBase[] panes = PanesFor(main, new ReadSetupManager(new ComboBox(), main));
-				SystemSettingsPane system = PaneOf<SystemSettingsPane>(panes);
-				ResultsLoggingDialog logging = null;
-				foreach (PaneDialogBase d in system.Dialogs.Values)
-					if (d is ResultsLoggingDialog)
-						logging = (ResultsLoggingDialog)d;
-				using (Form host = Host(logging))
+				using (StandIn reader = new StandIn("DM8400", "--codes " + codes))
+				using (MainGuiManager main = NewMain())
 				{
-					system.Manager = manager;
-					foreach (PaneDialogBase d in system.Dialogs.Values)
-						d.Manager = manager;
-					Find<CheckBox>(logging, "checkBoxSaveCodeQuality").Checked = true;
-					Find<TextBox>(logging, "textBoxSaveCodeQualityPath").Text = folder;
-					manager.StartSerialTriggerWorker(TriggerState.On);
-					WaitFor(delegate { return Directory.GetFiles(folder, "*.pdf").Length > 0 || Directory.GetFiles(Path.GetTempPath(), "*.pdf").Length > 0; });
-					foreach (string f in Directory.GetFiles(folder)) Console.WriteLine(f);
-					system.Manager = null;
+					ManagerBase manager = Connect(reader);
+					main.SelectDevice(manager);
+					SystemSettingsPane system = PaneOf<SystemSettingsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
+					ResultsLoggingDialog logging = null;
+					foreach (PaneDialogBase dialog in system.Dialogs.Values)
+						if (dialog is ResultsLoggingDialog)
+							logging = (ResultsLoggingDialog)dialog;
+					using (Form host = Host(logging))
+					{
+						system.Manager = manager;
+						Find<CheckBox>(logging, "checkBoxSaveCodeQuality").Checked = true;
+						Find<TextBox>(logging, "textBoxSaveCodeQualityPath").Text = folder;
+						int images = 0;
+						manager.SnapshotArrived += delegate { images++; };
+
+						manager.StartSerialTriggerWorker(TriggerState.On);
+						WaitFor(delegate { return images == 1; });
+						Assert.Empty(Directory.GetFiles(folder, "*.pdf"));
+
+						manager.StartSerialTriggerWorker(TriggerState.On);
+						WaitFor(delegate { return Directory.GetFiles(folder, "*.pdf").Length == 1; });
+						string pdf = Directory.GetFiles(folder, "*.pdf")[0];
+						WaitFor(delegate { return Written(pdf); });
+						Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
+						string text = PdfText(pdf);
+						Assert.Contains("LOT-4711", text);
+						Assert.Contains("Serial number: \nSN" + reader.Port, text);
+						Assert.Contains("DataMatrix", text);
+						system.Manager = null;
+					}
+					manager.Dispose();
+					ForgetPanes();
 				}
-				manager.Dispose();
-				ForgetPanes();
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
 			}
 		}
 
 		[Fact]
-		public void Explore3()
+		public void QuickSetup_TriggerTypeAndTimeoutReachTheDevice_ATimeoutThatIsNoNumberIsRefused()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			for (int i = 1; i <= 2; i++)
-				using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(64, 48))
-					b.Save(Path.Combine(folder, "Rec0000" + i + ".bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
 			using (StandIn reader = new StandIn("DM8400", ""))
 			using (MainGuiManager main = NewMain())
 			{
 				ManagerBase manager = Connect(reader);
 				main.SelectDevice(manager);
-				PaneBase[] panes = PanesFor(main, new ReadSetupManager(new ComboBox(), main));
-				QuickSetupPane quick = PaneOf<QuickSetupPane>(panes);
-				using (Form host = Host(quick))
-				{
-					quick.Manager = manager;
-					ComboBox trigger = Find<ComboBox>(quick, "comboBoxTriggerType");
-					foreach (object o in trigger.Items) Console.WriteLine("item " + o);
-					TextBox timeout = Find<TextBox>(quick, "textBoxTimeout");
-					Console.WriteLine("timeout visible " + timeout.Visible + " " + trigger.Visible);
-					quick.Manager = null;
-				}
-				ImageRecordPlaybackPane play = PaneOf<ImageRecordPlaybackPane>(panes);
-				using (Form host = Host(play))
-				{
-					play.Manager = manager;
-					TypeFolder(Find<ComboBox>(play, "comboBoxPlaybackFolderList"), folder);
-					FilmStrip strip = Find<FilmStrip>(play, "filmStrip1");
-					WaitFor(delegate { return strip.ImageCount == 2; });
-					Console.WriteLine("sel " + strip.SelectedImageIndex + " fwd " + Find<Button>(play, "buttonForward").Enabled + " img " + (Find<Viewer>(play, "viewer").Image != null));
-					play.Manager = null;
-				}
-				manager.Dispose();
-				ForgetPanes();
-			}
-			Directory.Delete(folder, true);
-		}
-
-		[Fact]
-		public void Explore4()
-		{
-			using (StandIn reader = new StandIn("DM8400", "--setups 3"))
-			using (MainGuiManager main = NewMain())
-			{
-				ManagerBase manager = Connect(reader);
-				main.SelectDevice(manager);
-				Console.WriteLine("setups " + manager.SetupContainer.AllPublicSetups.Count);
-				ReadSetupManager setups = new ReadSetupManager(new ComboBox(), main);
-				PaneBase[] panes = PanesFor(main, setups);
-				ReadSetupsPane pane = PaneOf<ReadSetupsPane>(panes);
+				QuickSetupPane pane = PaneOf<QuickSetupPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 				using (Form host = Host(pane))
 				{
 					pane.Manager = manager;
-					Console.WriteLine("active " + pane.Active);
-					Button add = Find<Button>(pane, "btnAddSetup");
-					Console.WriteLine("add enabled " + add.Enabled);
-					System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-					answer.Interval = 100;
-					answer.Tick += delegate
-					{
-						foreach (Form f in Application.OpenForms)
-							if (f is AddSetupDialog)
-							{
-								answer.Stop();
-								Find<TextBox>(f, "textBoxSetupName").Text = "Second";
-								Find<Button>(f, "buttonOK").PerformClick();
-								break;
-							}
-					};
-					answer.Start();
-					add.PerformClick();
-					answer.Stop();
+					ComboBox trigger = Find<ComboBox>(pane, "comboBoxTriggerType");
+					trigger.SelectedItem = trigger.Items[3];
+					TextBox timeout = Find<TextBox>(pane, "textBoxTimeout");
+					timeout.Text = "1500";
+					Leave(timeout);
+					timeout.Text = "15s";
+					Leave(timeout);
+					Assert.Equal("1500", timeout.Text);
 					Apply(manager);
 					pane.Manager = null;
 				}
 				manager.Dispose();
-				Console.WriteLine("used " + OnDeviceRaw(reader, "#1/Setup control/Used") + " name " + OnDeviceRaw(reader, "#1/Setup control/Name"));
 				ForgetPanes();
+				Assert.Equal("Burst (external)", OnDevice(reader, "/Communication/Interfaces/Input/Operation mode"));
+				Assert.Equal("1500", OnDevice(reader, "/Decoder/External Timeout [ms]"));
 			}
 		}
 
-		private static string OnDeviceRaw(StandIn reader, string key)
+		[Fact]
+		public void Playback_LoadsTheRecordedImagesIntoTheFilmStrip_AndStepsThroughThem()
 		{
-			using (TcpClient c = new TcpClient("127.0.0.1", reader.Port))
+			string folder = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			for (int i = 1; i <= 2; i++)
+				using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(64 * i, 48))
+					image.Save(Path.Combine(folder, "Rec0000" + i + ".bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+			try
 			{
-				NetworkStream st = c.GetStream();
-				byte[] req = System.Text.Encoding.UTF8.GetBytes("1 GET 0 " + key + "\n");
-				st.Write(req, 0, req.Length);
-				StreamReader r = new StreamReader(st);
-				return r.ReadLine();
+				using (StandIn reader = new StandIn("DM8400", ""))
+				using (MainGuiManager main = NewMain())
+				{
+					ManagerBase manager = Connect(reader);
+					main.SelectDevice(manager);
+					ImageRecordPlaybackPane pane = PaneOf<ImageRecordPlaybackPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
+					using (Form host = Host(pane))
+					{
+						pane.Manager = manager;
+						Button forward = Find<Button>(pane, "buttonForward");
+						Assert.False(forward.Enabled);
+						TypeFolder(Find<ComboBox>(pane, "comboBoxPlaybackFolderList"), folder);
+						FilmStrip strip = Find<FilmStrip>(pane, "filmStrip1");
+						WaitFor(delegate { return strip.ImageCount == 2; });
+						Viewer viewer = Find<Viewer>(pane, "viewer");
+						Assert.Equal(0, strip.SelectedImageIndex);
+						Assert.Equal(64, viewer.Image.Width);
+						forward.PerformClick();
+						Assert.Equal(1, strip.SelectedImageIndex);
+						Assert.Equal(128, viewer.Image.Width);
+						Assert.False(forward.Enabled);
+						pane.Manager = null;
+					}
+					manager.Dispose();
+					ForgetPanes();
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		/// <summary>Runs open, which shows a read-setup name dialog of type T; types the name into it and presses OK.</summary>
+		private static void Answering<T>(string name, Action open) where T : Form
+		{
+			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+			answer.Interval = 100;
+			answer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+					if (form is T)
+					{
+						answer.Stop();
+						Find<TextBox>(form, "textBoxSetupName").Text = name;
+						Find<Button>(form, "buttonOK").PerformClick();
+						break;
+					}
+			};
+			answer.Start();
+			open();
+			answer.Stop();
+		}
+
+		/// <summary>Right-clicks the header of a column of the read-setups table and picks an item of the menu it opens.</summary>
+		private static void PickFromHeader(ReadSetupsPane pane, int column, string item)
+		{
+			DataGridView grid = Find<DataGridView>(pane, "dataGridViewTableView");
+			System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(column, -1, false);
+			typeof(TableViewBase).GetField("lastRightClickInfo", BindingFlags.NonPublic | BindingFlags.Instance)
+				.SetValue(pane, grid.HitTest(header.X + header.Width / 2, header.Y + header.Height / 2));
+			((ToolStripItem)typeof(ReadSetupsPane).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane)).PerformClick();
+		}
+
+		/// <summary>The values of read setup 1 on the device (Used, Enabled, Name), read by a fresh connection.</summary>
+		private static string SecondSetupOnDevice(StandIn reader)
+		{
+			ManagerBase fresh = Connect(reader);
+			SetupTree second = fresh.SetupContainer.SearchPublicSetupsById(1);
+			Assert.Equal("", fresh.SetupContainer.MainSetup.ContentDataObject("/Setup control/Name").ValueString);
+			string values = second.ContentDataObject("/Setup control/Used").ValueString + " " +
+				second.ContentDataObject("/Setup control/Enabled").ValueString + " " + second.ContentDataObject("/Setup control/Name").ValueString;
+			fresh.Dispose();
+			return values;
+		}
+
+		[Fact]
+		public void ReadSetups_AnAddedAndRenamedSetupReachesTheDevice_AddingStopsWhenNoSetupIsFree()
+		{
+			using (StandIn reader = new StandIn("DM8400", "--setups 2"))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = Connect(reader);
+				main.SelectDevice(manager);
+				ReadSetupsPane pane = PaneOf<ReadSetupsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
+				using (Form host = Host(pane))
+				{
+					pane.Manager = manager;
+					Assert.True(pane.Active);
+					Button add = Find<Button>(pane, "btnAddSetup");
+					Assert.True(add.Enabled);
+					Answering<AddSetupDialog>("Second", delegate { add.PerformClick(); });
+					Assert.False(add.Enabled);
+					WorkerThreadBase paste = (WorkerThreadBase)typeof(ReadSetupsPane).GetField("_pasteIntoWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane);
+					WaitFor(delegate { return !paste.IsWorking; });
+					Apply(manager);
+					Assert.Equal("True True Second", SecondSetupOnDevice(reader));
+
+					Answering<RenameSetupDialog>("Renamed", delegate { PickFromHeader(pane, 3, "renameSetupToolStripMenuItem"); });
+					Apply(manager);
+					Assert.Equal("True True Renamed", SecondSetupOnDevice(reader));
+					pane.Manager = null;
+				}
+				manager.Dispose();
+				ForgetPanes();
 			}
 		}
 
