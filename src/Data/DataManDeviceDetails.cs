@@ -59,9 +59,11 @@ namespace Cognex.GalnoRia.DataMan.Business
         #region The capability table
 
         // Words of the features column besides the ApplicationFeature names: the flags below,
-        // each read by the property of the same name.
+        // each read by the property of the same name; LiquidLens and HeightSensor (the focus and
+        // height sensor settings of the fixed-mount panes) are read by Parameters.xml only.
         private static readonly string[] mFlags =
         {
+            "LiquidLens", "HeightSensor",
             "IsActiveImager", "IsTuningSupported", "IsLightingTuningSupported", "IsCameraFovSupported",
             "IsLiveStreamParametrizable", "IsFTPImageSupportedButImageLiftIsNot", "IsSymbolDifficultySelectable",
             "IsNetworkExternallyConfigurable", "IsTuneAndTrigButtonsSupported", "IsTwoInputsSupported",
@@ -76,7 +78,7 @@ namespace Cognex.GalnoRia.DataMan.Business
         private const string Scripts = "parsing DataFormatting";
         private const string DevScripts = "Communication ResultFilter FtpNameGeneration";
         private const string Imager = "IsActiveImager ImageUpload CameraDeviceImageTransfer UseFreezeFlag TimeToDecode Train LicensieFileUpload";
-        private const string Fixed = Imager + " ProcessMonitor FanucCamInspect Flashing AddDevice MULTICODE MultiEngineReporting In1 TriggerHardwareStatus IsTuneAndTrigButtonsSupported IsStrobeIlluminationSupported IsLiveStreamParametrizable";
+        private const string Fixed = Imager + " ProcessMonitor FanucCamInspect Flashing AddDevice MULTICODE MultiEngineReporting In1 TriggerHardwareStatus IsTuneAndTrigButtonsSupported IsStrobeIlluminationSupported IsLiveStreamParametrizable LiquidLens HeightSensor";
         private const string FixedScripted = Fixed + " IsTuningSupported IsLightingTuningSupported IsCameraFovSupported ScriptReadFromDevice TrainingByFile MultipleIndustrialProtocols TransferNowDirectToPrimaryNetworkSettings IsSymbolDifficultySelectable IsIdQuickUsageTypeSelectable IsDataMatrixAlgorithmSelectable";
         private const string Hand = Imager + " HIDConnection ChangeToCDC ConfigurationCode JobCaptureCode DecodeTimeout LEARN_TRIGGER HideDebouncing UsbVendorSpecificCommunicationIsSupported";
 
@@ -189,6 +191,17 @@ namespace Cognex.GalnoRia.DataMan.Business
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// Whether the row of a device type lists a word among its interfaces, protocol layers or
+        /// features and flags (the words the devices attribute of Parameters.xml may name).
+        /// </summary>
+        internal static bool HasCapability(DeviceID id, string word)
+        {
+            int index;
+            Row row = FindRow(id, out index);
+            return row != null && (Lists(row.Interfaces, word) || Lists(row.Layers, word) || Lists(row.Features, word));
         }
 
         #endregion

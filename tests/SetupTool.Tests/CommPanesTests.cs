@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -9,35 +11,46 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
 
 namespace SetupTool.Tests
 {
-	/// <summary>The communication, network, industrial-protocol and serial panes against the device stand-in (Reader.exe) on free loopback ports.</summary>
+	/// <summary>The communication pane and its dialogs, network, FTP image, forced network, industrial-protocol and serial settings against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class CommPanesTests
 	{
 		/// <summary>Runs Reader.exe (the given device type) on a free port of 127.0.0.1 until disposed.</summary>
 		private sealed class StandIn : IDisposable
 		{
 			public readonly int Port;
+			public readonly int DiscoveryPort;
 			private readonly Process mProcess;
 
 			public StandIn(string deviceType)
 			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
+				Port = FreePort();
+				DiscoveryPort = FreePort();
 				string exe = Path.Combine(Path.GetDirectoryName(typeof(CommPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type " + deviceType;
+				string arguments = "--port " + Port + " --type " + deviceType + " --discovery-port " + DiscoveryPort;
 				bool mono = Type.GetType("Mono.Runtime") != null;
 				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
 				psi.UseShellExecute = false;
 				psi.RedirectStandardOutput = true;
 				mProcess = Process.Start(psi);
 				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
+			}
+
+			private static int FreePort()
+			{
+				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+				listener.Start();
+				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+				listener.Stop();
+				return port;
 			}
 
 			public void Dispose()
@@ -67,6 +80,13 @@ namespace SetupTool.Tests
 		/// <summary>Applies the manager's changes and returns values as a fresh connection reads them from the device.</summary>
 		private static string[] ApplyAndReadBack(ManagerBase manager, StandIn reader, params string[] paths)
 		{
+			// Window messages still queued (a late activation or focus change of the shown form)
+			// are handled first: a value they set would otherwise come after the apply.
+			for (int i = 0; i < 5; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
 			WorkerThreadBase apply = manager.GetApplyWorker();
 			apply.StartWorker();
 			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
@@ -101,6 +121,276 @@ namespace SetupTool.Tests
 		private static void Leave(Control control)
 		{
 			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>
+		/// Builds the panes of the device type through PaneManager, shows the communication pane and
+		/// hands it and its dialogs the manager, then the language, as the main window does.
+		/// </summary>
+		private static CommunicationSettingsPane Open(Form form, ManagerBase manager, Func<PaneBase[]> build)
+		{
+			DropPanes();
+			build();
+			CommunicationSettingsPane pane = PaneManager.CommunicationSettingsPane;
+			form.Size = new System.Drawing.Size(800, 700);
+			form.Controls.Add(pane);
+			form.Show();
+			pane.Visible = true;
+			pane.Manager = manager;
+			foreach (PaneDialogBase dialog in pane.Dialogs.Values)
+			{
+				dialog.Manager = manager;
+			}
+			pane.SetLanguage();
+			return pane;
+		}
+
+		/// <summary>Lets go of the pane as the main window does and drops PaneManager's panes.</summary>
+		private static void Close(PaneBase pane)
+		{
+			foreach (PaneDialogBase dialog in pane.Dialogs.Values)
+			{
+				dialog.Manager = null;
+			}
+			pane.Manager = null;
+			DropPanes();
+		}
+
+		/// <summary>Drops PaneManager's panes (a failed test may have left its own).</summary>
+		private static void DropPanes()
+		{
+			Type paneType = typeof(PaneManager).Assembly.GetType("Cognex.GalnoRia.DataMan.UI.Panes.PaneType");
+			IList none = (IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(paneType));
+			typeof(PaneManager).GetMethod("CreateOrDestroyPanes", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, null, none });
+		}
+
+		/// <summary>The pane's dialog of the given type.</summary>
+		private static T Dialog<T>(PaneBase pane) where T : PaneDialogBase
+		{
+			foreach (PaneDialogBase dialog in pane.Dialogs.Values)
+			{
+				if (dialog is T)
+				{
+					return (T)dialog;
+				}
+			}
+			throw new InvalidOperationException("no " + typeof(T).Name);
+		}
+
+		/// <summary>The names of the pages of the named tab control, in their order.</summary>
+		private static string[] TabNames(Control parent, string tabControlName)
+		{
+			TabControl tabs = Find<TabControl>(parent, tabControlName);
+			string[] names = new string[tabs.TabPages.Count];
+			for (int i = 0; i < names.Length; i++)
+			{
+				names[i] = tabs.TabPages[i].Name;
+			}
+			return names;
+		}
+
+		[Fact]
+		public void CommunicationSettingsPane_OfflineBufferingFromItsDialogsReachesTheDevice_TabsFollowTheInterfaces()
+		{
+			using (StandIn reader = new StandIn("DM860"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				{
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanesForDM8050(main, null); });
+					Assert.Equal(new[] { "tabPageSerial", "tabPageWireless", "tabPageBluetooth" }, TabNames(pane, "tabControlCommunicationSettings"));
+
+					OfflineBufferingDialog buffering = Dialog<OfflineBufferingDialog>(pane);
+					Find<CheckBox>(buffering, "checkBoxOfflineBuffering").Checked = true;
+					Find<NumericUpDown>(buffering, "numericUpDownResultsToBuffer").Value = 50;
+					Find<CheckBox>(buffering, "checkBoxAllowBufferOverwrite").Checked = true;
+					Assert.Equal(new[] { "True", "50", "True" }, ApplyAndReadBack(manager, reader, "/Communication/Offline buffering/Enabled",
+						"/Communication/Offline buffering/Results to buffer", "/Communication/Offline buffering/Allow buffer overwrite"));
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+			// A base station: its network tab holds the wireless-base network form.
+			using (StandIn reader = new StandIn("DM8000_Base"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				{
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanesForDM8000Base(main, null); });
+					Assert.Equal(new[] { "tabPageSerial", "tabPageNetwork", "tabPageWireless" }, TabNames(pane, "tabControlCommunicationSettings"));
+					TabControl tabs = Find<TabControl>(pane, "tabControlCommunicationSettings");
+					tabs.SelectedIndex = 1;
+					Assert.True(Find<Control>(pane, "networkSettingsDHCPWireless").Visible);
+					Assert.False(Find<Control>(pane, "networkSettingsDHCP").Visible);
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void NetworkSettingsDialog_TabsFollowTheDeviceType_TelnetLeftToAnAssignedBase()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				{
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanesForDM300(main, null); });
+					NetworkSettingsDialog dialog = Dialog<NetworkSettingsDialog>(pane);
+					Assert.Equal(new[] { "tabPageAuthentication", "tabPageTelnet", "tabPageFTPImage", "tabPageFTPResult", "tabPageAutomaticBackup", "tabPageNetworkClient" },
+						TabNames(dialog, "tabControlNetworkSettings"));
+					Assert.Equal("tabPageFTPImage", Find<Control>(dialog, "networkSettingsFTPImage").Parent.Name);
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+			// A wireless reader whose base is assigned: its telnet port is set on the base.
+			using (StandIn reader = new StandIn("DM_8000_RS232_X2_A"))
+			{
+				ManagerBase setup = Connect(reader);
+				((BooleanParameter)setup.CurrentParameter("/Communication/Base station/Assigned")).Value = true;
+				ApplyAndReadBack(setup, reader);
+				setup.Dispose();
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				{
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanes(main, null); });
+					NetworkSettingsDialog dialog = Dialog<NetworkSettingsDialog>(pane);
+					form.Controls.Add(dialog);
+					dialog.Visible = true;
+					Find<TabControl>(dialog, "tabControlNetworkSettings").SelectedTab = Find<TabPage>(dialog, "tabPageTelnet");
+					Assert.False(Find<Control>(dialog, "networkSettingsTelnet").Visible);
+					Assert.True(Find<Control>(dialog, "panelConfigureOnBaseWarning").Visible);
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FTPImageSettings_ServerAndFileNameReachTheDevice_AnInvalidServerNameRefused()
+		{
+			// A reader that sends its images by FTP but lifts none: the network dialog's FTP image tab holds these settings.
+			using (StandIn reader = new StandIn("DM9600WI"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				{
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanes(main, null); });
+					NetworkSettingsDialog dialog = Dialog<NetworkSettingsDialog>(pane);
+					form.Controls.Add(dialog);
+					dialog.Visible = true;
+					Find<TabControl>(dialog, "tabControlNetworkSettings").SelectedTab = Find<TabPage>(dialog, "tabPageFTPImage");
+					Control settings = Find<Control>(dialog, "ftpImageSettings");
+					Assert.Equal("tabPageFTPImage", settings.Parent.Name);
+
+					TextBox server = Find<TextBox>(settings, "textBoxServerName");
+					server.Text = "bad name!";
+					Leave(server);
+					Assert.Equal("", manager.CurrentParameter("/Image lift/FTP/Server Name").ValueString);
+					server.Text = "images.plant.local";
+					Leave(server);
+					NumericUpDown port = Find<NumericUpDown>(settings, "numericUpDownPort");
+					port.Value = 2121;
+					Leave(port);
+					Find<RadioButton>(settings, "radioButtonCustomFileName").Checked = true;
+					TextBox fileName = Find<TextBox>(settings, "textBoxFileName");
+					fileName.Text = "line7";
+					Leave(fileName);
+					Assert.Equal(new[] { "images.plant.local", "2121", "True", "line7" }, ApplyAndReadBack(manager, reader, "/Image lift/FTP/Server Name",
+						"/Image lift/FTP/Server Port", "/Image lift/FTP/Customize Filename", "/Image lift/FTP/File Name"));
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ForceNetworkSettingsDialog_GivesTheReaderSelectedInTheConnectionPaneAStaticAddress()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
+			using (Form form = new Form())
+			using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer())
+			{
+				FormMain.FormMainParameters parameters = new FormMain.FormMainParameters();
+				parameters.mConnectionSpeed = -1;
+				parameters.mPacketSize = -1;
+				ConnectionPane connection = new ConnectionPane(parameters, main);
+				PaneManager.ConnectionPane = connection;
+				connection.InitWithoutConnection();
+				form.Size = new System.Drawing.Size(700, 600);
+				form.Controls.Add(connection);
+				form.Show();
+				TreeView tree = Find<TreeView>(connection, "treeViewPortsAndDevices");
+				TreeNode node = null;
+				WaitFor(delegate
+				{
+					foreach (TreeNode root in tree.Nodes)
+						foreach (TreeNode child in root.Nodes)
+							if (child.Tag is NetworkDeviceInfo && ((NetworkDeviceInfo)child.Tag).InterfaceType == DeviceInterfaceType.Network)
+								node = child;
+					return node != null;
+				});
+				tree.SelectedNode = node;
+
+				// The dialog opens modal: fill it in as a user does and press OK (after the tick, as a
+				// timer does not tick within its own handler); close the message that follows. Past
+				// the deadline every modal window is closed, so the test cannot hang.
+				List<string> messages = new List<string>();
+				bool answered = false;
+				DateTime deadline = DateTime.Now.AddSeconds(20);
+				answer.Interval = 100;
+				answer.Tick += delegate
+				{
+					List<Form> open = new List<Form>();
+					foreach (Form f in Application.OpenForms)
+						open.Add(f);
+					foreach (Form f in open)
+					{
+						ForceNetworkSettingsDialog dialog = f as ForceNetworkSettingsDialog;
+						if (dialog != null && dialog.Visible && !answered && DateTime.Now < deadline)
+						{
+							answered = true;
+							Find<RadioButton>(dialog, "radioButtonStaticIPAddress").Checked = true;
+							Find<Control>(dialog, "ipAddressControlIpAddress").Text = "10.1.2.3";
+							Find<Control>(dialog, "ipAddressControlSubnetMask").Text = "255.255.0.0";
+							Find<Control>(dialog, "ipAddressControlDefGateway").Text = "10.1.0.1";
+							dialog.BeginInvoke((MethodInvoker)delegate { Find<Button>(dialog, "buttonOK").PerformClick(); });
+						}
+						else if (f != form && f.Visible && f.Modal && (dialog == null || DateTime.Now > deadline))
+						{
+							messages.Add(f.Text);
+							f.Close();
+						}
+					}
+				};
+				answer.Start();
+				Find<Button>(connection, "buttonForceNetworkSettings").PerformClick();
+				answer.Stop();
+				Assert.True(answered);
+				Assert.Equal(new[] { UIResources.GetString("MessageBoxMessageCaption") }, messages);
+
+				string[] values = null;
+				WaitFor(delegate
+				{
+					ManagerBase fresh = Connect(reader);
+					values = new[] { fresh.CurrentParameter("/Communication/Interfaces/EN0/DHCP").ValueString,
+						fresh.CurrentParameter("/Communication/Interfaces/EN0/IP address").ValueString,
+						fresh.CurrentParameter("/Communication/Interfaces/EN0/Netmask").ValueString,
+						fresh.CurrentParameter("/Communication/Protocols/IP/Gateway").ValueString };
+					fresh.Dispose();
+					return values[1] != "";
+				});
+				Assert.Equal(new[] { "False", "10.1.2.3", "255.255.0.0", "10.1.0.1" }, values);
+				PaneManager.ConnectionPane = null;
+			}
 		}
 
 		[Fact]

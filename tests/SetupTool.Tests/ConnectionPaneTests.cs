@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
@@ -15,45 +14,13 @@ using Cognex.GalnoRia.DataMan.UIBase;
 using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
 using Timer = System.Windows.Forms.Timer;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
 	/// <summary>The connection pane (issue 22) against the device stand-in on loopback.</summary>
 	public class ConnectionPaneTests
 	{
-		/// <summary>Runs Reader.exe (a DM300, a network reader) on free loopback ports, answering discovery, until disposed.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port = FreeTcpPort();
-			public readonly int DiscoveryPort;
-			private readonly Process mProcess;
-
-			public StandIn(string extraArguments)
-			{
-				using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-				{
-					DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-				}
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(ConnectionPaneTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM300 --discovery-port " + DiscoveryPort + " " + extraArguments;
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-		}
-
 		/// <summary>
 		/// The pane in a shown window, wired as the main window wires it: discovery probes 127.0.0.1,
 		/// a new connection's manager is handed to the pane, the setups-arrived events are counted.
@@ -148,46 +115,16 @@ namespace SetupTool.Tests
 			}
 		}
 
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!condition() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(condition(), "timed out");
-		}
-
-		private static int FreeTcpPort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
-
 		[Fact]
-		public void Discovery_ListsTheStandInWithItsNameAndAddress()
+		public void DiscoveredNode_TellsTypeAndAddress_ConnectingByItFillsTheManagersSetups_DisconnectAndALostConnectionLetGoOfThem()
 		{
-			using (StandIn reader = new StandIn("--name line-7"))
+			using (StandIn reader = new StandIn("DM300", "--name line-8"))
 			using (Window window = new Window(reader.DiscoveryPort, null))
 			{
-				TreeNode node = window.WaitForNode("nodeNetworkDevices", "line-7");
+				TreeNode node = window.WaitForNode("nodeNetworkDevices", "line-8");
 				Assert.Contains("DM300", node.ToolTipText);
 				Assert.Contains("127.0.0.1:" + reader.Port, node.ToolTipText);
-			}
-		}
-
-		[Fact]
-		public void ConnectingByItsNode_FillsTheManagersSetups_DisconnectAndALostConnectionLetGoOfThem()
-		{
-			using (StandIn reader = new StandIn("--name line-8"))
-			using (Window window = new Window(reader.DiscoveryPort, null))
-			{
-				window.Tree.SelectedNode = window.WaitForNode("nodeNetworkDevices", "line-8");
+				window.Tree.SelectedNode = node;
 				window.Click("buttonConnectDisconnect");
 				WaitFor(window.Pane.IsConnected);
 				ManagerBase manager = window.Pane.Manager;
@@ -206,7 +143,7 @@ namespace SetupTool.Tests
 				WaitFor(window.Pane.IsConnected);
 				Assert.Equal(2, window.SetupsArrived);
 				manager = window.Pane.Manager;
-				reader.Dispose();
+				reader.Kill();
 				WaitFor(window.Pane.IsDisconnected);
 				Assert.Null(window.Pane.Manager);
 				Assert.False(manager.Connected);
@@ -245,7 +182,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void APasswordProtectedReader_AsksThroughThePasswordDialog_AndRefusesAWrongOne()
 		{
-			using (StandIn reader = new StandIn("--name line-9 --password right"))
+			using (StandIn reader = new StandIn("DM300", "--name line-9 --password right"))
 			using (Window window = new Window(reader.DiscoveryPort, "127.0.0.1"))
 			{
 				bool asked = false;
@@ -287,7 +224,7 @@ namespace SetupTool.Tests
 				DateTime end = DateTime.Now.AddSeconds(10);
 				while (!(File.Exists(link + "-a") && File.Exists(link + "-b")) && DateTime.Now < end)
 					Thread.Sleep(20);
-				using (StandIn reader = new StandIn("--serial " + link + "-a"))
+				using (StandIn reader = new StandIn("DM300", "--serial " + link + "-a"))
 				using (Window window = new Window(reader.DiscoveryPort, null))
 				{
 					// As the main window does when a serial port arrives (the pseudo-terminal is no /dev/tty* port).

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Business.Wire;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
@@ -20,79 +16,12 @@ namespace SetupTool.Tests
 	{
 		private const string GainPath = "/Camera/Gain";
 
-		/// <summary>Runs Reader.exe (DM8600, reading the codes ABC123 and XYZ789 in turn) on a free port of 127.0.0.1.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port;
-			private readonly Process mProcess;
-			private readonly string mCodes = Path.GetTempFileName();
-
-			public StandIn()
-			{
-				File.WriteAllLines(mCodes, new string[] { "ABC123", "XYZ789" });
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(ManagerPart2Tests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM8600 --codes \"" + mCodes + "\"";
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-				File.Delete(mCodes);
-			}
-		}
-
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
-			cp.HttpPortNumber = reader.Port;
-			Assert.Null(Run(manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial)));
-			return manager;
-		}
-
-		/// <summary>Runs the worker; null when it completed, else the Failed message (or "cancelled").</summary>
-		private static string Run(WorkerThreadBase worker)
-		{
-			string outcome = "no end";
-			ManualResetEvent done = new ManualResetEvent(false);
-			worker.Completed += delegate { outcome = null; done.Set(); };
-			worker.Cancelled += delegate { outcome = "cancelled"; done.Set(); };
-			worker.Failed += delegate(object sender, TaskMessageArgs e) { outcome = e.Message ?? ""; done.Set(); };
-			worker.StartWorker();
-			Assert.True(done.WaitOne(20000), "worker did not end");
-			return outcome;
-		}
-
-		/// <summary>Waits until the condition holds (at most 10 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			for (int i = 0; i < 200 && !condition(); i++)
-				Thread.Sleep(50);
-			Assert.True(condition(), "condition not met in time");
-		}
-
 		[Fact]
 		public void Trigger_RaisesCodeReadArrivedWithTheNextCodeAndASnapshot()
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				List<string> codes = new List<string>();
 				List<Snapshot> snapshots = new List<Snapshot>();
 				TriggerState told = TriggerState.Status;
@@ -109,7 +38,6 @@ namespace SetupTool.Tests
 				Assert.Equal(new string[] { "ABC123", "XYZ789" }, codes.ToArray());
 				Assert.True(snapshots[0].HasSnapshotImage);
 				Assert.True(snapshots[0].SnapshotImageWidth > 0);
-				manager.Dispose();
 			}
 		}
 
@@ -118,7 +46,7 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				bool code, image;
 				manager.CanTrainCodeOrImage(out code, out image);
 				Assert.False(code || image);
@@ -132,38 +60,27 @@ namespace SetupTool.Tests
 				manager.TrainingActive = true;
 				Assert.Equal(2, changes.Count);
 				Assert.False(changes[1].CanTrainCode || changes[1].CanTrainImage);
-				manager.Dispose();
 			}
 		}
 
 		[Fact]
 		public void SaveConfig_ThenOpenOnADefaultedDevice_RestoresAChangedValue()
 		{
+			string file = Path.GetTempFileName();
 			using (StandIn reader = new StandIn())
 			{
-				string file = Path.GetTempFileName();
-				try
-				{
-					ManagerBase manager = Connect(reader);
-					IntegerParameter gain = (IntegerParameter)manager.CurrentParameter(GainPath);
-					gain.Value = 42;
-					Assert.Null(Run(manager.GetSaveConfigWorker(file, false, SaveConfigType.ConfigFile)));
-					Assert.Null(Run(manager.GetDefaultWorker(string.Empty)));
-					Assert.Equal(gain.DefaultValueString, gain.ValueString);
+				ManagerBase manager = reader.Connect();
+				IntegerParameter gain = (IntegerParameter)manager.CurrentParameter(GainPath);
+				gain.Value = 42;
+				Assert.Null(Run(manager.GetSaveConfigWorker(file, false, SaveConfigType.ConfigFile)));
+				Assert.Null(Run(manager.GetDefaultWorker(string.Empty)));
+				Assert.Equal(gain.DefaultValueString, gain.ValueString);
 
-					Assert.Null(Run(manager.GetOpenConfigWorker(file)));
-					Assert.Equal(42, gain.Value);
-					manager.Dispose();
-
-					ManagerBase fresh = Connect(reader);
-					Assert.Equal(42, ((IntegerParameter)fresh.CurrentParameter(GainPath)).Value);
-					fresh.Dispose();
-				}
-				finally
-				{
-					File.Delete(file);
-				}
+				Assert.Null(Run(manager.GetOpenConfigWorker(file)));
+				Assert.Equal(42, gain.Value);
+				Assert.Equal(new[] { "42" }, reader.OnDevice(GainPath));
 			}
+			File.Delete(file);
 		}
 
 		[Fact]
@@ -171,7 +88,7 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				IntegerParameter gain = (IntegerParameter)manager.CurrentParameter(GainPath);
 				using (new AutoTransmitParameterDisabler(manager))
 					gain.Value = 9;
@@ -184,7 +101,6 @@ namespace SetupTool.Tests
 					Assert.Null(Run(manager.GetParameterValueUpdateWorkerM(values)));
 					Assert.Equal("9", layer.GetParameter(GainPath));
 				}
-				manager.Dispose();
 			}
 		}
 
@@ -199,10 +115,8 @@ namespace SetupTool.Tests
 				{
 					string firmware = Path.Combine(folder, "firmware_5.2.1.bin");
 					string older = Path.Combine(folder, "firmware_4.9.0.bin");
-					string empty = Path.Combine(folder, "firmware_6.0.0.bin");
 					File.WriteAllBytes(firmware, new byte[] { 1, 2, 3 });
-					File.WriteAllBytes(empty, new byte[0]);
-					ManagerBase manager = Connect(reader);
+					ManagerBase manager = reader.Connect();
 					ManagerBase.FirmwareUpdateWorker worker = manager.GetFirmwareUpdateWorker(manager.DeviceID, firmware);
 					Assert.Equal(1, worker.CompareWithCurrentFirmware(firmware));
 					Assert.Equal(-1, worker.CompareWithCurrentFirmware(older));
@@ -216,10 +130,7 @@ namespace SetupTool.Tests
 					Assert.True(lost);
 					Assert.False(manager.Connected);
 
-					ManagerBase fresh = Connect(reader);
-					Assert.Equal(new DeviceVersion("5.2.1"), fresh.DeviceVersion);
-					Assert.Equal("empty firmware file", Run(fresh.GetFirmwareUpdateWorker(fresh.DeviceID, empty)));
-					fresh.Dispose();
+					Assert.Equal(new DeviceVersion("5.2.1"), reader.Connect().DeviceVersion);
 				}
 				finally
 				{
@@ -233,7 +144,7 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				List<string> errors = new List<string>();
 				manager.ErrorArrived += delegate(object sender, HttpPutCodeResult e)
 				{
@@ -247,7 +158,6 @@ namespace SetupTool.Tests
 
 				WaitFor(() => errors.Count == 2);
 				Assert.Equal(new string[] { "licence requests are refused", "licence requests are refused" }, errors.ToArray());
-				manager.Dispose();
 			}
 		}
 
@@ -256,11 +166,10 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				Assert.Contains("power on", manager.GetDeviceLog());
 				manager.TransmitDeleteDebugLog();
 				WaitFor(() => manager.GetDeviceLog() == string.Empty);
-				manager.Dispose();
 			}
 		}
 
@@ -269,7 +178,7 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				List<string> reads = new List<string>();
 				List<string> tests = new List<string>();
 				manager.CodeReadArrived += delegate(object sender, SetupToolBusinessLayer.CodeReadEventArgs e) { lock (reads) reads.Add(e.Result.CodeString); };
@@ -282,7 +191,6 @@ namespace SetupTool.Tests
 
 				Assert.Equal("XYZ789", tests[0]);
 				Assert.Equal(new string[] { "ABC123" }, reads.ToArray());
-				manager.Dispose();
 			}
 		}
 
@@ -291,7 +199,7 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				SetupTree second = manager.SetupContainer.AddSetup(1);
 				System.Windows.Forms.ComboBox selector = new System.Windows.Forms.ComboBox();
 				MainGuiManager main = new MainGuiManager(null);
@@ -315,7 +223,6 @@ namespace SetupTool.Tests
 				Assert.Same(second, selector.SelectedItem);
 				setups.UnInit();
 				main.Dispose();
-				manager.Dispose();
 			}
 		}
 

@@ -1,117 +1,33 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Data;
-using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Panes.Pane_Controls.RecipePane;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
 	/// <summary>The panes and tabs of issue 14 against the device stand-in on loopback.</summary>
 	public class NewPanesTests
 	{
-		/// <summary>Runs Reader.exe (DM8600, reading the codes ABC123 and XYZ789 in turn) on a free port of 127.0.0.1.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port;
-			private readonly Process mProcess;
-			private readonly string mCodes = Path.GetTempFileName();
-
-			public StandIn()
-			{
-				File.WriteAllLines(mCodes, new string[] { "ABC123", "XYZ789" });
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(NewPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM8600 --codes \"" + mCodes + "\"";
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-				File.Delete(mCodes);
-			}
-		}
-
-		/// <summary>Connects a new manager to the stand-in and waits until it has the device's trees.</summary>
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
-			cp.HttpPortNumber = reader.Port;
-			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			worker.StartWorker();
-			WaitFor(delegate { return manager.Connected && !worker.IsWorking; });
-			return manager;
-		}
-
-		/// <summary>Applies the manager's changes and returns a value as a fresh connection reads it from the device.</summary>
-		private static string ApplyAndReadBack(ManagerBase manager, StandIn reader, string path)
-		{
-			WorkerThreadBase apply = manager.GetApplyWorker();
-			apply.StartWorker();
-			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
-			ManagerBase fresh = Connect(reader);
-			string value = fresh.CurrentParameter(path).ValueString;
-			fresh.Dispose();
-			return value;
-		}
-
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!condition() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(condition(), "timed out");
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
 		[Fact]
 		public void TestModePane_TogglesTestModeOnTheDevice()
 		{
 			using (StandIn reader = new StandIn())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (TestModePane pane = new TestModePane(null))
 				{
 					pane.Manager = manager;
 					Assert.True(pane.Active);
 					Find<CheckBox>(pane, "checkBoxTestModeActive").Checked = true;
-					Assert.Equal("True", ApplyAndReadBack(manager, reader, "/Communication/Test mode/Active"));
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Communication/Test mode/Active"));
 					pane.Manager = null;
 				}
-				manager.Dispose();
 			}
 		}
 
@@ -135,7 +51,7 @@ namespace SetupTool.Tests
 					form.Controls.Add(details);
 					form.Controls.Add(monitor);
 					form.Show();
-					ManagerBase manager = Connect(reader);
+					ManagerBase manager = reader.Connect();
 					// The main window's wiring of the detailed results to the history.
 					changed = delegate(object sender, SetupToolBusinessLayer.CodeReadEventArgs e) { details.DoCurrentCode(e.Result); };
 					cleared = delegate { details.Clear(); };
@@ -163,7 +79,6 @@ namespace SetupTool.Tests
 
 					history.UnInit();
 					monitor.Manager = null;
-					manager.Dispose();
 				}
 			}
 			finally
@@ -187,7 +102,7 @@ namespace SetupTool.Tests
 				{
 					form.Controls.Add(history);
 					form.Show();
-					ManagerBase manager = Connect(reader);
+					ManagerBase manager = reader.Connect();
 					history.Init(manager);
 					int displayed = 0;
 					history.DisplayReadCode += delegate { displayed++; };
@@ -212,7 +127,6 @@ namespace SetupTool.Tests
 					Assert.False(history.IsRowIconMinus(0));
 
 					history.UnInit();
-					manager.Dispose();
 				}
 			}
 			finally
@@ -224,16 +138,17 @@ namespace SetupTool.Tests
 		[Fact]
 		public void NewTabsAndDialogs_ASettingChangedOnEachReachesTheDeviceAfterApply()
 		{
-			using (StandIn reader = new StandIn())
+			// A handheld with WiFi, so that its WiFi timeouts are there too.
+			using (StandIn reader = new StandIn("DM860", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 
 				using (SystemSettingsOutputHandheld outputs = new SystemSettingsOutputHandheld())
 				{
 					outputs.Init(manager);
 					Assert.True(outputs.Active);
 					Find<CheckBox>(outputs, "checkBoxEnableBeeper").Checked = true;
-					Assert.Equal("1", ApplyAndReadBack(manager, reader, "/Communication/Interfaces/Output/Good read/Number of beeps"));
+					Assert.Equal(new[] { "1" }, reader.ApplyAndReadBack(manager, "/Communication/Interfaces/Output/Good read/Number of beeps"));
 					outputs.UnInit();
 				}
 
@@ -241,21 +156,21 @@ namespace SetupTool.Tests
 				{
 					light.Init(manager);
 					Find<NumericUpDown>(light, "numericUpDownIntensity").Value = 40;
-					Assert.Equal("40", ApplyAndReadBack(manager, reader, "/Camera/Intensity"));
+					Assert.Equal(new[] { "40" }, reader.ApplyAndReadBack(manager, "/Camera/Intensity"));
 				}
 
 				using (TriggerSettings trigger = new TriggerSettings())
 				{
 					trigger.Init(manager);
 					Find<ComboBox>(trigger, "comboBoxTriggerType").SelectedItem = "Self (internal)";
-					Assert.Equal("Self (internal)", ApplyAndReadBack(manager, reader, "/Communication/Interfaces/Input/Operation mode"));
+					Assert.Equal(new[] { "Self (internal)" }, reader.ApplyAndReadBack(manager, "/Communication/Interfaces/Input/Operation mode"));
 				}
 
 				using (SetupAdvanced advanced = new SetupAdvanced())
 				{
 					advanced.Init(manager.SetupContainer.MainSetup, manager);
 					Find<NumericUpDown>(advanced, "numericUpDownGain").Value = 9;
-					Assert.Equal("9", ApplyAndReadBack(manager, reader, "/Camera/Gain"));
+					Assert.Equal(new[] { "9" }, reader.ApplyAndReadBack(manager, "/Camera/Gain"));
 					advanced.UnInit(manager.SetupContainer.MainSetup, manager);
 				}
 
@@ -268,7 +183,7 @@ namespace SetupTool.Tests
 					Find<CheckBox>(buffering, "checkBoxOfflineBuffering").Checked = true;
 					Assert.True(results.Enabled);
 					results.Value = 250;
-					Assert.Equal("250", ApplyAndReadBack(manager, reader, "/Communication/Offline buffering/Results to buffer"));
+					Assert.Equal(new[] { "250" }, reader.ApplyAndReadBack(manager, "/Communication/Offline buffering/Results to buffer"));
 					buffering.Manager = null;
 				}
 
@@ -278,10 +193,9 @@ namespace SetupTool.Tests
 					Assert.Equal(UIResources.GetString("TimeoutsWiFiDialogName"), timeouts.Text);
 					Find<CheckBox>(timeouts, "checkBoxNoTimeout").Checked = true;
 					Assert.False(Find<NumericUpDown>(timeouts, "numericUpDownIdleTimeout").Enabled);
-					Assert.Equal("True", ApplyAndReadBack(manager, reader, "/Power Management/WiFi/No timeout"));
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Power Management/WiFi/No timeout"));
 					timeouts.Manager = null;
 				}
-				manager.Dispose();
 			}
 		}
 	}

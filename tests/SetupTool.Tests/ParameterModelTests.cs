@@ -149,5 +149,25 @@ namespace SetupTool.Tests
                     Assert.NotEmpty(ParameterExpression.DependsOn(p.State, p));
             }
         }
+
+        [Fact]
+        public void TreeOfADeviceTypeHoldsOnlyTheFeatureGroupsItsCapabilityRowLists()
+        {
+            ParameterDefinitions definitions = LoadDefinitions();
+            SetupContainer fixedMount = new SetupContainer(definitions, "DM300");
+            SetupContainer handheld = new SetupContainer(definitions, "DM8600");
+
+            // The fixed-mount reader has the liquid lens and its per-setup copies; the corded handheld has none.
+            Assert.NotNull(fixedMount.MainSetup.ContentDataObject("/Camera/Liquid Lens/Enable"));
+            Assert.NotNull(fixedMount.AddSetup(1).ContentDataObject("/Camera/Liquid Lens/Sweep/Steps"));
+            Assert.Null(handheld.MainSetup.ContentDataObject("/Camera/Liquid Lens/Enable"));
+            Assert.Null(handheld.AddSetup(1).ContentDataObject("/Camera/Liquid Lens/Sweep/Steps"));
+            Assert.Null(handheld.MainSetup.ContentDataObject("/Height-Sensor/Source"));
+            Assert.Null(handheld.MainSetup.ContentDataObject("/Communication/Interfaces/Wifi/Enabled"));
+            Assert.NotNull(new SetupContainer(definitions, "DM860").MainSetup.ContentDataObject("/Communication/Interfaces/Wifi/Enabled"));
+
+            // Parameters without a device list are on every type.
+            Assert.NotNull(handheld.MainSetup.ContentDataObject("/1D Barcode/Decoder/Codabar/Enabled"));
+        }
     }
 }

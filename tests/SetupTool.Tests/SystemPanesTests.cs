@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -16,22 +17,28 @@ using Xunit;
 
 namespace SetupTool.Tests
 {
-	/// <summary>The system settings tabs (buttons, inputs, outputs, delay, encoder, height sensor), image buffering, master/slave and start-up message against the device stand-in (Reader.exe) on free loopback ports.</summary>
+	/// <summary>The system settings panes (handheld and fixed-mount) and their tabs (buttons, inputs, outputs, delay, encoder, height sensor), image buffering, master/slave (with a second reader on 127.0.0.2) and start-up message against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class SystemPanesTests
 	{
-		/// <summary>Runs Reader.exe (the given device type) on a free port of 127.0.0.1 until disposed.</summary>
+		/// <summary>Runs Reader.exe (the given device type) on a free port of a loopback address (127.0.0.1 unless given) until disposed.</summary>
 		private sealed class StandIn : IDisposable
 		{
+			public readonly IPAddress Address;
 			public readonly int Port;
 			public readonly int DiscoveryPort;
 			private readonly Process mProcess;
 
-			public StandIn(string deviceType)
+			public StandIn(string deviceType) : this(deviceType, IPAddress.Loopback)
 			{
-				Port = FreePort();
-				DiscoveryPort = FreePort();
+			}
+
+			public StandIn(string deviceType, IPAddress address)
+			{
+				Address = address;
+				Port = FreePort(address);
+				DiscoveryPort = FreePort(address);
 				string exe = Path.Combine(Path.GetDirectoryName(typeof(SystemPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type " + deviceType + " --discovery-port " + DiscoveryPort;
+				string arguments = "--port " + Port + " --address " + address + " --type " + deviceType + " --discovery-port " + DiscoveryPort;
 				bool mono = Type.GetType("Mono.Runtime") != null;
 				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
 				psi.UseShellExecute = false;
@@ -40,9 +47,9 @@ namespace SetupTool.Tests
 				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
 			}
 
-			private static int FreePort()
+			public static int FreePort(IPAddress address)
 			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+				TcpListener listener = new TcpListener(address, 0);
 				listener.Start();
 				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 				listener.Stop();
@@ -65,7 +72,7 @@ namespace SetupTool.Tests
 			ManagerBase manager = new ManagerBase();
 			ConnectionParameters cp = new ConnectionParameters();
 			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
+			cp.IPAddress = reader.Address;
 			cp.HttpPortNumber = reader.Port;
 			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
 			worker.StartWorker();
@@ -76,6 +83,13 @@ namespace SetupTool.Tests
 		/// <summary>Applies the manager's changes and returns the values as a fresh connection reads them from the device.</summary>
 		private static string[] ApplyAndReadBack(ManagerBase manager, StandIn reader, params string[] paths)
 		{
+			// Window messages still queued (a late activation or focus change of the shown form)
+			// are handled first: a value they set would otherwise come after the apply.
+			for (int i = 0; i < 5; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
 			WorkerThreadBase apply = manager.GetApplyWorker();
 			apply.StartWorker();
 			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
@@ -135,6 +149,119 @@ namespace SetupTool.Tests
 			change(grid.EditingControl);
 			grid.NotifyCurrentCellDirty(true);
 			Assert.True(grid.EndEdit());
+		}
+
+		/// <summary>
+		/// Shows a pane that PaneManager built and hands it and its dialogs the manager, then the
+		/// language, as the main window does.
+		/// </summary>
+		private static void Open(Form form, PaneBase pane, ManagerBase manager)
+		{
+			form.Size = new System.Drawing.Size(800, 700);
+			form.Controls.Add(pane);
+			form.Show();
+			pane.Visible = true;
+			pane.Manager = manager;
+			foreach (PaneDialogBase dialog in pane.Dialogs.Values)
+			{
+				dialog.Manager = manager;
+			}
+			pane.SetLanguage();
+		}
+
+		/// <summary>The names of the tab pages of the pane's settings tab control, in their order.</summary>
+		private static string[] TabNames(Control pane)
+		{
+			TabControl tabs = Find<TabControl>(pane, pane is SystemSettingsPane ? "tabControlSettings" : "tabControlIO");
+			string[] names = new string[tabs.TabPages.Count];
+			for (int i = 0; i < names.Length; i++)
+			{
+				names[i] = tabs.TabPages[i].Name;
+			}
+			return names;
+		}
+
+		/// <summary>Lets go of the pane as the main window does and drops PaneManager's panes, so no test sees another's.</summary>
+		private static void Close(PaneBase pane)
+		{
+			foreach (PaneDialogBase dialog in pane.Dialogs.Values)
+			{
+				dialog.Manager = null;
+			}
+			pane.Manager = null;
+			Type paneType = typeof(PaneManager).Assembly.GetType("Cognex.GalnoRia.DataMan.UI.Panes.PaneType");
+			IList none = (IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(paneType));
+			typeof(PaneManager).GetMethod("CreateOrDestroyPanes", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, null, none });
+		}
+
+		[Fact]
+		public void SystemSettingsPane_HandheldPaneSendsPresentationModeBeeperAndName_WithItsOutputAndTuneButtonTabs()
+		{
+			using (StandIn reader = new StandIn("DM8600"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
+				using (Form form = new Form())
+				{
+					PaneManager.GetPanesForDM8600(main, null);
+					SystemSettingsPane pane = PaneManager.SystemSettingsPane;
+					Open(form, pane, manager);
+					Assert.Equal(new[] { "tabPageOutputs", "tabPageTuneButton" }, TabNames(pane));
+					Assert.Contains(pane.Dialogs.Values, delegate(PaneDialogBase d) { return d is MasterSlaveDialog && d.Manager == manager; });
+
+					Find<CheckBox>(pane, "checkBoxPresentationMode").Checked = true;
+					Find<CheckBox>(pane, "checkBoxBeeperEnabled").Checked = true;
+					TextBox name = Find<TextBox>(pane, "textBoxDeviceName");
+					name.Text = "line-7";
+					Leave(name);
+					Assert.True(manager.ParameterChangesRebootRequired);
+					Assert.Equal(new[] { "True", "True", "line-7" }, ApplyAndReadBack(manager, reader,
+						"/Communication/Interfaces/Input/Presentation mode", "/Diagnostics/Buzzer is enabled", "/Info/Device name"));
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SystemSettingsPaneFixedMount_NameReachesTheDevice_InputsTabFollowsTheDeviceType()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
+				using (Form form = new Form())
+				{
+					PaneManager.GetPanesForDM300(main, null);
+					SystemSettingsPaneFixedMount pane = PaneManager.SystemSettingsPaneFixedMount;
+					Open(form, pane, manager);
+					Assert.Contains(pane.Dialogs.Values, delegate(PaneDialogBase d) { return d is MasterSlaveDialog && d.Manager == manager; });
+					Assert.Equal(new[] { "tabPageButtonTrig", "tabPageButtonTune", "tabPageInputs", "tabPageOutputs", "tabPageOutputDelay", "tabPageEncoder", "tabPageHeightSensor" }, TabNames(pane));
+					Assert.Equal("tabPageInputs", Find<Control>(pane, "systemSettingsInput").Parent.Name);
+
+					TextBox name = Find<TextBox>(pane, "textBoxDeviceName");
+					name.Text = "dock-3";
+					Leave(name);
+					Assert.Equal(new[] { "dock-3" }, ApplyAndReadBack(manager, reader, "/Info/Device name"));
+					Close(pane);
+				}
+				manager.Dispose();
+			}
+			// A type with two input lines of their own, in the all-panes view: the inputs tab holds the two-input page.
+			using (StandIn reader = new StandIn("CIC2A30"))
+			{
+				ManagerBase manager = Connect(reader);
+				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
+				using (Form form = new Form())
+				{
+					PaneManager.GetPanesAll(main, null);
+					SystemSettingsPaneFixedMount pane = PaneManager.SystemSettingsPaneFixedMount;
+					Open(form, pane, manager);
+					Assert.Equal("tabPageInputs", Find<Control>(pane, "systemSettingsTwoInputs").Parent.Name);
+					Close(pane);
+				}
+				manager.Dispose();
+			}
 		}
 
 		[Fact]
@@ -423,6 +550,74 @@ namespace SetupTool.Tests
 					Leave(timeout);
 					Assert.Equal(new[] { "On", "1500" }, ApplyAndReadBack(manager, reader,
 						"/Communication/Protocols/MST/Mode", "/Communication/Protocols/MST/Response timeout [ms]"));
+					dialog.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		/// <summary>A fact that runs only where a second loopback address (127.0.0.2) can be bound.</summary>
+		private sealed class SecondLoopbackFactAttribute : FactAttribute
+		{
+			public SecondLoopbackFactAttribute()
+			{
+				try
+				{
+					StandIn.FreePort(IPAddress.Parse("127.0.0.2"));
+				}
+				catch (SocketException)
+				{
+					Skip = "127.0.0.2 cannot be bound on this machine";
+				}
+			}
+		}
+
+		[SecondLoopbackFact]
+		public void MasterSlaveDialog_JoinsTheGroupOfAReaderAtAnotherAddressAndMakesItTheMaster()
+		{
+			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn other = new StandIn("DM300", IPAddress.Parse("127.0.0.2")))
+			{
+				// The other reader is already in group "line1".
+				ManagerBase otherManager = Connect(other);
+				((TextParameter)otherManager.CurrentParameter("/Communication/Protocols/MST/Groupname")).Value = "line1";
+				ApplyAndReadBack(otherManager, other);
+				otherManager.Dispose();
+
+				ManagerBase manager = Connect(reader);
+				// Discovery probes the other reader; the connected one is never listed anyway.
+				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(other.Address, other.DiscoveryPort, null)))
+				using (Form form = new Form())
+				using (MasterSlaveDialog dialog = new MasterSlaveDialog(main))
+				{
+					// The connected reader acquires by itself: a group has a master then.
+					EnumerationParameter operation = (EnumerationParameter)manager.CurrentParameter("/Communication/Interfaces/Input/Operation mode");
+					operation.Value = (int)operation.Items2Val["Self (internal)"];
+					form.Size = new System.Drawing.Size(700, 600);
+					form.Controls.Add(dialog);
+					form.Show();
+					dialog.Manager = manager;
+					ComboBox groupName = Find<ComboBox>(dialog, "comboBoxGroupName");
+					ListView group = Find<ListView>(dialog, "readerListViewGroup");
+					Find<Button>(dialog, "buttonRefresh").PerformClick();
+					WaitFor(delegate { return groupName.Items.Contains("line1"); });
+					Assert.Equal(0, group.Items.Count);
+
+					groupName.SelectedItem = "line1";
+					WaitFor(delegate { return group.Items.Count == 1; });
+					// Its master state is read from it first (no read is pending then).
+					IDictionary pending = (IDictionary)typeof(MasterSlaveDialog).GetField("masterSlaveModeGetDict", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+					WaitFor(delegate { return pending.Count == 0; });
+					CheckBox master = ((Cognex.GalnoRia.DataMan.UIBase.Controls.ReaderListViewItem)group.Items[0]).CheckBox;
+					Assert.False(master.Checked);
+					master.Checked = true;
+					// Written on the other reader, the master box is fixed.
+					WaitFor(delegate { return !master.Enabled; });
+
+					ManagerBase fresh = Connect(other);
+					Assert.Equal("Collector", fresh.CurrentParameter("/Communication/Protocols/MST/Mode").ValueString);
+					fresh.Dispose();
+					Assert.Equal(new[] { "line1" }, ApplyAndReadBack(manager, reader, "/Communication/Protocols/MST/Groupname"));
 					dialog.Manager = null;
 				}
 				manager.Dispose();

@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
-using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Data;
-using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Panes;
@@ -29,38 +22,6 @@ namespace SetupTool.Tests
 		private const string IntensityPath = "/Camera/Intensity";
 		private const string IlluminationPath = "/Camera/Illumination";
 		private const string NamePath = "/Setup control/Name";
-
-		/// <summary>Runs Reader.exe on a free port of 127.0.0.1.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port;
-			private readonly Process mProcess;
-
-			public StandIn()
-			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(TableViewTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM8600";
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-		}
 
 		/// <summary>The grid of a table view pane, with the edit a user makes in a value cell.</summary>
 		private sealed class Table
@@ -86,24 +47,6 @@ namespace SetupTool.Tests
 			}
 		}
 
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
-			cp.HttpPortNumber = reader.Port;
-			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			ManualResetEvent done = new ManualResetEvent(false);
-			bool completed = false;
-			worker.Completed += delegate { completed = true; done.Set(); };
-			worker.Cancelled += delegate { done.Set(); };
-			worker.Failed += delegate { done.Set(); };
-			worker.StartWorker();
-			Assert.True(done.WaitOne(20000) && completed, "connect failed");
-			return manager;
-		}
-
 		/// <summary>
 		/// Shows the four kinds of rows under a header, as panes add them to the manager's table view
 		/// collection, in the table view pane on a form, and runs test on its grid.
@@ -111,7 +54,7 @@ namespace SetupTool.Tests
 		private static void WithTable(Action<Table, ManagerBase> test)
 		{
 			using (StandIn reader = new StandIn())
-			using (ManagerBase manager = Connect(reader))
+			using (ManagerBase manager = reader.Connect())
 			using (MainGuiManager main = new MainGuiManager(null))
 			using (Form form = new Form())
 			using (TableViewPane pane = new TableViewPane(main, null))

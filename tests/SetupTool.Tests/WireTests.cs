@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Business.Wire;
@@ -17,57 +14,6 @@ namespace SetupTool.Tests
 	/// <summary>The program's side of the wire against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class WireTests
 	{
-		/// <summary>Runs Reader.exe on a free port of 127.0.0.1 until disposed.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port = FreeTcpPort();
-			public readonly int DiscoveryPort;
-			private readonly Process mProcess;
-			private readonly string mCodes = Path.GetTempFileName();
-
-			public StandIn(string extraArguments)
-			{
-				File.WriteAllLines(mCodes, new string[] { "ABC123", "XYZ789" });
-				using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-				{
-					DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-				}
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(WireTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type DM8600 --codes \"" + mCodes + "\" --discovery-port " + DiscoveryPort + " " + extraArguments;
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				// The first line tells that it listens.
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public void Kill()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-
-			public void Dispose()
-			{
-				Kill();
-				File.Delete(mCodes);
-			}
-
-			private static int FreeTcpPort()
-			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				return port;
-			}
-		}
-
 		private static SetupToolBusinessLayer Connect(StandIn reader)
 		{
 			SetupToolBusinessLayer layer = new SetupToolBusinessLayer();
@@ -79,7 +25,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Connect_ReadsTheDeviceIdentity()
 		{
-			using (StandIn reader = new StandIn(""))
+			using (StandIn reader = new StandIn())
 			using (SetupToolBusinessLayer layer = Connect(reader))
 			{
 				Dictionary<string, string> identity = layer.GetIdentity();
@@ -94,7 +40,7 @@ namespace SetupTool.Tests
 		public void SetParameter_Reconnect_GetsItBack()
 		{
 			const string path = "/1D Barcode/Decoder/Codabar/Any";
-			using (StandIn reader = new StandIn(""))
+			using (StandIn reader = new StandIn())
 			{
 				using (SetupToolBusinessLayer layer = Connect(reader))
 				{
@@ -114,7 +60,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Trigger_SendsTheNextCodeWithItsImage()
 		{
-			using (StandIn reader = new StandIn(""))
+			using (StandIn reader = new StandIn())
 			using (SetupToolBusinessLayer layer = Connect(reader))
 			{
 				List<WireEventArgs> reads = new List<WireEventArgs>();
@@ -148,7 +94,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Discovery_On127001_ListsTheStandIn()
 		{
-			using (StandIn reader = new StandIn(""))
+			using (StandIn reader = new StandIn())
 			{
 				DiscoveryManager discovery = new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null);
 				ManualResetEvent answered = new ManualResetEvent(false);
@@ -165,7 +111,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void DroppedConnection_RaisesConnectionLost_ButDisconnectDoesNot()
 		{
-			using (StandIn reader = new StandIn(""))
+			using (StandIn reader = new StandIn())
 			{
 				ManualResetEvent lost = new ManualResetEvent(false);
 				using (SetupToolBusinessLayer layer = Connect(reader))
@@ -188,7 +134,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void RejectedCommand_ThrowsWithTheDevicesReason()
 		{
-			using (StandIn reader = new StandIn("--password secret"))
+			using (StandIn reader = new StandIn("DM8600", "--password secret"))
 			using (SetupToolBusinessLayer layer = Connect(reader))
 			{
 				// A realm login: refused without credentials, accepted with those stored for the realm.

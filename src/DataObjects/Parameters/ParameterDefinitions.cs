@@ -4,12 +4,16 @@ namespace Cognex.GalnoRia.DataMan.DataObjects.Parameters
     using System.Collections.Generic;
     using System.IO;
     using System.Xml;
+    using Cognex.GalnoRia.DataMan.Business;
+    using Cognex.GalnoRia.DataMan.Data;
 
     /// <summary>
     /// The parameter definitions (Parameters.xml, shipped beside the program). Each element
     /// (Boolean, Integer, Enumeration, Text, Display) defines one path with its range, items, default,
-    /// unit, Show/State expressions, the device types that have it (devices="A B", all when absent)
-    /// and readSetup="true" when every read setup holds its own copy.
+    /// unit, Show/State expressions, the device types that have it (devices="A B": Data.DeviceID names
+    /// or words of the device type's row in the capability table of DataManDeviceDetails, such as
+    /// an interface, protocol layer or feature; all when absent) and readSetup="true" when every
+    /// read setup holds its own copy.
     /// </summary>
     public class ParameterDefinitions
     {
@@ -66,7 +70,14 @@ namespace Cognex.GalnoRia.DataMan.DataObjects.Parameters
         {
             if (deviceType == null || !definition.HasAttribute("devices"))
                 return true;
-            return Array.IndexOf(definition.GetAttribute("devices").Split(' '), deviceType) >= 0;
+            DeviceID id;
+            bool known = Enum.TryParse(deviceType, out id);
+            foreach (string word in definition.GetAttribute("devices").Split(' '))
+            {
+                if (word == deviceType || (known && DataManDeviceDetails.HasCapability(id, word)))
+                    return true;
+            }
+            return false;
         }
 
         private static ContentParameter Create(XmlElement definition, ParameterTree tree)

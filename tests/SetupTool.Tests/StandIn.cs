@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.Data;
+using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.UIBase;
+using Xunit;
+
+// The test classes run one after another: Mono's WinForms deadlocks when controls are made and pumped
+// on several threads at once, and the tests share the user's registry and the UI language.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SetupTool.Tests
+{
+	/// <summary>
+	/// Runs the device stand-in (Reader.exe beside the tests) on free loopback ports until disposed and
+	/// connects managers to it (they are disposed with it); holds the wait and pump helpers of the tests.
+	/// </summary>
+	public sealed class StandIn : IDisposable
+	{
+		public readonly int Port = FreeTcpPort();
+		public readonly int DiscoveryPort;
+		private readonly Process mProcess;
+		private readonly string mCodes = Path.GetTempFileName();
+		private readonly List<ManagerBase> mManagers = new List<ManagerBase>();
+
+		/// <summary>A DM8600 that reads the codes ABC123 and XYZ789 in turn.</summary>
+		public StandIn() : this("DM8600", "", "ABC123", "XYZ789")
+		{
+		}
+
+		/// <summary>
+		/// A stand-in of the device type with more command-line arguments (e.g. "--name line-7"), reading
+		/// the codes in turn (with none, every read misses); it answers discovery on DiscoveryPort.
+		/// </summary>
+		public StandIn(string deviceType, string options, params string[] codes)
+		{
+			File.WriteAllLines(mCodes, codes);
+			using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+				DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+			string exe = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "Reader.exe");
+			string arguments = "--port " + Port + " --type " + deviceType + " --codes \"" + mCodes + "\" --discovery-port " + DiscoveryPort + " " + options;
+			bool mono = Type.GetType("Mono.Runtime") != null;
+			ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			mProcess = Process.Start(psi);
+			Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
+			// Discovery is answered on a thread of its own that may not listen yet: wait until it answers.
+			byte[] discover = Encoding.UTF8.GetBytes("DISCOVER");
+			using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+			{
+				udp.Client.ReceiveTimeout = 100;
+				for (int i = 0; ; i++)
+				{
+					udp.Send(discover, discover.Length, new IPEndPoint(IPAddress.Loopback, DiscoveryPort));
+					try
+					{
+						IPEndPoint from = null;
+						udp.Receive(ref from);
+						break;
+					}
+					catch (SocketException)
+					{
+						if (i == 100)
+							Dispose();
+						Assert.True(i < 100, "the stand-in does not answer discovery");
+						Thread.Sleep(50);
+					}
+				}
+			}
+		}
+
+		/// <summary>Sets a value on the device directly, as another program would.</summary>
+		public void Set(string path, string value)
+		{
+			using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
+			{
+				layer.Connect("127.0.0.1", Port);
+				layer.SetParameter(path, value);
+			}
+		}
+
+		/// <summary>Connects the manager (a new one when none is given) and waits until it has the device's trees.</summary>
+		public ManagerBase Connect(ManagerBase manager = null)
+		{
+			manager = manager ?? new ManagerBase();
+			mManagers.Add(manager);
+			ConnectionParameters cp = new ConnectionParameters();
+			cp.ConnectionMethod = ConnectionMethod.Network;
+			cp.IPAddress = IPAddress.Loopback;
+			cp.HttpPortNumber = Port;
+			Assert.Null(Run(manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial)));
+			Assert.True(manager.Connected);
+			return manager;
+		}
+
+		/// <summary>The values the device holds for the paths, as a fresh connection reads them.</summary>
+		public string[] OnDevice(params string[] paths)
+		{
+			ManagerBase fresh = Connect();
+			string[] values = new string[paths.Length];
+			for (int i = 0; i < paths.Length; i++)
+				values[i] = fresh.CurrentParameter(paths[i]).ValueString;
+			fresh.Dispose();
+			return values;
+		}
+
+		/// <summary>Applies the manager's changes and returns the values as a fresh connection reads them.</summary>
+		public string[] ApplyAndReadBack(ManagerBase manager, params string[] paths)
+		{
+			Apply(manager);
+			return OnDevice(paths);
+		}
+
+		/// <summary>Ends the stand-in's process, as a device that goes away.</summary>
+		public void Kill()
+		{
+			if (!mProcess.HasExited)
+			{
+				mProcess.Kill();
+				mProcess.WaitForExit(5000);
+			}
+		}
+
+		public void Dispose()
+		{
+			foreach (ManagerBase manager in mManagers)
+				manager.Dispose();
+			Kill();
+			File.Delete(mCodes);
+		}
+
+		public static int FreeTcpPort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		/// <summary>
+		/// Runs the worker and waits for its end; null when it completed, else the Failed message (or
+		/// "cancelled"). Its events run on its own thread: under Mono every WinForms context posts to one
+		/// shared thread, which another test class may be holding.
+		/// </summary>
+		public static string Run(WorkerThreadBase worker)
+		{
+			string outcome = "no end";
+			bool ended = false;
+			worker.Completed += delegate { outcome = null; ended = true; };
+			worker.Cancelled += delegate { outcome = "cancelled"; ended = true; };
+			worker.Failed += delegate(object sender, TaskMessageArgs e) { outcome = e.Message ?? ""; ended = true; };
+			SynchronizationContext context = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(null);
+			worker.StartWorker();
+			SynchronizationContext.SetSynchronizationContext(context);
+			WaitFor(delegate { return ended; });
+			return outcome;
+		}
+
+		/// <summary>Applies the manager's changes and waits until the worker has ended.</summary>
+		public static void Apply(ManagerBase manager)
+		{
+			Assert.Null(Run(manager.GetApplyWorker()));
+			Assert.False(manager.AnyParameterChanges);
+		}
+
+		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
+		public static void WaitFor(Func<bool> condition)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!condition() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Assert.True(condition(), "timed out");
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			Control[] found = parent.Controls.Find(name, true);
+			Assert.True(found.Length > 0, name);
+			return (T)found[0];
+		}
+
+		/// <summary>Leaves a control, as moving the focus away does.</summary>
+		public static void Leave(Control control)
+		{
+			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>Shows a pane or dialog in a window of its own, as the main window hosts it.</summary>
+		public static Form Host(Control content)
+		{
+			Form host = new Form();
+			host.Controls.Add(content);
+			host.Show();
+			Application.DoEvents();
+			return host;
+		}
+	}
+}
