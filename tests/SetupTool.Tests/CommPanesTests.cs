@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -17,66 +14,13 @@ using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
 	/// <summary>The communication pane and its dialogs, network, FTP image, forced network, industrial-protocol and serial settings against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class CommPanesTests
 	{
-		/// <summary>Runs Reader.exe (the given device type) on a free port of 127.0.0.1 until disposed.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port;
-			public readonly int DiscoveryPort;
-			private readonly Process mProcess;
-
-			public StandIn(string deviceType)
-			{
-				Port = FreePort();
-				DiscoveryPort = FreePort();
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(CommPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type " + deviceType + " --discovery-port " + DiscoveryPort;
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			private static int FreePort()
-			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				return port;
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-		}
-
-		/// <summary>Connects a new manager to the stand-in and waits until it has the device's trees.</summary>
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
-			cp.HttpPortNumber = reader.Port;
-			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			worker.StartWorker();
-			WaitFor(delegate { return manager.Connected && !worker.IsWorking; });
-			return manager;
-		}
-
 		/// <summary>Applies the manager's changes and returns values as a fresh connection reads them from the device.</summary>
 		private static string[] ApplyAndReadBack(ManagerBase manager, StandIn reader, params string[] paths)
 		{
@@ -87,40 +31,7 @@ namespace SetupTool.Tests
 				Application.DoEvents();
 				Thread.Sleep(10);
 			}
-			WorkerThreadBase apply = manager.GetApplyWorker();
-			apply.StartWorker();
-			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
-			ManagerBase fresh = Connect(reader);
-			string[] values = new string[paths.Length];
-			for (int i = 0; i < paths.Length; i++)
-			{
-				values[i] = fresh.CurrentParameter(paths[i]).ValueString;
-			}
-			fresh.Dispose();
-			return values;
-		}
-
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!condition() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(condition(), "timed out");
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Leaves a control, as a user moving on to the next one.</summary>
-		private static void Leave(Control control)
-		{
-			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			return reader.ApplyAndReadBack(manager, paths);
 		}
 
 		/// <summary>
@@ -192,9 +103,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void CommunicationSettingsPane_OfflineBufferingFromItsDialogsReachesTheDevice_TabsFollowTheInterfaces()
 		{
-			using (StandIn reader = new StandIn("DM860"))
+			using (StandIn reader = new StandIn("DM860", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				{
@@ -212,9 +123,9 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 			// A base station: its network tab holds the wireless-base network form.
-			using (StandIn reader = new StandIn("DM8000_Base"))
+			using (StandIn reader = new StandIn("DM8000_Base", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				{
@@ -233,9 +144,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void NetworkSettingsDialog_TabsFollowTheDeviceType_TelnetLeftToAnAssignedBase()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				{
@@ -249,13 +160,13 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 			// A wireless reader whose base is assigned: its telnet port is set on the base.
-			using (StandIn reader = new StandIn("DM_8000_RS232_X2_A"))
+			using (StandIn reader = new StandIn("DM_8000_RS232_X2_A", ""))
 			{
-				ManagerBase setup = Connect(reader);
+				ManagerBase setup = reader.Connect();
 				((BooleanParameter)setup.CurrentParameter("/Communication/Base station/Assigned")).Value = true;
 				ApplyAndReadBack(setup, reader);
 				setup.Dispose();
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				{
@@ -276,9 +187,9 @@ namespace SetupTool.Tests
 		public void FTPImageSettings_ServerAndFileNameReachTheDevice_AnInvalidServerNameRefused()
 		{
 			// A reader that sends its images by FTP but lifts none: the network dialog's FTP image tab holds these settings.
-			using (StandIn reader = new StandIn("DM9600WI"))
+			using (StandIn reader = new StandIn("DM9600WI", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				{
@@ -314,7 +225,7 @@ namespace SetupTool.Tests
 		[Fact]
 		public void ForceNetworkSettingsDialog_GivesTheReaderSelectedInTheConnectionPaneAStaticAddress()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
 			using (Form form = new Form())
 			using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer())
@@ -380,7 +291,7 @@ namespace SetupTool.Tests
 				string[] values = null;
 				WaitFor(delegate
 				{
-					ManagerBase fresh = Connect(reader);
+					ManagerBase fresh = reader.Connect();
 					values = new[] { fresh.CurrentParameter("/Communication/Interfaces/EN0/DHCP").ValueString,
 						fresh.CurrentParameter("/Communication/Interfaces/EN0/IP address").ValueString,
 						fresh.CurrentParameter("/Communication/Interfaces/EN0/Netmask").ValueString,
@@ -396,9 +307,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void NetworkSettingsDHCP_SetsAStaticAddressOnTheDevice_AddressDisabledWhileDhcpIsOn()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (NetworkSettingsDHCP pane = new NetworkSettingsDHCP())
 				{
@@ -427,9 +338,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void SerialSettings_SetsBaudRateAndDataBitsOnTheDevice_DataBitsOfferOnlyTheirRange()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SerialSettings pane = new SerialSettings())
 				{
@@ -455,9 +366,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void IndustrialProtocolsDialog_EnablesModbusTcpOnTheDevice_HiddenOnATypeWithoutTheIndustrialLayer()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (IndustrialProtocolsDialog dialog = new IndustrialProtocolsDialog())
 				{
@@ -476,9 +387,9 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 			// A fixed-mount type whose protocol layers stop at the network ones.
-			using (StandIn reader = new StandIn("DM3000"))
+			using (StandIn reader = new StandIn("DM3000", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (IndustrialProtocolsModbusTCP pane = new IndustrialProtocolsModbusTCP())
 				{
@@ -495,9 +406,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void NetworkSettingsTelnet_SetsThePortOnTheDevice_HiddenOnATypeWithoutTelnet()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (NetworkSettingsTelnet pane = new NetworkSettingsTelnet())
 				{
@@ -513,9 +424,9 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 			// A handheld type: it has no network layers.
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (NetworkSettingsTelnet pane = new NetworkSettingsTelnet())
 				{
@@ -531,9 +442,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void WirelessSettings_SetsTheNetworkNameOnTheDevice_HiddenOnATypeWithoutWifi()
 		{
-			using (StandIn reader = new StandIn("DM860"))
+			using (StandIn reader = new StandIn("DM860", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (WirelessSettings pane = new WirelessSettings())
 				{
@@ -552,9 +463,9 @@ namespace SetupTool.Tests
 				}
 				manager.Dispose();
 			}
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (WirelessSettings pane = new WirelessSettings())
 				{
@@ -571,9 +482,9 @@ namespace SetupTool.Tests
 		public void CustomCommandsSettingsDialog_SetsTheSerialTriggerOnTheDevice_StringsEditableOnlyWhenEnabled_HiddenOffTheReaderMount()
 		{
 			// A reader-mount type: only these have the serial trigger strings.
-			using (StandIn reader = new StandIn("DMMX4000"))
+			using (StandIn reader = new StandIn("DMMX4000", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (CustomCommandsSettingsDialog dialog = new CustomCommandsSettingsDialog())
 				{
@@ -593,9 +504,9 @@ namespace SetupTool.Tests
 				}
 				manager.Dispose();
 			}
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (CustomCommandsSettingsDialog dialog = new CustomCommandsSettingsDialog())
 				{

@@ -1,128 +1,32 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
 	/// <summary>The lighting, camera, field-of-view and code-parsing panes against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class LightPanesTests
 	{
-		/// <summary>Runs Reader.exe (the given device type) on a free port of 127.0.0.1 until disposed.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port;
-			private readonly Process mProcess;
-
-			public StandIn(string deviceType) : this(deviceType, "")
-			{
-			}
-
-			/// <summary>A stand-in with more command-line options, e.g. "--firmware 3.5.0".</summary>
-			public StandIn(string deviceType, string options)
-			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(LightPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type " + deviceType + " " + options;
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			/// <summary>Sets a value on the device directly, as another program would.</summary>
-			public void Set(string path, string value)
-			{
-				using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
-				{
-					layer.Connect("127.0.0.1", Port);
-					layer.SetParameter(path, value);
-				}
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-		}
-
-		/// <summary>Connects a new manager to the stand-in and waits until it has the device's trees.</summary>
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
-			cp.HttpPortNumber = reader.Port;
-			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			worker.StartWorker();
-			WaitFor(delegate { return manager.Connected && !worker.IsWorking; });
-			return manager;
-		}
-
-		/// <summary>Applies the manager's changes and returns a value as a fresh connection reads it from the device.</summary>
-		private static string ApplyAndReadBack(ManagerBase manager, StandIn reader, string path)
-		{
-			WorkerThreadBase apply = manager.GetApplyWorker();
-			apply.StartWorker();
-			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
-			ManagerBase fresh = Connect(reader);
-			string value = fresh.CurrentParameter(path).ValueString;
-			fresh.Dispose();
-			return value;
-		}
-
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!condition() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(condition(), "timed out");
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
 		/// <summary>Types text into a box and leaves it, as a user moving on to the next control.</summary>
 		private static void TypeAndLeave(TextBox box, string text)
 		{
 			box.Text = text;
-			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+			Leave(box);
 		}
 
 		[Fact]
 		public void CameraControlDialog_SetsGainOnTheDevice_RefusingTextThatIsNoNumber()
 		{
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (CameraControlDialog dialog = new CameraControlDialog())
 				{
@@ -137,7 +41,7 @@ namespace SetupTool.Tests
 					TypeAndLeave(gain, "99999");
 					Assert.Equal("65535", manager.CurrentParameter("/Camera/IT5k Gain").ValueString);
 					TypeAndLeave(gain, "9");
-					Assert.Equal("9", ApplyAndReadBack(manager, reader, "/Camera/IT5k Gain"));
+					Assert.Equal("9", reader.ApplyAndReadBack(manager, "/Camera/IT5k Gain")[0]);
 					dialog.Manager = null;
 				}
 				manager.Dispose();
@@ -148,9 +52,9 @@ namespace SetupTool.Tests
 		public void ROIDialog_SetsTheRegionOnTheDevice_FieldOfViewEditableOnlyWhenEnabled()
 		{
 			// A fixed-mount type: the handheld types have no camera field of view.
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (ROIDialog dialog = new ROIDialog())
 				{
@@ -163,7 +67,7 @@ namespace SetupTool.Tests
 					Assert.True(fovLeft.Enabled);
 
 					TypeAndLeave(Find<TextBox>(dialog, "textBoxLeft"), "40");
-					Assert.Equal("40", ApplyAndReadBack(manager, reader, "/ROI/Left"));
+					Assert.Equal("40", reader.ApplyAndReadBack(manager, "/ROI/Left")[0]);
 					Assert.Equal("True", manager.CurrentParameter("/Camera/FoV/Enabled").ValueString);
 					dialog.Manager = null;
 				}
@@ -174,9 +78,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void PSREContainer_SwitchesCodeParsingToAdvancedAndSetsThePattern()
 		{
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (PSREContainer container = new PSREContainer())
 				{
@@ -188,7 +92,7 @@ namespace SetupTool.Tests
 
 					Find<RadioButton>(container, "radioButtonPSRE").Checked = true;
 					TypeAndLeave(Find<TextBox>(container, "textBoxMatchPattern"), "^(\\d+)$");
-					Assert.Equal("^(\\d+)$", ApplyAndReadBack(manager, reader, "/1D Barcode/Code parsing/Match pattern"));
+					Assert.Equal("^(\\d+)$", reader.ApplyAndReadBack(manager, "/1D Barcode/Code parsing/Match pattern")[0]);
 					Assert.Equal("Advanced", manager.CurrentParameter("/1D Barcode/Code parsing/Mode").ValueString);
 					container.UnInit(setup, "/1D Barcode", manager);
 				}
@@ -199,9 +103,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void LightSettingsPane_SetsExposureOnTheDevice_ManualControlsDisabledUnderAutoRegulation()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				using (LightSettingsPane pane = new LightSettingsPane(main))
@@ -223,7 +127,7 @@ namespace SetupTool.Tests
 					Find<RadioButton>(imagerTab, "radioButtonManual").Checked = true;
 
 					TypeAndLeave(Find<TextBox>(imagerTab, "textBoxExposure"), "1200");
-					Assert.Equal("1200", ApplyAndReadBack(manager, reader, "/Camera/Exposure [us]"));
+					Assert.Equal("1200", reader.ApplyAndReadBack(manager, "/Camera/Exposure [us]")[0]);
 					Assert.Equal("False", manager.CurrentParameter("/Camera/Auto regulation").ValueString);
 					pane.Manager = null;
 				}
@@ -236,7 +140,7 @@ namespace SetupTool.Tests
 		{
 			using (StandIn reader = new StandIn("DM300", "--firmware 3.5.0"))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				using (LightSettingsPane pane = new LightSettingsPane(main))
@@ -252,7 +156,7 @@ namespace SetupTool.Tests
 					Find<RadioButton>(imagerTab, "radioButtonAuto").Checked = true;
 					Assert.True(Find<Control>(imagerTab, "panelMaxExposure").Enabled);
 					maxExposure.SelectedItem = "16";
-					Assert.Equal("16", ApplyAndReadBack(manager, reader, "/Camera/Upper exposure limit"));
+					Assert.Equal("16", reader.ApplyAndReadBack(manager, "/Camera/Upper exposure limit")[0]);
 					Assert.Equal("True", manager.CurrentParameter("/Camera/Auto regulation").ValueString);
 					pane.Manager = null;
 				}
@@ -263,9 +167,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void FocusSettingsDialog_SetsSweepStepsOnTheDevice_OnlyForALiquidLens()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (FocusSettingsDialog dialog = new FocusSettingsDialog())
 				{
 					// Without a liquid lens the dialog has nothing to show, and its pane leaves it out.
@@ -276,7 +180,7 @@ namespace SetupTool.Tests
 				manager.Dispose();
 
 				reader.Set("/Camera/Liquid Lens/Enable", "True");
-				manager = Connect(reader);
+				manager = reader.Connect();
 				using (Form form = new Form())
 				using (FocusSettingsDialog dialog = new FocusSettingsDialog())
 				{
@@ -289,7 +193,7 @@ namespace SetupTool.Tests
 					Assert.False(rangeLow.Enabled);
 					Find<ComboBox>(sweep, "comboBoxFocusSteps").SelectedItem = "3";
 					Assert.True(rangeLow.Enabled);
-					Assert.Equal("3", ApplyAndReadBack(manager, reader, "/Camera/Liquid Lens/Sweep/Steps"));
+					Assert.Equal("3", reader.ApplyAndReadBack(manager, "/Camera/Liquid Lens/Sweep/Steps")[0]);
 					dialog.Manager = null;
 				}
 				manager.Dispose();
@@ -299,10 +203,10 @@ namespace SetupTool.Tests
 		[Fact]
 		public void FocusFixedSettings_SetsTheLensModeAndFocusValueOnTheDevice_ClampingOutOfRangeValues()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
 				reader.Set("/Camera/Liquid Lens/Enable", "True");
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (FocusFixedSettings settings = new FocusFixedSettings())
 				{
@@ -313,7 +217,7 @@ namespace SetupTool.Tests
 					Find<ComboBox>(settings, "comboBoxOperationMode").SelectedItem = "Triggered";
 					TypeAndLeave(Find<TextBox>(settings, "textBoxFocusValue"), "99999");
 					Assert.Equal("65535", manager.CurrentParameter("/Camera/Liquid Lens/Sweep/Range High").ValueString);
-					Assert.Equal("Triggered", ApplyAndReadBack(manager, reader, "/Camera/Liquid Lens/Mode"));
+					Assert.Equal("Triggered", reader.ApplyAndReadBack(manager, "/Camera/Liquid Lens/Mode")[0]);
 					settings.UnInit(null, manager);
 				}
 				manager.Dispose();
@@ -323,9 +227,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void ImageFilteringDialog_AddsAFilterOnTheDevice_StackFixedWhileTriggeredExternally()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (ImageFilteringDialog dialog = new ImageFilteringDialog())
 				{
@@ -340,7 +244,7 @@ namespace SetupTool.Tests
 					ComboBox filters = Find<ComboBox>(dialog, "comboBoxFilters");
 					filters.SelectedItem = "Median";
 					WaitFor(delegate { return manager.CurrentParameter("/Decoder/Filter/Filter 1/Method").ValueString == "Median"; });
-					Assert.Equal("Median", ApplyAndReadBack(manager, reader, "/Decoder/Filter/Filter 1/Method"));
+					Assert.Equal("Median", reader.ApplyAndReadBack(manager, "/Decoder/Filter/Filter 1/Method")[0]);
 					Assert.Single(Find<ListBox>(dialog, "listBoxFilterStack").Items);
 					dialog.Manager = null;
 				}
@@ -351,9 +255,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void PSREDialog_SetsTheUniversalMatchPatternOnTheDevice()
 		{
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (PSREDialog dialog = new PSREDialog())
 				{
@@ -363,7 +267,7 @@ namespace SetupTool.Tests
 					Control universal = Find<Control>(dialog, "tabPageUniversal");
 					Find<RadioButton>(universal, "radioButtonPSRE").Checked = true;
 					TypeAndLeave(Find<TextBox>(universal, "textBoxMatchPattern"), "^A");
-					Assert.Equal("^A", ApplyAndReadBack(manager, reader, "/Decoder/Code parsing/Match pattern"));
+					Assert.Equal("^A", reader.ApplyAndReadBack(manager, "/Decoder/Code parsing/Match pattern")[0]);
 					dialog.Manager = null;
 				}
 				manager.Dispose();
@@ -373,9 +277,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void LightControlPanel_TurnsTheAimerOnOnTheDevice()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (LightControlPanel panel = new LightControlPanel())
 				{
@@ -383,7 +287,7 @@ namespace SetupTool.Tests
 					form.Show();
 					panel.Init(manager);
 					Find<CheckBox>(panel, "checkBoxAimerEnabled").Checked = true;
-					Assert.Equal("On", ApplyAndReadBack(manager, reader, "/Camera/Target LED"));
+					Assert.Equal("On", reader.ApplyAndReadBack(manager, "/Camera/Target LED")[0]);
 					panel.UnInit();
 				}
 				manager.Dispose();
@@ -393,9 +297,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void SetupSettingsPane_SetsTheTriggerTypeOnTheDevice()
 		{
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				using (SetupSettingsPane pane = new SetupSettingsPane(main))
@@ -405,7 +309,7 @@ namespace SetupTool.Tests
 					pane.Manager = manager;
 					EnumerationParameter trigger = (EnumerationParameter)manager.CurrentParameter("/Communication/Interfaces/Input/Operation mode");
 					Find<ComboBox>(pane, "comboBoxTriggerType").SelectedItem = trigger.Val2ItemLocalized[2];
-					Assert.Equal("Manual (button)", ApplyAndReadBack(manager, reader, trigger.ParameterPathIdentifier));
+					Assert.Equal("Manual (button)", reader.ApplyAndReadBack(manager, trigger.ParameterPathIdentifier)[0]);
 					pane.Manager = null;
 				}
 				manager.Dispose();
@@ -416,9 +320,9 @@ namespace SetupTool.Tests
 		public void TuningPane_ShowsTheDevicesTuningSamplesAndSetsTheChosenOne_LightColumnOnlyWithLightingTuning()
 		{
 			// A device type that tunes without its lighting has no light column.
-			using (StandIn reader = new StandIn("DM8102"))
+			using (StandIn reader = new StandIn("DM8102", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (TuningPane pane = new TuningPane(main))
 				{
@@ -429,9 +333,9 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
 				using (TuningPane pane = new TuningPane(main))
@@ -454,7 +358,7 @@ namespace SetupTool.Tests
 					best.Rows[1].Selected = true;
 					typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(best, new object[] { new DataGridViewCellEventArgs(0, 1) });
 					WaitFor(delegate { return ((IntegerParameter)manager.CurrentParameter("/Camera/Gain")).Value == 20; });
-					Assert.Equal("500", ApplyAndReadBack(manager, reader, "/Camera/Exposure [us]"));
+					Assert.Equal("500", reader.ApplyAndReadBack(manager, "/Camera/Exposure [us]")[0]);
 					// Its lighting, the west and east segments, is switched on too.
 					Assert.Equal("True", manager.CurrentParameter("/Camera/Brightfield Inside West").ValueString);
 					Assert.Equal("False", manager.CurrentParameter("/Camera/Brightfield Inside North").ValueString);

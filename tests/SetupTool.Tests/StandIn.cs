@@ -26,7 +26,8 @@ namespace SetupTool.Tests
 	/// </summary>
 	public sealed class StandIn : IDisposable
 	{
-		public readonly int Port = FreeTcpPort();
+		public readonly IPAddress Address;
+		public readonly int Port;
 		public readonly int DiscoveryPort;
 		private readonly Process mProcess;
 		private readonly string mCodes = Path.GetTempFileName();
@@ -41,13 +42,20 @@ namespace SetupTool.Tests
 		/// A stand-in of the device type with more command-line arguments (e.g. "--name line-7"), reading
 		/// the codes in turn (with none, every read misses); it answers discovery on DiscoveryPort.
 		/// </summary>
-		public StandIn(string deviceType, string options, params string[] codes)
+		public StandIn(string deviceType, string options, params string[] codes) : this(IPAddress.Loopback, deviceType, options, codes)
 		{
+		}
+
+		/// <summary>A stand-in as above that listens on the given loopback address (e.g. 127.0.0.2).</summary>
+		public StandIn(IPAddress address, string deviceType, string options, params string[] codes)
+		{
+			Address = address;
+			Port = FreeTcpPort(address);
 			File.WriteAllLines(mCodes, codes);
-			using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+			using (UdpClient udp = new UdpClient(new IPEndPoint(address, 0)))
 				DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
 			string exe = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "Reader.exe");
-			string arguments = "--port " + Port + " --type " + deviceType + " --codes \"" + mCodes + "\" --discovery-port " + DiscoveryPort + " " + options;
+			string arguments = "--port " + Port + " --address " + address + " --type " + deviceType + " --codes \"" + mCodes + "\" --discovery-port " + DiscoveryPort + " " + options;
 			bool mono = Type.GetType("Mono.Runtime") != null;
 			ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
 			psi.UseShellExecute = false;
@@ -61,7 +69,7 @@ namespace SetupTool.Tests
 				udp.Client.ReceiveTimeout = 100;
 				for (int i = 0; ; i++)
 				{
-					udp.Send(discover, discover.Length, new IPEndPoint(IPAddress.Loopback, DiscoveryPort));
+					udp.Send(discover, discover.Length, new IPEndPoint(address, DiscoveryPort));
 					try
 					{
 						IPEndPoint from = null;
@@ -84,7 +92,7 @@ namespace SetupTool.Tests
 		{
 			using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
 			{
-				layer.Connect("127.0.0.1", Port);
+				layer.Connect(Address.ToString(), Port);
 				layer.SetParameter(path, value);
 			}
 		}
@@ -96,7 +104,7 @@ namespace SetupTool.Tests
 			mManagers.Add(manager);
 			ConnectionParameters cp = new ConnectionParameters();
 			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
+			cp.IPAddress = Address;
 			cp.HttpPortNumber = Port;
 			Assert.Null(Run(manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial)));
 			Assert.True(manager.Connected);
@@ -139,9 +147,10 @@ namespace SetupTool.Tests
 			File.Delete(mCodes);
 		}
 
-		public static int FreeTcpPort()
+		/// <summary>A free TCP port of the loopback address (127.0.0.1 unless given).</summary>
+		public static int FreeTcpPort(IPAddress address = null)
 		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			TcpListener listener = new TcpListener(address ?? IPAddress.Loopback, 0);
 			listener.Start();
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

@@ -1,85 +1,23 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
 	/// <summary>The system settings panes (handheld and fixed-mount) and their tabs (buttons, inputs, outputs, delay, encoder, height sensor), image buffering, master/slave (with a second reader on 127.0.0.2) and start-up message against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class SystemPanesTests
 	{
-		/// <summary>Runs Reader.exe (the given device type) on a free port of a loopback address (127.0.0.1 unless given) until disposed.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly IPAddress Address;
-			public readonly int Port;
-			public readonly int DiscoveryPort;
-			private readonly Process mProcess;
-
-			public StandIn(string deviceType) : this(deviceType, IPAddress.Loopback)
-			{
-			}
-
-			public StandIn(string deviceType, IPAddress address)
-			{
-				Address = address;
-				Port = FreePort(address);
-				DiscoveryPort = FreePort(address);
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(SystemPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --address " + address + " --type " + deviceType + " --discovery-port " + DiscoveryPort;
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public static int FreePort(IPAddress address)
-			{
-				TcpListener listener = new TcpListener(address, 0);
-				listener.Start();
-				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				return port;
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-		}
-
-		/// <summary>Connects a new manager to the stand-in and waits until it has the device's trees.</summary>
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = reader.Address;
-			cp.HttpPortNumber = reader.Port;
-			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			worker.StartWorker();
-			WaitFor(delegate { return manager.Connected && !worker.IsWorking; });
-			return manager;
-		}
-
 		/// <summary>Applies the manager's changes and returns the values as a fresh connection reads them from the device.</summary>
 		private static string[] ApplyAndReadBack(ManagerBase manager, StandIn reader, params string[] paths)
 		{
@@ -90,40 +28,7 @@ namespace SetupTool.Tests
 				Application.DoEvents();
 				Thread.Sleep(10);
 			}
-			WorkerThreadBase apply = manager.GetApplyWorker();
-			apply.StartWorker();
-			WaitFor(delegate { return !apply.IsWorking && !manager.AnyParameterChanges; });
-			ManagerBase fresh = Connect(reader);
-			string[] values = new string[paths.Length];
-			for (int i = 0; i < paths.Length; i++)
-			{
-				values[i] = fresh.CurrentParameter(paths[i]).ValueString;
-			}
-			fresh.Dispose();
-			return values;
-		}
-
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!condition() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(condition(), "timed out");
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Leaves a control, as a user moving on to the next one.</summary>
-		private static void Leave(Control control)
-		{
-			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			return reader.ApplyAndReadBack(manager, paths);
 		}
 
 		/// <summary>The grid cell of the row whose name cell carries the resource key, in the given column.</summary>
@@ -197,9 +102,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void SystemSettingsPane_HandheldPaneSendsPresentationModeBeeperAndName_WithItsOutputAndTuneButtonTabs()
 		{
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
 				using (Form form = new Form())
 				{
@@ -226,9 +131,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void SystemSettingsPaneFixedMount_NameReachesTheDevice_InputsTabFollowsTheDeviceType()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
 				using (Form form = new Form())
 				{
@@ -248,9 +153,9 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 			// A type with two input lines of their own, in the all-panes view: the inputs tab holds the two-input page.
-			using (StandIn reader = new StandIn("CIC2A30"))
+			using (StandIn reader = new StandIn("CIC2A30", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
 				using (Form form = new Form())
 				{
@@ -267,9 +172,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Button_TriggerButtonTrainsTheCodeOnTheDevice_FocusOfferedOnlyWithLiquidLens()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsButton page = new SystemSettingsButton())
 				{
@@ -298,9 +203,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void ButtonHandheld_DisablesTheTuneButtonOnTheDevice()
 		{
-			using (StandIn reader = new StandIn("DM8600"))
+			using (StandIn reader = new StandIn("DM8600", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsButtonHandheld page = new SystemSettingsButtonHandheld())
 				{
@@ -318,9 +223,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Input_GridCellSetsAnInputActionOnTheDevice_TriggerCellsReadOnlyWhereInputsAreRestricted()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsInput page = new SystemSettingsInput())
 				{
@@ -336,9 +241,9 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 			// A device type with restricted inputs: its trigger cells cannot be edited.
-			using (StandIn reader = new StandIn("DM100"))
+			using (StandIn reader = new StandIn("DM100", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsInput page = new SystemSettingsInput())
 				{
@@ -354,9 +259,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Output_GridCellsSetAnOutputEventOnTheDevice_PulseWidthRefusesText()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				{
 					// SystemSettingsOutput is internal to the program: built as its pane builds it.
@@ -384,9 +289,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void OutputDelay_TimeDelaySentToTheDevice_EachDelayShownOnlyForItsType()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsOutputDelay page = new SystemSettingsOutputDelay())
 				{
@@ -415,9 +320,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void Encoder_ResolutionTypedInMillimetresStoredInMicrometres()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsEncoder page = new SystemSettingsEncoder())
 				{
@@ -437,9 +342,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void HeightSensor_LightCurtainDistanceSent_OnlyTheChosenSensorsDistanceWritten()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsHeightSensor page = new SystemSettingsHeightSensor())
 				{
@@ -469,9 +374,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void TwoInputs_SecondInputTrainsTheCode_ItsActionsOnlyOnTypesThatHaveThem()
 		{
-			using (StandIn reader = new StandIn("CIC2A30"))
+			using (StandIn reader = new StandIn("CIC2A30", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsTwoInputs page = new SystemSettingsTwoInputs())
 				{
@@ -485,9 +390,9 @@ namespace SetupTool.Tests
 				}
 				manager.Dispose();
 			}
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (SystemSettingsTwoInputs page = new SystemSettingsTwoInputs())
 				{
@@ -504,9 +409,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void BufferSettings_ChosenImagesToBufferAndOverwriteReachTheDevice()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (BufferSettings page = new BufferSettings())
 				{
@@ -527,9 +432,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void MasterSlaveDialog_GroupTriggeringAndTimeoutReachTheDevice_TimeoutRefusesText()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, reader.DiscoveryPort, null)))
 				using (Form form = new Form())
 				using (MasterSlaveDialog dialog = new MasterSlaveDialog(main))
@@ -563,7 +468,7 @@ namespace SetupTool.Tests
 			{
 				try
 				{
-					StandIn.FreePort(IPAddress.Parse("127.0.0.2"));
+					FreeTcpPort(IPAddress.Parse("127.0.0.2"));
 				}
 				catch (SocketException)
 				{
@@ -575,16 +480,16 @@ namespace SetupTool.Tests
 		[SecondLoopbackFact]
 		public void MasterSlaveDialog_JoinsTheGroupOfAReaderAtAnotherAddressAndMakesItTheMaster()
 		{
-			using (StandIn reader = new StandIn("DM300"))
-			using (StandIn other = new StandIn("DM300", IPAddress.Parse("127.0.0.2")))
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (StandIn other = new StandIn(IPAddress.Parse("127.0.0.2"), "DM300", ""))
 			{
 				// The other reader is already in group "line1".
-				ManagerBase otherManager = Connect(other);
+				ManagerBase otherManager = other.Connect();
 				((TextParameter)otherManager.CurrentParameter("/Communication/Protocols/MST/Groupname")).Value = "line1";
 				ApplyAndReadBack(otherManager, other);
 				otherManager.Dispose();
 
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				// Discovery probes the other reader; the connected one is never listed anyway.
 				using (MainGuiManager main = new MainGuiManager(new DiscoveryManager(other.Address, other.DiscoveryPort, null)))
 				using (Form form = new Form())
@@ -614,7 +519,7 @@ namespace SetupTool.Tests
 					// Written on the other reader, the master box is fixed.
 					WaitFor(delegate { return !master.Enabled; });
 
-					ManagerBase fresh = Connect(other);
+					ManagerBase fresh = other.Connect();
 					Assert.Equal("Collector", fresh.CurrentParameter("/Communication/Protocols/MST/Mode").ValueString);
 					fresh.Dispose();
 					Assert.Equal(new[] { "line1" }, ApplyAndReadBack(manager, reader, "/Communication/Protocols/MST/Groupname"));
@@ -627,9 +532,9 @@ namespace SetupTool.Tests
 		[Fact]
 		public void StartupMessageDialog_SendsTheStartupMessageSetting()
 		{
-			using (StandIn reader = new StandIn("DM300"))
+			using (StandIn reader = new StandIn("DM300", ""))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				using (Form form = new Form())
 				using (StartupMessageDialog dialog = new StartupMessageDialog())
 				{
