@@ -21,19 +21,6 @@ namespace SetupTool.Tests
 	/// <summary>The communication pane and its dialogs, network, FTP image, forced network, industrial-protocol and serial settings against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class CommPanesTests
 	{
-		/// <summary>Applies the manager's changes and returns values as a fresh connection reads them from the device.</summary>
-		private static string[] ApplyAndReadBack(ManagerBase manager, StandIn reader, params string[] paths)
-		{
-			// Window messages still queued (a late activation or focus change of the shown form)
-			// are handled first: a value they set would otherwise come after the apply.
-			for (int i = 0; i < 5; i++)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-			return reader.ApplyAndReadBack(manager, paths);
-		}
-
 		/// <summary>
 		/// Builds the panes of the device type through PaneManager, shows the communication pane and
 		/// hands it and its dialogs the manager, then the language, as the main window does.
@@ -116,7 +103,7 @@ namespace SetupTool.Tests
 					Find<CheckBox>(buffering, "checkBoxOfflineBuffering").Checked = true;
 					Find<NumericUpDown>(buffering, "numericUpDownResultsToBuffer").Value = 50;
 					Find<CheckBox>(buffering, "checkBoxAllowBufferOverwrite").Checked = true;
-					Assert.Equal(new[] { "True", "50", "True" }, ApplyAndReadBack(manager, reader, "/Communication/Offline buffering/Enabled",
+					Assert.Equal(new[] { "True", "50", "True" }, reader.ApplyAndReadBack(manager, "/Communication/Offline buffering/Enabled",
 						"/Communication/Offline buffering/Results to buffer", "/Communication/Offline buffering/Allow buffer overwrite"));
 					Close(pane);
 				}
@@ -164,7 +151,7 @@ namespace SetupTool.Tests
 			{
 				ManagerBase setup = reader.Connect();
 				((BooleanParameter)setup.CurrentParameter("/Communication/Base station/Assigned")).Value = true;
-				ApplyAndReadBack(setup, reader);
+				reader.ApplyAndReadBack(setup);
 				setup.Dispose();
 				ManagerBase manager = reader.Connect();
 				using (MainGuiManager main = new MainGuiManager(null))
@@ -214,7 +201,7 @@ namespace SetupTool.Tests
 					TextBox fileName = Find<TextBox>(settings, "textBoxFileName");
 					fileName.Text = "line7";
 					Leave(fileName);
-					Assert.Equal(new[] { "images.plant.local", "2121", "True", "line7" }, ApplyAndReadBack(manager, reader, "/Image lift/FTP/Server Name",
+					Assert.Equal(new[] { "images.plant.local", "2121", "True", "line7" }, reader.ApplyAndReadBack(manager, "/Image lift/FTP/Server Name",
 						"/Image lift/FTP/Server Port", "/Image lift/FTP/Customize Filename", "/Image lift/FTP/File Name"));
 					Close(pane);
 				}
@@ -327,7 +314,7 @@ namespace SetupTool.Tests
 					address.Text = "10.1.2.3";
 					Leave(address);
 					Assert.True(manager.ParameterChangesRebootRequired);
-					string[] values = ApplyAndReadBack(manager, reader, "/Communication/Interfaces/EN0/IP address", "/Communication/Interfaces/EN0/DHCP");
+					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Interfaces/EN0/IP address", "/Communication/Interfaces/EN0/DHCP");
 					Assert.Equal(new[] { "10.1.2.3", "False" }, values);
 					pane.UnInit(setup, manager);
 				}
@@ -355,7 +342,7 @@ namespace SetupTool.Tests
 
 					Find<ComboBox>(pane, "comboBoxBaud").SelectedItem = "9600";
 					dataBits.SelectedItem = 7;
-					string[] values = ApplyAndReadBack(manager, reader, "/Communication/Interfaces/COM1/Baud rate", "/Communication/Interfaces/COM1/Databits");
+					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Interfaces/COM1/Baud rate", "/Communication/Interfaces/COM1/Databits");
 					Assert.Equal(new[] { "9600", "7" }, values);
 					pane.UnInit(setup, manager);
 				}
@@ -380,7 +367,7 @@ namespace SetupTool.Tests
 
 					modbus.Checked = true;
 					Find<NumericUpDown>(dialog, "numericUpDownPort").Value = 1502;
-					string[] values = ApplyAndReadBack(manager, reader, "/Communication/Protocols/ModbusTCP/Enabled", "/Communication/Protocols/ModbusTCP/Port");
+					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Protocols/ModbusTCP/Enabled", "/Communication/Protocols/ModbusTCP/Port");
 					Assert.Equal(new[] { "True", "1502" }, values);
 					dialog.Manager = null;
 				}
@@ -419,7 +406,7 @@ namespace SetupTool.Tests
 					Assert.True(port.Visible);
 					port.Value = 2323;
 					Leave(port);
-					Assert.Equal(new[] { "2323" }, ApplyAndReadBack(manager, reader, "/Communication/Protocols/Telnet/Port"));
+					Assert.Equal(new[] { "2323" }, reader.ApplyAndReadBack(manager, "/Communication/Protocols/Telnet/Port"));
 				}
 				manager.Dispose();
 			}
@@ -457,7 +444,7 @@ namespace SetupTool.Tests
 					ssid.Text = "plant-floor";
 					Leave(ssid);
 					Find<ComboBox>(pane, "comboBoxAuthenticationMode").SelectedItem = "WPA2-PSK";
-					string[] values = ApplyAndReadBack(manager, reader, "/Communication/Interfaces/Wifi/Network name(SSID)", "/Communication/Interfaces/Wifi/Authentication mode");
+					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Interfaces/Wifi/Network name(SSID)", "/Communication/Interfaces/Wifi/Authentication mode");
 					Assert.Equal(new[] { "plant-floor", "WPA2-PSK" }, values);
 					pane.UnInit(setup, manager);
 				}
@@ -498,7 +485,7 @@ namespace SetupTool.Tests
 
 					triggerOn.Text = "GO";
 					Leave(triggerOn);
-					string[] values = ApplyAndReadBack(manager, reader, "/Communication/Protocols/raw/Trigger on", "/Communication/Protocols/raw/Programmable serial trigger");
+					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Protocols/raw/Trigger on", "/Communication/Protocols/raw/Programmable serial trigger");
 					Assert.Equal(new[] { "GO", "True" }, values);
 					dialog.Manager = null;
 				}

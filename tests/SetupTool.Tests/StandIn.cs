@@ -125,6 +125,13 @@ namespace SetupTool.Tests
 		/// <summary>Applies the manager's changes and returns the values as a fresh connection reads them.</summary>
 		public string[] ApplyAndReadBack(ManagerBase manager, params string[] paths)
 		{
+			// Window messages still queued (a late activation or focus change of a shown form)
+			// are handled first: a value they set would otherwise come after the apply.
+			for (int i = 0; i < 5; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
 			Apply(manager);
 			return OnDevice(paths);
 		}

@@ -18,19 +18,6 @@ namespace SetupTool.Tests
 	/// <summary>The system settings panes (handheld and fixed-mount) and their tabs (buttons, inputs, outputs, delay, encoder, height sensor), image buffering, master/slave (with a second reader on 127.0.0.2) and start-up message against the device stand-in (Reader.exe) on free loopback ports.</summary>
 	public class SystemPanesTests
 	{
-		/// <summary>Applies the manager's changes and returns the values as a fresh connection reads them from the device.</summary>
-		private static string[] ApplyAndReadBack(ManagerBase manager, StandIn reader, params string[] paths)
-		{
-			// Window messages still queued (a late activation or focus change of the shown form)
-			// are handled first: a value they set would otherwise come after the apply.
-			for (int i = 0; i < 5; i++)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-			return reader.ApplyAndReadBack(manager, paths);
-		}
-
 		/// <summary>The grid cell of the row whose name cell carries the resource key, in the given column.</summary>
 		private static DataGridViewCell Cell(DataGridView grid, string nameKey, int column)
 		{
@@ -120,7 +107,7 @@ namespace SetupTool.Tests
 					name.Text = "line-7";
 					Leave(name);
 					Assert.True(manager.ParameterChangesRebootRequired);
-					Assert.Equal(new[] { "True", "True", "line-7" }, ApplyAndReadBack(manager, reader,
+					Assert.Equal(new[] { "True", "True", "line-7" }, reader.ApplyAndReadBack(manager,
 						"/Communication/Interfaces/Input/Presentation mode", "/Diagnostics/Buzzer is enabled", "/Info/Device name"));
 					Close(pane);
 				}
@@ -147,7 +134,7 @@ namespace SetupTool.Tests
 					TextBox name = Find<TextBox>(pane, "textBoxDeviceName");
 					name.Text = "dock-3";
 					Leave(name);
-					Assert.Equal(new[] { "dock-3" }, ApplyAndReadBack(manager, reader, "/Info/Device name"));
+					Assert.Equal(new[] { "dock-3" }, reader.ApplyAndReadBack(manager, "/Info/Device name"));
 					Close(pane);
 				}
 				manager.Dispose();
@@ -185,7 +172,7 @@ namespace SetupTool.Tests
 
 					Find<CheckBox>(page, "checkBoxTSTrainCode").Checked = true;
 					Find<CheckBox>(page, "checkBoxDisableButton").Checked = true;
-					Assert.Equal(new[] { "True", "False", "True" }, ApplyAndReadBack(manager, reader,
+					Assert.Equal(new[] { "True", "False", "True" }, reader.ApplyAndReadBack(manager,
 						"/Communication/Interfaces/Input/3-second button press/Train code",
 						"/Communication/Interfaces/Input/3-second tune action/Train code",
 						"/Communication/Interfaces/Input/Disable button"));
@@ -213,7 +200,7 @@ namespace SetupTool.Tests
 					form.Show();
 					page.Init(manager);
 					Find<CheckBox>(page, "checkBoxDisableTuneButton").Checked = true;
-					Assert.Equal(new[] { "True" }, ApplyAndReadBack(manager, reader, "/Communication/Interfaces/Input/Disable tune button"));
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Communication/Interfaces/Input/Disable tune button"));
 					page.UnInit();
 				}
 				manager.Dispose();
@@ -235,7 +222,7 @@ namespace SetupTool.Tests
 					DataGridView grid = Find<DataGridView>(page, "dataGridViewInputs");
 					Assert.False(Cell(grid, "lblSysTriggerOn", 1).ReadOnly);
 					Edit(Cell(grid, "cbIL2TrainCode", 2), delegate(Control editor) { ((CheckBox)editor).Checked = true; });
-					Assert.Equal(new[] { "True", "False" }, ApplyAndReadBack(manager, reader,
+					Assert.Equal(new[] { "True", "False" }, reader.ApplyAndReadBack(manager,
 						"/Communication/Interfaces/Input/Input 1/Train code", "/Communication/Interfaces/Input/Input 0/Train code"));
 				}
 				manager.Dispose();
@@ -276,7 +263,7 @@ namespace SetupTool.Tests
 						Edit(Cell(grid, "lblSysPulseWidth", 1), delegate(Control editor) { editor.Text = "abc"; });
 						Assert.Equal("0", manager.CurrentParameter("/Communication/Interfaces/Output/Good read/Pulse width [ms] out 0").ValueString);
 						Edit(Cell(grid, "lblSysPulseWidth", 1), delegate(Control editor) { editor.Text = "250"; });
-						Assert.Equal(new[] { "Used", "Unused", "250" }, ApplyAndReadBack(manager, reader,
+						Assert.Equal(new[] { "Used", "Unused", "250" }, reader.ApplyAndReadBack(manager,
 							"/Communication/Interfaces/Output/Good read/OUT 1", "/Communication/Interfaces/Output/Good read/OUT 0",
 							"/Communication/Interfaces/Output/Good read/Pulse width [ms] out 0"));
 						type.GetMethod("UnInit").Invoke(page, null);
@@ -310,7 +297,7 @@ namespace SetupTool.Tests
 					time.Value = 120;
 					Leave(time);
 					Find<RadioButton>(page, "radioButtonTriggerStart").Checked = true;
-					Assert.Equal(new[] { "Time", "120", "Trigger Start" }, ApplyAndReadBack(manager, reader,
+					Assert.Equal(new[] { "Time", "120", "Trigger Start" }, reader.ApplyAndReadBack(manager,
 						"/Decoder/Output Delay Type", "/Decoder/Output Delay", "/Decoder/Output Delay Reference Event"));
 				}
 				manager.Dispose();
@@ -332,7 +319,7 @@ namespace SetupTool.Tests
 					NumericUpDown resolution = Find<NumericUpDown>(page, "numericUpDownEncoderResolution");
 					resolution.Value = 2.5m;
 					Leave(resolution);
-					Assert.Equal(new[] { "2500" }, ApplyAndReadBack(manager, reader, "/Encoder/Resolution (um)"));
+					Assert.Equal(new[] { "2500" }, reader.ApplyAndReadBack(manager, "/Encoder/Resolution (um)"));
 					page.UnInit();
 				}
 				manager.Dispose();
@@ -362,7 +349,7 @@ namespace SetupTool.Tests
 					Leave(curtain);
 					rangeFinder.Value = 400;
 					Leave(rangeFinder);
-					Assert.Equal(new[] { "Omron Light Curtain RS232", "300", "0" }, ApplyAndReadBack(manager, reader, "/Height-Sensor/Source",
+					Assert.Equal(new[] { "Omron Light Curtain RS232", "300", "0" }, reader.ApplyAndReadBack(manager, "/Height-Sensor/Source",
 						"/Height-Sensor/Light Curtain (Digital)/Sensor to Surface Distance (mm)",
 						"/Height-Sensor/Laser Range Finder (Digital)/Sensor to Surface Distance (mm)"));
 					page.UnInit();
@@ -385,7 +372,7 @@ namespace SetupTool.Tests
 					page.Init(manager);
 					Assert.True(Find<Panel>(page, "panelInputLine2Action").Visible);
 					Find<CheckBox>(page, "checkBoxTrainCode").Checked = true;
-					Assert.Equal(new[] { "True" }, ApplyAndReadBack(manager, reader, "/Communication/Interfaces/Input/Input 1/Train code"));
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Communication/Interfaces/Input/Input 1/Train code"));
 					page.UnInit();
 				}
 				manager.Dispose();
@@ -421,7 +408,7 @@ namespace SetupTool.Tests
 					EnumerationParameter what = (EnumerationParameter)manager.CurrentParameter("/Image lift/What images to buffer");
 					Find<ComboBox>(page, "comboBoxWhatImagesToBuffer").SelectedItem = what.Val2ItemLocalized[(int)what.Items2Val["No read"]];
 					Find<CheckBox>(page, "checkBoxAllowBufferOverwrite").Checked = true;
-					Assert.Equal(new[] { "No read", "True" }, ApplyAndReadBack(manager, reader,
+					Assert.Equal(new[] { "No read", "True" }, reader.ApplyAndReadBack(manager,
 						"/Image lift/What images to buffer", "/Image lift/Allow buffer overwrite"));
 					page.UnInit(manager.SetupContainer.MainSetup, manager);
 				}
@@ -453,7 +440,7 @@ namespace SetupTool.Tests
 					Assert.Equal("0", timeout.Text);
 					timeout.Text = "1500";
 					Leave(timeout);
-					Assert.Equal(new[] { "On", "1500" }, ApplyAndReadBack(manager, reader,
+					Assert.Equal(new[] { "On", "1500" }, reader.ApplyAndReadBack(manager,
 						"/Communication/Protocols/MST/Mode", "/Communication/Protocols/MST/Response timeout [ms]"));
 					dialog.Manager = null;
 				}
@@ -486,7 +473,7 @@ namespace SetupTool.Tests
 				// The other reader is already in group "line1".
 				ManagerBase otherManager = other.Connect();
 				((TextParameter)otherManager.CurrentParameter("/Communication/Protocols/MST/Groupname")).Value = "line1";
-				ApplyAndReadBack(otherManager, other);
+				other.ApplyAndReadBack(otherManager);
 				otherManager.Dispose();
 
 				ManagerBase manager = reader.Connect();
@@ -522,7 +509,7 @@ namespace SetupTool.Tests
 					ManagerBase fresh = other.Connect();
 					Assert.Equal("Collector", fresh.CurrentParameter("/Communication/Protocols/MST/Mode").ValueString);
 					fresh.Dispose();
-					Assert.Equal(new[] { "line1" }, ApplyAndReadBack(manager, reader, "/Communication/Protocols/MST/Groupname"));
+					Assert.Equal(new[] { "line1" }, reader.ApplyAndReadBack(manager, "/Communication/Protocols/MST/Groupname"));
 					dialog.Manager = null;
 				}
 				manager.Dispose();
@@ -542,7 +529,7 @@ namespace SetupTool.Tests
 					form.Show();
 					dialog.Manager = manager;
 					Find<CheckBox>(dialog, "checkBoxStartup").Checked = true;
-					Assert.Equal(new[] { "True" }, ApplyAndReadBack(manager, reader, "/Communication/Send startup message"));
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Communication/Send startup message"));
 					dialog.Manager = null;
 				}
 				manager.Dispose();
