@@ -217,7 +217,8 @@ namespace SetupTool.Tests
 		[Fact]
 		public void SerialPort_ConnectsThroughAPseudoTerminalPair()
 		{
-			string link = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			// The port names sort by their first run of digits: the link name holds one short run only.
+			string link = Path.Combine(Path.GetTempPath(), "pty" + Process.GetCurrentProcess().Id);
 			Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + link + "-a pty,raw,echo=0,link=" + link + "-b") { UseShellExecute = false });
 			try
 			{
@@ -241,6 +242,8 @@ namespace SetupTool.Tests
 			{
 				socat.Kill();
 				socat.WaitForExit(5000);
+				File.Delete(link + "-a");
+				File.Delete(link + "-b");
 			}
 		}
 	}

@@ -116,6 +116,8 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 		public void ConnectSerial(string portName, int baudRate)
 		{
 			SerialPort serial = new SerialPort(portName, baudRate);
+			// Reads return now and then so that the read loop sees a close (see ReadSome).
+			serial.ReadTimeout = 200;
 			try
 			{
 				serial.Open();
@@ -177,21 +179,22 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			}
 			mKeepAlive.Dispose();
 			mEvents.CompleteAdding();
-			try
+			// A serial port is closed by the read loop once its read has returned: closed under a
+			// blocked read, its descriptor could be given to another connection and read from.
+			if (mSerial == null)
 			{
-				mStream.Close();
-				mOutput.Close();
-			}
-			catch (IOException)
-			{
+				try
+				{
+					mStream.Close();
+					mOutput.Close();
+				}
+				catch (IOException)
+				{
+				}
 			}
 			if (mTcp != null)
 			{
 				mTcp.Close();
-			}
-			if (mSerial != null)
-			{
-				mSerial.Close();
 			}
 			if (lost && !mCloseExpected && ConnectionLost != null)
 			{
@@ -366,6 +369,10 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			{
 				// End of stream, a broken socket or a garbled frame: the connection is gone.
 			}
+			if (mSerial != null)
+			{
+				mSerial.Close();
+			}
 			ThreadPool.QueueUserWorkItem(delegate { Close(true); });
 		}
 
@@ -383,9 +390,10 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 		private string ReadLine()
 		{
 			MemoryStream line = new MemoryStream();
+			byte[] one = new byte[1];
 			while (true)
 			{
-				int b = mStream.ReadByte();
+				int b = ReadSome(one, 0, 1) > 0 ? one[0] : -1;
 				if (b < 0)
 				{
 					throw new IOException("Connection closed");
@@ -398,13 +406,32 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			}
 		}
 
+		/// <summary>Reads what has come; a serial read that times out is tried again while connected.</summary>
+		private int ReadSome(byte[] buffer, int offset, int count)
+		{
+			while (true)
+			{
+				try
+				{
+					return mStream.Read(buffer, offset, count);
+				}
+				catch (TimeoutException)
+				{
+					if (!mConnected)
+					{
+						return 0;
+					}
+				}
+			}
+		}
+
 		private byte[] ReadBytes(int count)
 		{
 			byte[] data = new byte[count];
 			int done = 0;
 			while (done < count)
 			{
-				int n = mStream.Read(data, done, count - done);
+				int n = ReadSome(data, done, count - done);
 				if (n <= 0)
 				{
 					throw new IOException("Connection closed");
