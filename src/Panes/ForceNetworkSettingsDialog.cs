@@ -542,7 +542,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     try
                     {
                         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                        ipAddress = IPAddressExtensions.ValidateIPAddress(this.ipAddressControlIpAddress.Text, false, true);
+                        ipAddress = this.ipAddressControlIpAddress.Text.ValidateIPAddress(false, true);
                         if (ipAddress == null)
                         {
                             this.DialogResult = DialogResult.None;
@@ -554,7 +554,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         this.Cursor = System.Windows.Forms.Cursors.Default;
                     }
 
-                    subnetMask = IPAddressExtensions.ValidateIPAddress(this.ipAddressControlSubnetMask.Text, true, false, UIResources.GetString("MessageBoxInvalidSubnetMask"));
+                    subnetMask = this.ipAddressControlSubnetMask.Text.ValidateIPAddress(true, false, UIResources.GetString("MessageBoxInvalidSubnetMask"));
                     if (subnetMask == null)
                     {
                         this.DialogResult = DialogResult.None;
@@ -567,7 +567,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         // The control's empty text is "..." (three characters), so text of three
                         // characters or fewer counts as no gateway and becomes IPAddress.Any. The
                         // DefaultGateway setter maps IPAddress.Any back to an empty field.
-                        defaultGateway = (this.ipAddressControlDefGateway.Text.Length > 3) ? IPAddressExtensions.ValidateIPAddress(this.ipAddressControlDefGateway.Text, false, true, UIResources.GetString("MessageBoxInvalidGatewayAddress")) : IPAddress.Any;
+                        defaultGateway = (this.ipAddressControlDefGateway.Text.Length > 3) ? this.ipAddressControlDefGateway.Text.ValidateIPAddress(false, true, UIResources.GetString("MessageBoxInvalidGatewayAddress")) : IPAddress.Any;
                         if (defaultGateway == null)
                         {
                             this.DialogResult = DialogResult.None;

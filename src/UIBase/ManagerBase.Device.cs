@@ -79,7 +79,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		{
 			foreach (string key in IdentityValue("featurekeys").Split(','))
 			{
-				if (string.Equals(key.Trim(), featureKey.ToString(), StringComparison.OrdinalIgnoreCase))
+				FeatureKey reported;
+				if (Enum.TryParse(key.Trim(), true, out reported) && reported == featureKey)
 					return true;
 			}
 			return false;
