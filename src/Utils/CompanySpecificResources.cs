@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using Cognex.GalnoRia.DataMan.UI.Resources;
 
 namespace Cognex.GalnoRia.DataMan.Utils
 {
@@ -27,7 +28,7 @@ namespace Cognex.GalnoRia.DataMan.Utils
 		/// </summary>
 		public static string ApplicationDataFolder
 		{
-			get { return "SetupTool\\Settings\\Current"; }
+			get { return UIStrings.ApplicationDataFolder; }
 		}
 
 		/// <summary>
