@@ -610,29 +610,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       get { return DockStyle.Fill; }
     }
 
-    /// <summary>The name of the pane in the applications menu.</summary>
-    public virtual string MenuItemName
-    {
-      get { return TitleText; }
-    }
-
-    /// <summary>Whether the pane belongs to the advanced view.</summary>
-    public virtual bool Advanced { get; set; }
-
-    /// <summary>The same as MenuItemIcon.</summary>
-    public Icon MenuItemImage
-    {
-      get { return MenuItemIcon; }
-      set { MenuItemIcon = value; }
-    }
-
-    /// <summary>The same as MenuItemIconGr.</summary>
-    public Icon MenuItemImageGr
-    {
-      get { return MenuItemIconGr; }
-      set { MenuItemIconGr = value; }
-    }
-
     /// <summary>
     /// Called when a parameter that the Show or State expression of a shown parameter reads has
     /// changed (and once after subscribing); panes override it to update their controls.

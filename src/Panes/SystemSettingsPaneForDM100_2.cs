@@ -1,7 +1,6 @@
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
 	using Cognex.GalnoRia.DataMan.Business;
-	using Cognex.GalnoRia.DataMan.Data;
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 	using Cognex.GalnoRia.DataMan.UI;
