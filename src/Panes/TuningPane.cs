@@ -1071,7 +1071,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void mManager_SnapshotArrivedTuning(object sender, SetupToolBusinessLayer.SnapShotEventArgs e)
         {
             // Test, see if there is an svg overlay corresponding to a result we are tracking...
-            if (e.Snapshot.HasImageID && e.Snapshot.SvgData != null)
+            if (e.Snapshot.HasImageID)
             {
                 // A snapshot whose SVG group carries the result id of a top sample is an updated
                 // image for that row. Only the best row (index 0) is shown in the viewer, and it
@@ -1547,7 +1547,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         String sourceString = source == 0 ? light.inner : light.outer;
                         for (Compass direction = Compass.SOUTH; direction <= Compass.EAST; direction++)
                         {
-                            bool segmentOn = sourceString.Contains(direction.ToString().Substring(0, 1));
+                            bool segmentOn = sourceString.Contains(direction.ToString());
                             if (segmentOn)
                             {
                                 graph.DrawImage(this.segmentedLightGlyph[source, (int)direction], 0, 0);
@@ -1800,10 +1800,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                                 BooleanParameter param = this.mManager.CurrentParameter(parameter_path_id) as BooleanParameter;
                                 if (param != null)
                                 {
-                                    // A segment is on only if its direction's initial appears in the
-                                    // requested string ("SWNE"). An empty string turns every segment of
+                                    // A segment is on only if its direction's name appears in the
+                                    // requested string. An empty string turns every segment of
                                     // that ring off.
-                                    bool try_turn_on = requested_lighting_combo.Contains(direction.ToString().Substring(0, 1));
+                                    bool try_turn_on = requested_lighting_combo.Contains(direction.ToString());
                                     param.Value = try_turn_on;
                                     // add to changed set...
                                     paramSet.Add(param);
@@ -1853,7 +1853,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     string requested_lighting_combo = (source == 0 ? inner : outer);
                     for (Compass direction = Compass.SOUTH; direction <= Compass.EAST && param == null; direction++)
                     {
-                        if (requested_lighting_combo.Contains(direction.ToString().Substring(0, 1)))
+                        if (requested_lighting_combo.Contains(direction.ToString()))
                         {
                             String parameter_path_id = this.segmentedLightPathId[source, (int)direction];
                             param = this.mManager.CurrentParameter(parameter_path_id) as BooleanParameter;

@@ -107,7 +107,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			}
 			bool formattingTest = Interlocked.Exchange(ref mFormattingTestPending, 0) == 1;
 			bool tuning = result.TuneData != null;
-			Snapshot snapshot = image.Length > 0 && !formattingTest ? new Snapshot(image, result.ImageID, null) : null;
+			// A result brings no overlay; the tuning pane reads the overlay of a tuning image that has an image id.
+			Snapshot snapshot = image.Length > 0 && !formattingTest ? new Snapshot(image, tuning ? -1 : result.ImageID, null) : null;
 			if (!formattingTest)
 			{
 				mLastReadResult = result;

@@ -568,7 +568,7 @@ namespace Reader
         /// </summary>
         private void Tune()
         {
-            string[] lights = { "SN", "WE", "SWNE" };
+            string[] lights = { "SOUTH NORTH", "WEST EAST", "SOUTH WEST NORTH EAST" };
             XmlDocument doc = new XmlDocument();
             XmlElement history = doc.CreateElement("history");
             for (int i = 0; i < lights.Length && mTuning; i++)
