@@ -66,6 +66,7 @@ namespace SetupTool.Tests
 				nodes.Add(new TableViewIntegerNode(new Label { Text = "Intensity:" }, (IntegerParameter)manager.CurrentParameter(IntensityPath)));
 				nodes.Add(new TableViewEnumerationNode(new Label { Text = "Illumination" }, (EnumerationParameter)manager.CurrentParameter(IlluminationPath)));
 				nodes.Add(new TableViewTextNode(new Label { Text = "Name" }, (TextParameter)manager.CurrentParameter(NamePath)));
+				nodes.Add(new TableViewPROFINETStationNameNode(new Label { Text = "Station" }, (TextParameter)manager.CurrentParameter(NamePath), "InvalidPROFINETStationName"));
 				pane.Dock = DockStyle.Fill;
 				form.Controls.Add(pane);
 				form.Show();
@@ -92,7 +93,7 @@ namespace SetupTool.Tests
 		{
 			WithTable(delegate(Table table, ManagerBase manager)
 			{
-				Assert.Equal(5, table.Grid.Rows.Count);
+				Assert.Equal(6, table.Grid.Rows.Count);
 				Assert.Equal("Camera", Shown(table, 0, 1));
 				Assert.Equal(new object[] { "Flip horizontal", false }, new object[] { Shown(table, 1, 1), Shown(table, 1, 2) });
 				Assert.Equal(new object[] { "Intensity", "0" }, new object[] { Shown(table, 2, 1), Shown(table, 2, 2) });
@@ -136,6 +137,18 @@ namespace SetupTool.Tests
 
 				table.Edit(2, delegate(Control editor) { editor.Text = "many"; });
 				Assert.Equal(20, intensity.Value);
+			});
+		}
+
+		[Fact]
+		public void StationNameCell_RefusesANameThePROFINETPaneRefuses()
+		{
+			WithTable(delegate(Table table, ManagerBase manager)
+			{
+				table.Edit(5, delegate(Control editor) { editor.Text = "line-1"; });
+				table.Edit(5, delegate(Control editor) { editor.Text = "port-001"; });
+				Assert.Equal("line-1", ((TextParameter)manager.CurrentParameter(NamePath)).Value);
+				Assert.NotEqual("", table.Grid.Rows[5].Cells[2].ErrorText);
 			});
 		}
 

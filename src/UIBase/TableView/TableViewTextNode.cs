@@ -1,10 +1,9 @@
 using System;
-using System.Net;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.Utils;
 
 namespace Cognex.GalnoRia.DataMan.UIBase
 {
@@ -140,16 +139,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		protected override bool IsValid(string text)
 		{
-			if (text.Length == 0)
-				return !mIsMask;
-			IPAddress address;
-			if (!Regex.IsMatch(text, @"^\d{1,3}(\.\d{1,3}){3}$") || !IPAddress.TryParse(text, out address))
-				return false;
-			if (!mIsMask)
-				return true;
-			byte[] bytes = address.GetAddressBytes();
-			uint mask = ((uint)bytes[0] << 24) | ((uint)bytes[1] << 16) | ((uint)bytes[2] << 8) | bytes[3];
-			return ((~mask + 1) & ~mask) == 0;
+			return IPAddressExtensions.ValidateIPAddressQuietSafe(text, mIsMask, !mIsMask) != null;
 		}
 	}
 
@@ -163,14 +153,13 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		protected override bool IsValid(string text)
 		{
-			return text.Length == 0 || Uri.CheckHostName(text) == UriHostNameType.Dns || Uri.CheckHostName(text) == UriHostNameType.IPv4;
+			return text.Length == 0 || GenericUtils.ValidDomainNameOrIPAddress(text);
 		}
 	}
 
 	/// <summary>
-	/// The station name of an industrial network: labels of lower-case letters, digits and
-	/// hyphens separated by dots, at most 63 characters each and 240 in all, not in the form of
-	/// an IP address. Other text is refused and the error text shown.
+	/// The station name of an industrial network, by the rule of the PROFINET pane
+	/// (GenericUtils.IsValidPROFINETStationNameOrEmpty). Other text is refused and the error text shown.
 	/// </summary>
 	public class TableViewPROFINETStationNameNode : TableViewTextNode
 	{
@@ -181,8 +170,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		protected override bool IsValid(string text)
 		{
-			return text.Length <= 240 && !Regex.IsMatch(text, @"^\d+\.\d+\.\d+\.\d+$")
-				&& (text.Length == 0 || Regex.IsMatch(text, @"^[a-z0-9]([a-z0-9-]{0,61}[a-z0-9])?(\.[a-z0-9]([a-z0-9-]{0,61}[a-z0-9])?)*$"));
+			return GenericUtils.IsValidPROFINETStationNameOrEmpty(text);
 		}
 	}
 
