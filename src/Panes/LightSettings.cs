@@ -1,7 +1,6 @@
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {
 	using System;
-	using System.Collections.Generic;
 	using System.Windows.Forms;
 
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
@@ -13,16 +12,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// intensity, and the intensity of the bright field lights. Each value box and the combo box
 	/// stay in step with their device parameters in both directions.
 	/// </summary>
-	public class LightSettings : PaneTabPageBase
+	public class LightSettings : ParameterBoxTabPageBase
 	{
 		#region Fields
 
 		private System.ComponentModel.IContainer components = null;
-
-		private EnumerationParameter illuminationParameter;
-
-		/// <summary>The value boxes and the integer parameter each one edits; filled by Init.</summary>
-		private Dictionary<NumericUpDown, IntegerParameter> mIntegerControls = new Dictionary<NumericUpDown, IntegerParameter>();
 
 		#endregion
 
@@ -66,123 +60,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			mManager = manager;
 			AddTableViewNode(new TableViewHeaderNode(this, 1));
 
-			this.illuminationParameter = mManager.CurrentParameter(illuminationPathId) as EnumerationParameter;
-			this.labelIllumination.Visible = this.comboBoxIllumination.Visible = this.illuminationParameter != null;
-			if (this.illuminationParameter != null)
-			{
-				mContentParameters.Add(this.illuminationParameter);
-				AddTableViewNode(new TableViewEnumerationNode(this.labelIllumination, this.illuminationParameter));
-				this.comboBoxIllumination.Items.Clear();
-				this.comboBoxIllumination.Items.AddRange(this.illuminationParameter.ItemsLocalized.ToArray());
-				this.comboBoxIllumination.SelectedItem = this.illuminationParameter.Val2ItemLocalized[this.illuminationParameter.Value];
-				this.illuminationParameter.ValueChanged += this.illuminationParameter_ValueChanged;
-			}
-
-			BindInteger(this.labelIntensity, this.numericUpDownIntensity, intensityPathId);
-			BindInteger(this.labelBrightFieldIntensity, this.numericUpDownBrightFieldIntensity, brightFieldIntensityPathId);
+			BindEnumeration(this.labelIllumination, this.comboBoxIllumination, mManager.CurrentParameter(illuminationPathId) as EnumerationParameter);
+			BindInteger(this.labelIntensity, this.numericUpDownIntensity, mManager.CurrentParameter(intensityPathId) as IntegerParameter);
+			BindInteger(this.labelBrightFieldIntensity, this.numericUpDownBrightFieldIntensity, mManager.CurrentParameter(brightFieldIntensityPathId) as IntegerParameter);
 
 			SubscribeDependentParams();
-		}
-
-		/// <summary>
-		/// Shows the value box of one integer parameter, or hides it with its label when the device
-		/// lacks the parameter.
-		/// </summary>
-		private void BindInteger(Label label, NumericUpDown box, string pathId)
-		{
-			IntegerParameter parameter = mManager.CurrentParameter(pathId) as IntegerParameter;
-			label.Visible = box.Visible = parameter != null;
-			if (parameter == null)
-				return;
-			mContentParameters.Add(parameter);
-			AddTableViewNode(new TableViewIntegerNode(label, parameter));
-			// The box is entered in the map only after its range and value are set, so these
-			// assignments do not write back to the parameter.
-			box.Minimum = parameter.Min;
-			box.Maximum = parameter.Max;
-			box.Increment = parameter.Step;
-			box.Value = parameter.Value;
-			mIntegerControls[box] = parameter;
-			parameter.ValueChanged += this.integerParameter_ValueChanged;
-		}
-
-		/// <summary>
-		/// Removes the handlers and nodes of the previous Init.
-		/// </summary>
-		private void Release()
-		{
-			if (this.illuminationParameter != null)
-			{
-				this.illuminationParameter.ValueChanged -= this.illuminationParameter_ValueChanged;
-			}
-			foreach (IntegerParameter parameter in mIntegerControls.Values)
-			{
-				parameter.ValueChanged -= this.integerParameter_ValueChanged;
-			}
-			if (mManager != null)
-			{
-				UnSubscribeDependentParams();
-			}
-			mIntegerControls.Clear();
-			this.illuminationParameter = null;
-			ClearTableViewNodes();
-			UnInitPaneTabPageBase();
-		}
-
-		#endregion
-
-		#region Event handlers
-
-		private void illuminationParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			this.comboBoxIllumination.SelectedItem = this.illuminationParameter.Val2ItemLocalized[this.illuminationParameter.Value];
-		}
-
-		private void integerParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			foreach (KeyValuePair<NumericUpDown, IntegerParameter> pair in mIntegerControls)
-			{
-				if (pair.Value == sender)
-				{
-					pair.Key.Value = pair.Value.Value;
-				}
-			}
-		}
-
-		private void comboBoxIllumination_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			if (this.illuminationParameter != null && this.comboBoxIllumination.SelectedItem != null)
-			{
-				this.illuminationParameter.Value = (int)this.illuminationParameter.ItemLocalizedToVal[this.comboBoxIllumination.SelectedItem];
-			}
-		}
-
-		/// <summary>
-		/// Shared by the value boxes; a box not yet bound by Init is ignored.
-		/// </summary>
-		private void numericUpDown_ValueChanged(object sender, EventArgs e)
-		{
-			IntegerParameter parameter;
-			NumericUpDown box = (NumericUpDown)sender;
-			if (mIntegerControls.TryGetValue(box, out parameter))
-			{
-				parameter.Value = (int)box.Value;
-			}
-		}
-
-		protected override void paramToSubscribe_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			if (mManager == null)
-				return;
-			if (this.illuminationParameter != null)
-			{
-				this.comboBoxIllumination.Enabled = mManager.EvaluateExpression(this.illuminationParameter.State, this.illuminationParameter);
-			}
-			foreach (KeyValuePair<NumericUpDown, IntegerParameter> pair in mIntegerControls)
-			{
-				pair.Key.Visible = mManager.EvaluateExpression(pair.Value.Show, pair.Value);
-				pair.Key.Enabled = mManager.EvaluateExpression(pair.Value.State, pair.Value);
-			}
 		}
 
 		#endregion
@@ -247,7 +129,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.comboBoxIllumination.Name = "comboBoxIllumination";
 			this.comboBoxIllumination.Size = new System.Drawing.Size(160, 21);
 			this.comboBoxIllumination.TabIndex = 1;
-			this.comboBoxIllumination.SelectedIndexChanged += new System.EventHandler(this.comboBoxIllumination_SelectedIndexChanged);
+			this.comboBoxIllumination.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectedIndexChanged);
 			// 
 			// labelIntensity
 			// 

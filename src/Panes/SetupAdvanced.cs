@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
@@ -13,7 +12,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// brightness the setup uses. Pass the setup to edit to Init; every value is that setup's own
 	/// copy of the parameter.
 	/// </summary>
-	public class SetupAdvanced : PaneTabPageBase
+	public class SetupAdvanced : ParameterBoxTabPageBase
 	{
 		#region Private Members
 
@@ -22,9 +21,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private SetupTree mSetup;
 
 		private BooleanParameter autoRegulationParameter;
-
-		/// <summary>The value boxes and the integer parameter each one edits; filled by Init.</summary>
-		private Dictionary<NumericUpDown, IntegerParameter> mIntegerControls = new Dictionary<NumericUpDown, IntegerParameter>();
 
 		private string autoRegulationPathId = "/Camera/Auto regulation";
 		private string exposurePathId = "/Camera/Exposure [us]";
@@ -87,33 +83,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				autoRegulationParameter.ValueChanged += new ParameterValueChangedHandler(autoRegulationParameter_ValueChanged);
 			}
 
-			BindInteger(labelExposure, numericUpDownExposure, exposurePathId);
-			BindInteger(labelGain, numericUpDownGain, gainPathId);
-			BindInteger(labelTargetBrightness, numericUpDownTargetBrightness, targetBrightnessPathId);
+			BindInteger(labelExposure, numericUpDownExposure, mSetup.ContentDataObject(exposurePathId) as IntegerParameter);
+			BindInteger(labelGain, numericUpDownGain, mSetup.ContentDataObject(gainPathId) as IntegerParameter);
+			BindInteger(labelTargetBrightness, numericUpDownTargetBrightness, mSetup.ContentDataObject(targetBrightnessPathId) as IntegerParameter);
 
 			SubscribeDependentParams();
-		}
-
-		/// <summary>
-		/// Shows the value box of one integer parameter of the setup, or hides it with its label
-		/// when the setup lacks the parameter.
-		/// </summary>
-		private void BindInteger(Label label, NumericUpDown box, string pathId)
-		{
-			IntegerParameter parameter = mSetup.ContentDataObject(pathId) as IntegerParameter;
-			label.Visible = box.Visible = parameter != null;
-			if (parameter == null)
-				return;
-			mContentParameters.Add(parameter);
-			AddTableViewNode(new TableViewIntegerNode(label, parameter));
-			// The box enters the map only after its range and value are set, so these assignments
-			// do not write back to the parameter.
-			box.Minimum = parameter.Min;
-			box.Maximum = parameter.Max;
-			box.Increment = parameter.Step;
-			box.Value = parameter.Value;
-			mIntegerControls[box] = parameter;
-			parameter.ValueChanged += new ParameterValueChangedHandler(integerParameter_ValueChanged);
 		}
 
 		/// <summary>
@@ -127,18 +101,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				autoRegulationParameter.ValueChanged -= new ParameterValueChangedHandler(autoRegulationParameter_ValueChanged);
 			}
-			foreach (IntegerParameter parameter in mIntegerControls.Values)
-			{
-				parameter.ValueChanged -= new ParameterValueChangedHandler(integerParameter_ValueChanged);
-			}
-			if (mManager != null)
-			{
-				UnSubscribeDependentParams();
-			}
-			mIntegerControls.Clear();
+			Release();
 			autoRegulationParameter = null;
-			ClearTableViewNodes();
-			UnInitPaneTabPageBase();
 		}
 
 		#endregion
@@ -158,46 +122,18 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
-		private void integerParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			foreach (KeyValuePair<NumericUpDown, IntegerParameter> pair in mIntegerControls)
-			{
-				if (pair.Value == sender)
-				{
-					pair.Key.Value = pair.Value.Value;
-				}
-			}
-		}
-
-		/// <summary>
-		/// Shared by the value boxes; a box not yet bound by Init is ignored.
-		/// </summary>
-		private void numericUpDown_ValueChanged(object sender, EventArgs e)
-		{
-			IntegerParameter parameter;
-			NumericUpDown box = (NumericUpDown)sender;
-			if (mIntegerControls.TryGetValue(box, out parameter))
-			{
-				parameter.Value = (int)box.Value;
-			}
-		}
-
 		/// <summary>
 		/// The exposure and gain boxes normally depend on automatic exposure being off.
 		/// </summary>
 		protected override void paramToSubscribe_ValueChanged(object sender, ParameterValueChangedEventArgs e)
 		{
+			base.paramToSubscribe_ValueChanged(sender, e);
 			if (mManager == null)
 				return;
 			if (autoRegulationParameter != null)
 			{
 				checkBoxAutoRegulation.Visible = mManager.EvaluateExpression(autoRegulationParameter.Show, autoRegulationParameter);
 				checkBoxAutoRegulation.Enabled = mManager.EvaluateExpression(autoRegulationParameter.State, autoRegulationParameter);
-			}
-			foreach (KeyValuePair<NumericUpDown, IntegerParameter> pair in mIntegerControls)
-			{
-				pair.Key.Visible = mManager.EvaluateExpression(pair.Value.Show, pair.Value);
-				pair.Key.Enabled = mManager.EvaluateExpression(pair.Value.State, pair.Value);
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// Outputs tab of the handheld system settings: the beeper on good reads, its beep length and
 	/// the string sent for a no-read.
 	/// </summary>
-	public class SystemSettingsOutputHandheld : PaneTabPageBase
+	public class SystemSettingsOutputHandheld : ParameterBoxTabPageBase
 	{
 		#region Fields
 
@@ -87,16 +87,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 			this.beepLengthParameter = mManager.CurrentParameter(beepLengthPathId) as IntegerParameter;
 			this.panelBeepLength.Visible = this.beepLengthParameter != null;
-			if (this.beepLengthParameter != null)
-			{
-				mContentParameters.Add(this.beepLengthParameter);
-				AddTableViewNode(new TableViewIntegerNode(this.labelBeepLength, this.beepLengthParameter));
-				this.numericUpDownBeepLength.Minimum = this.beepLengthParameter.Min;
-				this.numericUpDownBeepLength.Maximum = this.beepLengthParameter.Max;
-				this.numericUpDownBeepLength.Increment = this.beepLengthParameter.Step;
-				this.numericUpDownBeepLength.Value = this.beepLengthParameter.Value;
-				this.beepLengthParameter.ValueChanged += this.beepLengthParameter_ValueChanged;
-			}
+			BindInteger(this.labelBeepLength, this.numericUpDownBeepLength, this.beepLengthParameter);
 
 			this.outputStringParameter = mManager.CurrentParameter(outputStringPathId) as TextParameter;
 			this.panelOutputString.Visible = this.outputStringParameter != null;
@@ -121,22 +112,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				this.enableBeeperParameter.ValueChanged -= this.enableBeeperParameter_ValueChanged;
 			}
-			if (this.beepLengthParameter != null)
-			{
-				this.beepLengthParameter.ValueChanged -= this.beepLengthParameter_ValueChanged;
-			}
 			if (this.outputStringParameter != null)
 			{
 				this.outputStringParameter.ValueChanged -= this.outputStringParameter_ValueChanged;
 			}
-
-			// Needs mManager and the filled list, so it runs before the list is cleared.
-			if (mManager != null)
-			{
-				UnSubscribeDependentParams();
-			}
-			ClearTableViewNodes();
-			UnInitPaneTabPageBase();
+			Release();
 		}
 
 		public override void Cut()
@@ -181,11 +161,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.checkBoxEnableBeeper.Checked = this.enableBeeperParameter.Value > 0;
 		}
 
-		private void beepLengthParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			this.numericUpDownBeepLength.Value = this.beepLengthParameter.Value;
-		}
-
 		private void outputStringParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
 		{
 			this.textBoxOutputString.Text = this.outputStringParameter.Value;
@@ -202,14 +177,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			if (this.checkBoxEnableBeeper.Checked != (this.enableBeeperParameter.Value > 0))
 			{
 				this.enableBeeperParameter.Value = this.checkBoxEnableBeeper.Checked ? 1 : 0;
-			}
-		}
-
-		private void numericUpDownBeepLength_ValueChanged(object sender, EventArgs e)
-		{
-			if (this.beepLengthParameter != null)
-			{
-				this.beepLengthParameter.Value = (int)this.numericUpDownBeepLength.Value;
 			}
 		}
 
@@ -324,7 +291,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.numericUpDownBeepLength.Name = "numericUpDownBeepLength";
 			this.numericUpDownBeepLength.Size = new System.Drawing.Size(80, 20);
 			this.numericUpDownBeepLength.TabIndex = 1;
-			this.numericUpDownBeepLength.ValueChanged += new System.EventHandler(this.numericUpDownBeepLength_ValueChanged);
+			this.numericUpDownBeepLength.ValueChanged += new System.EventHandler(this.numericUpDown_ValueChanged);
 			// 
 			// panelOutputString
 			// 

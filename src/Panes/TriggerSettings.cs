@@ -1,7 +1,6 @@
 namespace Cognex.GalnoRia.DataMan.UI.Panes.Pane_Controls.RecipePane
 {
 	using System;
-	using System.Collections.Generic;
 	using System.Windows.Forms;
 
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
@@ -13,16 +12,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes.Pane_Controls.RecipePane
 	/// self-triggered reads, the trigger timeout and the burst length. Each value box and the combo
 	/// box stay in step with their device parameters in both directions.
 	/// </summary>
-	public class TriggerSettings : PaneTabPageBase
+	public class TriggerSettings : ParameterBoxTabPageBase
 	{
 		#region Fields
 
 		private System.ComponentModel.IContainer components = null;
-
-		private EnumerationParameter triggerTypeParameter;
-
-		/// <summary>The value boxes and the integer parameter each one edits; filled by Init.</summary>
-		private Dictionary<NumericUpDown, IntegerParameter> mIntegerControls = new Dictionary<NumericUpDown, IntegerParameter>();
 
 		#endregion
 
@@ -68,124 +62,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes.Pane_Controls.RecipePane
 			mManager = manager;
 			AddTableViewNode(new TableViewHeaderNode(this, 1));
 
-			this.triggerTypeParameter = mManager.CurrentParameter(triggerTypePathId) as EnumerationParameter;
-			this.labelTriggerType.Visible = this.comboBoxTriggerType.Visible = this.triggerTypeParameter != null;
-			if (this.triggerTypeParameter != null)
-			{
-				mContentParameters.Add(this.triggerTypeParameter);
-				AddTableViewNode(new TableViewEnumerationNode(this.labelTriggerType, this.triggerTypeParameter));
-				this.comboBoxTriggerType.Items.Clear();
-				this.comboBoxTriggerType.Items.AddRange(this.triggerTypeParameter.ItemsLocalized.ToArray());
-				this.comboBoxTriggerType.SelectedItem = this.triggerTypeParameter.Val2ItemLocalized[this.triggerTypeParameter.Value];
-				this.triggerTypeParameter.ValueChanged += this.triggerTypeParameter_ValueChanged;
-			}
-
-			BindInteger(this.labelInterval, this.numericUpDownInterval, intervalPathId);
-			BindInteger(this.labelTimeout, this.numericUpDownTimeout, timeoutPathId);
-			BindInteger(this.labelBurstLength, this.numericUpDownBurstLength, burstLengthPathId);
+			BindEnumeration(this.labelTriggerType, this.comboBoxTriggerType, mManager.CurrentParameter(triggerTypePathId) as EnumerationParameter);
+			BindInteger(this.labelInterval, this.numericUpDownInterval, mManager.CurrentParameter(intervalPathId) as IntegerParameter);
+			BindInteger(this.labelTimeout, this.numericUpDownTimeout, mManager.CurrentParameter(timeoutPathId) as IntegerParameter);
+			BindInteger(this.labelBurstLength, this.numericUpDownBurstLength, mManager.CurrentParameter(burstLengthPathId) as IntegerParameter);
 
 			SubscribeDependentParams();
-		}
-
-		/// <summary>
-		/// Shows the value box of one integer parameter, or hides it with its label when the device
-		/// lacks the parameter.
-		/// </summary>
-		private void BindInteger(Label label, NumericUpDown box, string pathId)
-		{
-			IntegerParameter parameter = mManager.CurrentParameter(pathId) as IntegerParameter;
-			label.Visible = box.Visible = parameter != null;
-			if (parameter == null)
-				return;
-			mContentParameters.Add(parameter);
-			AddTableViewNode(new TableViewIntegerNode(label, parameter));
-			// The box is entered in the map only after its range and value are set, so these
-			// assignments do not write back to the parameter.
-			box.Minimum = parameter.Min;
-			box.Maximum = parameter.Max;
-			box.Increment = parameter.Step;
-			box.Value = parameter.Value;
-			mIntegerControls[box] = parameter;
-			parameter.ValueChanged += this.integerParameter_ValueChanged;
-		}
-
-		/// <summary>
-		/// Removes the handlers and nodes of the previous Init.
-		/// </summary>
-		private void Release()
-		{
-			if (this.triggerTypeParameter != null)
-			{
-				this.triggerTypeParameter.ValueChanged -= this.triggerTypeParameter_ValueChanged;
-			}
-			foreach (IntegerParameter parameter in mIntegerControls.Values)
-			{
-				parameter.ValueChanged -= this.integerParameter_ValueChanged;
-			}
-			if (mManager != null)
-			{
-				UnSubscribeDependentParams();
-			}
-			mIntegerControls.Clear();
-			this.triggerTypeParameter = null;
-			ClearTableViewNodes();
-			UnInitPaneTabPageBase();
-		}
-
-		#endregion
-
-		#region Event handlers
-
-		private void triggerTypeParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			this.comboBoxTriggerType.SelectedItem = this.triggerTypeParameter.Val2ItemLocalized[this.triggerTypeParameter.Value];
-		}
-
-		private void integerParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			foreach (KeyValuePair<NumericUpDown, IntegerParameter> pair in mIntegerControls)
-			{
-				if (pair.Value == sender)
-				{
-					pair.Key.Value = pair.Value.Value;
-				}
-			}
-		}
-
-		private void comboBoxTriggerType_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			if (this.triggerTypeParameter != null && this.comboBoxTriggerType.SelectedItem != null)
-			{
-				this.triggerTypeParameter.Value = (int)this.triggerTypeParameter.ItemLocalizedToVal[this.comboBoxTriggerType.SelectedItem];
-			}
-		}
-
-		/// <summary>
-		/// Shared by the value boxes; a box not yet bound by Init is ignored.
-		/// </summary>
-		private void numericUpDown_ValueChanged(object sender, EventArgs e)
-		{
-			IntegerParameter parameter;
-			NumericUpDown box = (NumericUpDown)sender;
-			if (mIntegerControls.TryGetValue(box, out parameter))
-			{
-				parameter.Value = (int)box.Value;
-			}
-		}
-
-		protected override void paramToSubscribe_ValueChanged(object sender, ParameterValueChangedEventArgs e)
-		{
-			if (mManager == null)
-				return;
-			if (this.triggerTypeParameter != null)
-			{
-				this.comboBoxTriggerType.Enabled = mManager.EvaluateExpression(this.triggerTypeParameter.State, this.triggerTypeParameter);
-			}
-			foreach (KeyValuePair<NumericUpDown, IntegerParameter> pair in mIntegerControls)
-			{
-				pair.Key.Visible = mManager.EvaluateExpression(pair.Value.Show, pair.Value);
-				pair.Key.Enabled = mManager.EvaluateExpression(pair.Value.State, pair.Value);
-			}
 		}
 
 		#endregion
@@ -255,7 +137,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes.Pane_Controls.RecipePane
 			this.comboBoxTriggerType.Name = "comboBoxTriggerType";
 			this.comboBoxTriggerType.Size = new System.Drawing.Size(160, 21);
 			this.comboBoxTriggerType.TabIndex = 1;
-			this.comboBoxTriggerType.SelectedIndexChanged += new System.EventHandler(this.comboBoxTriggerType_SelectedIndexChanged);
+			this.comboBoxTriggerType.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectedIndexChanged);
 			// 
 			// labelInterval
 			// 
