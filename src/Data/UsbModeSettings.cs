@@ -18,16 +18,25 @@ namespace Cognex.GalnoRia.DataMan.Business
         /// <summary>A mode offered in the selector, with its shown name.</summary>
         public class UsbModeItem
         {
+            private string mName;
+
             public UsbModeItem(UsbMode mode)
             {
                 Mode = mode;
+                SetLanguage();
             }
 
             public UsbMode Mode { get; private set; }
 
+            /// <summary>Takes the shown name in the current language.</summary>
+            public void SetLanguage()
+            {
+                mName = UIResources.GetString("UsbMode" + Mode);
+            }
+
             public override string ToString()
             {
-                return UIResources.GetString("UsbMode" + Mode);
+                return mName;
             }
         }
 
@@ -120,9 +129,13 @@ namespace Cognex.GalnoRia.DataMan.Business
             mSupportedUsbModes.Clear();
         }
 
-        /// <summary>The mode names follow the language; the combo shows them through ToString.</summary>
+        /// <summary>Names the modes in the current language; the combo shows them through ToString once refilled.</summary>
         public void SetLanguage()
         {
+            foreach (UsbModeItem item in mSupportedUsbModes)
+            {
+                item.SetLanguage();
+            }
         }
 
         public void InitUsbModeSelectorCombo(ComboBox combo)
