@@ -79,7 +79,7 @@ namespace Cognex.GalnoRia.DataMan.DataObjects
                     return name;
                 if (mIsMainSetup)
                     return UIResources.GetString("MainSetupName");
-                return UIResources.GetString("DefaultSetupName") + " " + mId;
+                return string.Format(UIResources.GetString("DefaultSetupName"), mId);
             }
         }
 

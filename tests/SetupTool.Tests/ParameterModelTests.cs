@@ -52,7 +52,8 @@ namespace SetupTool.Tests
             Assert.Same(second, container.GetFirstAdditionalSetup());
             Assert.Equal(2, container.AllPublicSetups.Count);
 
-            // A setup's name follows its name parameter, including a value from the device.
+            // An unnamed setup is named by its number; its name follows its name parameter, including a value from the device.
+            Assert.Equal("Read Setup 1", second.NameTranslated);
             int nameChanges = 0;
             second.NameChanged += delegate { nameChanges++; };
             second.ContentDataObject("/Setup control/Name").SetValueFromDevice("Left lane");
