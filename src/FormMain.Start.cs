@@ -104,7 +104,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			InitializeComponent();
 			formSizeX = Width;
 			formSizeY = Height;
-			// Discovery probes the address and port of the settings (none: this machine, the default port).
+			// Discovery probes the address and port of the settings (none: the loopback address, the default port).
 			string settingsFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
 				CompanySpecificResources.ApplicationDataFolder.Replace('\\', Path.DirectorySeparatorChar)), Application.ProductVersion);
 			string discoveryAddress = ConfigurationManager.AppSettings["DiscoveryAddress"];

@@ -7,8 +7,7 @@ namespace Cognex.GalnoRia.DataMan.Utils
 {
 	/// <summary>
 	/// The developer-mode key. The key the user entered is kept in the user's registry; it is
-	/// accepted only when its SHA-256 digest equals the digest this class holds. No key is shipped
-	/// and no setting or argument replaces the check.
+	/// accepted only when its SHA-256 digest equals the digest this class holds.
 	/// </summary>
 	public class SecurityKey
 	{

@@ -1,4 +1,4 @@
-// Stand-in for the code-reading device (the reader), which this machine lacks. It plays one reader
+// Stand-in for the code-reading device (the reader). It plays one reader
 // on 127.0.0.1 (or another loopback address given with --address) for the setup program: no decoding and no real imaging. It keeps the parameter values
 // it is sent, stores a configuration, accepts a firmware upload, and on a trigger sends the next line
 // of a codes file with an image (a file given to it, or a blank bitmap with the code's text drawn on it);
@@ -12,7 +12,7 @@
 //   event    "* <EVENT> <len> [text]"           (RESULT, FRAME, FIRMWARE, LOG)
 // Discovery: a UDP datagram "DISCOVER" to the discovery port is answered with "READER\t" + identity;
 // "SETNETWORK\tmac=...\tpassword=...\tdhcp=...\tip=...\tmask=...\tgateway=..." for its MAC sets its network values.
-// --address takes only loopback addresses (127.0.0.0/8): readers told apart by address stay on this machine.
+// --address takes only loopback addresses (127.0.0.0/8): readers told apart by address stay on the loopback network.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
