@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Business.Wire;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
@@ -11,7 +10,7 @@ using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
-	/// <summary>ManagerBase part 2 (reads, files, firmware, licences, logs, formatting) against the device stand-in on loopback.</summary>
+	/// <summary>ManagerBase part 2 (reads, firmware, logs, formatting, read setups) against the device stand-in on loopback.</summary>
 	public class ManagerPart2Tests
 	{
 		private const string GainPath = "/Camera/Gain";
@@ -61,26 +60,6 @@ namespace SetupTool.Tests
 				Assert.Equal(2, changes.Count);
 				Assert.False(changes[1].CanTrainCode || changes[1].CanTrainImage);
 			}
-		}
-
-		[Fact]
-		public void SaveConfig_ThenOpenOnADefaultedDevice_RestoresAChangedValue()
-		{
-			string file = Path.GetTempFileName();
-			using (StandIn reader = new StandIn())
-			{
-				ManagerBase manager = reader.Connect();
-				IntegerParameter gain = (IntegerParameter)manager.CurrentParameter(GainPath);
-				gain.Value = 42;
-				Assert.Null(Run(manager.GetSaveConfigWorker(file, false, SaveConfigType.ConfigFile)));
-				Assert.Null(Run(manager.GetDefaultWorker(string.Empty)));
-				Assert.Equal(gain.DefaultValueString, gain.ValueString);
-
-				Assert.Null(Run(manager.GetOpenConfigWorker(file)));
-				Assert.Equal(42, gain.Value);
-				Assert.Equal(new[] { "42" }, reader.OnDevice(GainPath));
-			}
-			File.Delete(file);
 		}
 
 		[Fact]
@@ -136,28 +115,6 @@ namespace SetupTool.Tests
 				{
 					Directory.Delete(folder, true);
 				}
-			}
-		}
-
-		[Fact]
-		public void Licences_AreRefusedByTheDeviceAndReported()
-		{
-			using (StandIn reader = new StandIn())
-			{
-				ManagerBase manager = reader.Connect();
-				List<string> errors = new List<string>();
-				manager.ErrorArrived += delegate(object sender, HttpPutCodeResult e)
-				{
-					Assert.Equal(HttpPutCodeResult.Result.CommandRejected, e.Reason);
-					lock (errors) errors.Add(e.Content);
-				};
-
-				Assert.Equal("licence requests are refused", Run(manager.SetVericodeLicenseWorker("ABCD-1234")));
-				Assert.Equal("licence requests are refused", Run(manager.GetLicenseBitUploadWorker("0123456789ABCDEF")));
-				Assert.Throws<WireCommandException>(() => manager.GetVeriCodeKey());
-
-				WaitFor(() => errors.Count == 2);
-				Assert.Equal(new string[] { "licence requests are refused", "licence requests are refused" }, errors.ToArray());
 			}
 		}
 

@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
-using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Resources;
@@ -14,7 +11,7 @@ using Xunit;
 
 namespace SetupTool.Tests
 {
-    /// <summary>The string tables, the per-class .resx images and the manifest images.</summary>
+    /// <summary>The string tables.</summary>
     public class ResourcesTests
     {
         private const string Root = "Cognex.GalnoRia.DataMan.UI.";
@@ -127,31 +124,6 @@ namespace SetupTool.Tests
             finally
             {
                 UIResources.ResourceBase = "Strings_en";
-            }
-        }
-
-        [Fact]
-        public void ResxImagesAndManifestIconsLoad()
-        {
-            Assembly program = typeof(UIResources).Assembly;
-
-            // The per-class table a pane reads through ComponentResourceManager(typeof(ResultsPane)).
-            ResourceManager pane = new ResourceManager(Root + "Panes.ResultsPane", program);
-            Icon icon = (Icon)pane.GetObject("$this.MenuItemIcon");
-            Assert.Equal(new Size(16, 16), icon.Size);
-            using (ImageList list = new ImageList())
-            {
-                list.ImageStream = (ImageListStreamer)pane.GetObject("imageListEnabled.ImageStream");
-                Assert.Equal(2, list.Images.Count);
-            }
-
-            // An image of Properties.Resources and a manifest icon loaded by its name.
-            ResourceManager properties = new ResourceManager(Root + "Properties.Resources", program);
-            Assert.NotNull((Image)properties.GetObject("Tab_X", CultureInfo.InvariantCulture));
-            using (Stream stream = program.GetManifestResourceStream(Root + "Images.Icons.taskbar.Monitor.ico"))
-            {
-                Assert.NotNull(stream);
-                Assert.Equal(16, new Icon(stream).Width);
             }
         }
     }

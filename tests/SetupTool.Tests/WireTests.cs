@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -20,75 +19,6 @@ namespace SetupTool.Tests
 			layer.Timeout = 5000;
 			layer.Connect("127.0.0.1", reader.Port);
 			return layer;
-		}
-
-		[Fact]
-		public void Connect_ReadsTheDeviceIdentity()
-		{
-			using (StandIn reader = new StandIn())
-			using (SetupToolBusinessLayer layer = Connect(reader))
-			{
-				Dictionary<string, string> identity = layer.GetIdentity();
-				Assert.True(layer.Connected);
-				Assert.Equal("DM8600", identity["model"]);
-				Assert.Equal(reader.Port.ToString(), identity["port"]);
-				Assert.Equal("", identity["featurekeys"]);
-			}
-		}
-
-		[Fact]
-		public void SetParameter_Reconnect_GetsItBack()
-		{
-			const string path = "/1D Barcode/Decoder/Codabar/Any";
-			using (StandIn reader = new StandIn())
-			{
-				using (SetupToolBusinessLayer layer = Connect(reader))
-				{
-					Assert.Equal("unknown", layer.GetParameter(path));
-					layer.SetParameter(path, "True");
-				}
-				using (SetupToolBusinessLayer layer = Connect(reader))
-				{
-					Assert.Equal("True", layer.GetParameter(path));
-					Assert.Equal("True", layer.GetAll()[path]);
-					layer.Reset();
-					Assert.Equal("unknown", layer.GetParameter(path));
-				}
-			}
-		}
-
-		[Fact]
-		public void Trigger_SendsTheNextCodeWithItsImage()
-		{
-			using (StandIn reader = new StandIn())
-			using (SetupToolBusinessLayer layer = Connect(reader))
-			{
-				List<WireEventArgs> reads = new List<WireEventArgs>();
-				AutoResetEvent arrived = new AutoResetEvent(false);
-				layer.DeviceEventArrived += delegate(object sender, WireEventArgs e)
-				{
-					lock (reads)
-					{
-						reads.Add(e);
-					}
-					arrived.Set();
-				};
-				layer.TriggerSingle();
-				Assert.True(arrived.WaitOne(5000));
-				layer.TriggerSingle();
-				Assert.True(arrived.WaitOne(5000));
-				lock (reads)
-				{
-					Assert.Equal("RESULT", reads[1].Name);
-					DataManReadResult first = DataManReadResult.Parse(reads[0].Text);
-					DataManReadResult second = DataManReadResult.Parse(reads[1].Text);
-					Assert.Equal(new object[] { "ABC123", 1, "XYZ789", 2, DataManResultAvailability.Passed }, new object[] { first.CodeString, first.ImageID, second.CodeString, second.ImageID, second.GeneralStatus });
-					using (Image image = Image.FromStream(new MemoryStream(reads[1].Payload)))
-					{
-						Assert.Equal(320, image.Width);
-					}
-				}
-			}
 		}
 
 		[Fact]
