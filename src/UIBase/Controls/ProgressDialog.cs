@@ -164,9 +164,17 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             }
         }
 
+        /// <summary>Hiding the window while it is shown modally ends its ShowDialog.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            if (!value && Modal)
+                DialogResult = DialogResult.Cancel;
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing && mSupportsCancelling && !mForceClose)
+            if (e.CloseReason == CloseReason.UserClosing && mSupportsCancelling && !mForceClose && Visible)
             {
                 e.Cancel = true;
                 OnCancelled();

@@ -135,6 +135,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
                 handler(this, EventArgs.Empty);
         }
 
+        /// <summary>Hiding the window while it is shown modally ends its ShowDialog.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            if (!value && Modal)
+                DialogResult = DialogResult.Cancel;
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
