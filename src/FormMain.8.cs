@@ -833,7 +833,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			Cognex.GalnoRia.DataMan.Utils.Debug.print(this, 3,
 				String.Format("DMCC firmware update progress: {0}% ({1}% overall)", e.StageProgress, e.OverallProgress));
 			// The overall and stage values are percentages within 0 to 100.
-			progressDialog.SetProgressState(0, 100, e.OverallProgress);
+			progressDialog.SetProgressState(0, 100, e.OverallProgress, e.StageProgress);
 		}
 		#endregion
 		#endregion

@@ -77,7 +77,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		private ProgressDialogImgUpload progressDialogImgUpload = new ProgressDialogImgUpload();
 		private ProgressDialogImgUpload progressDialogImagesUpload = new ProgressDialogImgUpload();
 		private ProgressDialogImgUpload getAndSaveSnapshotDialog = new ProgressDialogImgUpload();
-		private Viewer getSnapshotDialog = new Viewer();
+		private SnapshotDialog getSnapshotDialog = new SnapshotDialog();
 		private PreferencesSettings preferencesSettings = new PreferencesSettings();
 		private AdvancedTreeState CurrentAdvancedTreeState = new AdvancedTreeState();
 		private Hashtable customDevMenuItems = new Hashtable();

@@ -165,6 +165,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			};
 			firmwareWorker.Completed += closed;
 			firmwareWorker.Failed += delegate { closed(this, EventArgs.Empty); };
+			ReportFailure(firmwareWorker);
 			return firmwareWorker;
 		}
 

@@ -382,7 +382,12 @@ namespace Reader
                         Reboot();
                         return;
                     case "CONFIG":
-                        if (arg == "PUT")
+                        if (arg == "PUT" && payload.Length > 0 && Deserialize(Encoding.UTF8.GetString(payload)).Count == 0)
+                        {
+                            // A file that is not empty but holds no configuration lines is refused; the values stay.
+                            s.Send(id, "ERR", "the file holds no configuration", null);
+                        }
+                        else if (arg == "PUT")
                         {
                             mValues = Deserialize(Encoding.UTF8.GetString(payload));
                             foreach (string path in new List<string>(mValues.Keys))
@@ -481,6 +486,7 @@ namespace Reader
                     case "TRAIN":
                         // "TRAIN [<name>]" with the image file trains on that image, else on the last one.
                         mLastImage = payload.Length > 0 ? payload : mLastImage;
+                        mValues["/Data Matrix/Learning/Learned"] = (arg != "DELETE").ToString();
                         Log(arg == "DELETE" ? "training data deleted" : "trained");
                         s.Send(id, "OK", "", null);
                         return;

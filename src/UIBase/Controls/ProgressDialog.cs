@@ -16,6 +16,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
 
         private Label labelFileName;
         private ProgressBar progressBar;
+        private ProgressBar progressBarStage;
         private Label labelWarning;
         private ListBox listBoxMessages;
         private Button buttonCancel;
@@ -37,6 +38,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
         {
             this.labelFileName = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
+            this.progressBarStage = new System.Windows.Forms.ProgressBar();
             this.labelWarning = new System.Windows.Forms.Label();
             this.listBoxMessages = new System.Windows.Forms.ListBox();
             this.buttonCancel = new System.Windows.Forms.Button();
@@ -54,6 +56,13 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             this.progressBar.Location = new System.Drawing.Point(12, 30);
             this.progressBar.Name = "progressBar";
             this.progressBar.Size = new System.Drawing.Size(360, 20);
+            // 
+            // progressBarStage
+            // 
+            this.progressBarStage.Location = new System.Drawing.Point(12, 51);
+            this.progressBarStage.Name = "progressBarStage";
+            this.progressBarStage.Size = new System.Drawing.Size(360, 3);
+            this.progressBarStage.Visible = false;
             // 
             // labelWarning
             // 
@@ -83,6 +92,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             this.ClientSize = new System.Drawing.Size(384, 212);
             this.Controls.Add(this.labelFileName);
             this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.progressBarStage);
             this.Controls.Add(this.labelWarning);
             this.Controls.Add(this.listBoxMessages);
             this.Controls.Add(this.buttonCancel);
@@ -112,6 +122,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             progressBar.Minimum = 0;
             progressBar.Maximum = 100;
             progressBar.Value = 0;
+            progressBarStage.Visible = false;
             ForeColor = DefaultForeColor;
             buttonCancel.Enabled = true;
         }
@@ -141,6 +152,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             progressBar.Minimum = Math.Min(min, max);
             progressBar.Maximum = Math.Max(min, max);
             progressBar.Value = Math.Min(Math.Max(value, progressBar.Minimum), progressBar.Maximum);
+        }
+
+        /// <summary>Sets the progress bar to the overall value, and the thin bar below it to the current stage's percentage.</summary>
+        public void SetProgressState(int min, int max, int value, int stageValue)
+        {
+            SetProgressState(min, max, value);
+            progressBarStage.Value = Math.Min(Math.Max(stageValue, 0), 100);
+            progressBarStage.Visible = true;
         }
 
         public void SetWarningState(bool visible, string text)
