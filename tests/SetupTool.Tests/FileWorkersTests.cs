@@ -148,5 +148,37 @@ namespace SetupTool.Tests
 				System.IO.File.Delete(shown.Text);
 			}
 		}
+	
+		[Fact]
+		public void AFirmwareFileTheDeviceRefuses_ShowsItsReason()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (Main main = new Main(reader))
+			{
+				main.File = Path.ChangeExtension(Path.GetTempFileName(), ".bin.gz");
+				System.IO.File.WriteAllBytes(main.File, new byte[0]);
+				main.Handle("menuButtonItemFirmwareUpdate_Activate");
+				System.IO.File.Delete(main.File);
+				Assert.Equal(new[] { "empty firmware file" }, main.Messages);
+				Assert.True(main.Form.Enabled);
+			}
+		}
+
+		[Fact]
+		public void OpeningAFileWithoutConfiguration_ShowsTheDevicesReason_AndKeepsItsValues()
+		{
+			using (StandIn reader = new StandIn())
+			using (Main main = new Main(reader))
+			{
+				reader.Set(GainPath, "42");
+				main.File = Path.ChangeExtension(Path.GetTempFileName(), ".cfg");
+				System.IO.File.WriteAllText(main.File, "not a configuration\n");
+				main.Handle("menuButtonItemOpenConfig_Activate");
+				StandIn.WaitFor(delegate { return main.Messages.Count > 0; });
+				System.IO.File.Delete(main.File);
+				Assert.Equal(new[] { "the file holds no configuration" }, main.Messages);
+				Assert.Equal(new[] { "42" }, reader.OnDevice(GainPath));
+			}
+		}
 	}
 }
