@@ -61,13 +61,13 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             // 
             this.progressBarStage.Location = new System.Drawing.Point(12, 51);
             this.progressBarStage.Name = "progressBarStage";
-            this.progressBarStage.Size = new System.Drawing.Size(360, 3);
+            this.progressBarStage.Size = new System.Drawing.Size(360, 6);
             this.progressBarStage.Visible = false;
             // 
             // labelWarning
             // 
             this.labelWarning.ForeColor = System.Drawing.Color.Red;
-            this.labelWarning.Location = new System.Drawing.Point(12, 55);
+            this.labelWarning.Location = new System.Drawing.Point(12, 58);
             this.labelWarning.Name = "labelWarning";
             this.labelWarning.Size = new System.Drawing.Size(360, 18);
             this.labelWarning.Visible = false;
