@@ -119,10 +119,10 @@ namespace SetupTool.Tests
 		[Fact]
 		public void TrainImage_EndsWithTheCodeTrained_AndTheWindowEnabled()
 		{
-			using (StandIn reader = new StandIn("DM3000", ""))
+			using (StandIn reader = new StandIn("DM3000", "", "ABC123"))
 			using (Main main = new Main(reader))
 			{
-				main.File = Path.ChangeExtension(Path.GetTempFileName(), ".bmp");
+				main.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bmp");
 				new System.Drawing.Bitmap(64, 32).Save(main.File, System.Drawing.Imaging.ImageFormat.Bmp);
 				main.Handle("menuButtonItemTrainImage_Activate");
 				System.IO.File.Delete(main.File);
@@ -131,7 +131,7 @@ namespace SetupTool.Tests
 				StandIn.WaitFor(delegate { return main.Field<ToolStripStatusLabel>("toolStripStatusLabelTrain").Text != UIResources.GetString("sbUntrained"); });
 			}
 		}
-	
+
 		[Fact]
 		public void GetAndSaveImage_ShowsTheImageAtItsSize_AndSavesIt()
 		{
@@ -148,14 +148,14 @@ namespace SetupTool.Tests
 				System.IO.File.Delete(shown.Text);
 			}
 		}
-	
+
 		[Fact]
 		public void AFirmwareFileTheDeviceRefuses_ShowsItsReason()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))
 			using (Main main = new Main(reader))
 			{
-				main.File = Path.ChangeExtension(Path.GetTempFileName(), ".bin.gz");
+				main.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin.gz");
 				System.IO.File.WriteAllBytes(main.File, new byte[0]);
 				main.Handle("menuButtonItemFirmwareUpdate_Activate");
 				System.IO.File.Delete(main.File);
@@ -171,7 +171,7 @@ namespace SetupTool.Tests
 			using (Main main = new Main(reader))
 			{
 				reader.Set(GainPath, "42");
-				main.File = Path.ChangeExtension(Path.GetTempFileName(), ".cfg");
+				main.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
 				System.IO.File.WriteAllText(main.File, "not a configuration\n");
 				main.Handle("menuButtonItemOpenConfig_Activate");
 				StandIn.WaitFor(delegate { return main.Messages.Count > 0; });
