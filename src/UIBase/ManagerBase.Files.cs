@@ -126,7 +126,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		/// Uploads the firmware file; the device's stages come as progress and MessageArrived, the
 		/// last progress message is the new version (also DeviceVersion). Once the worker has
 		/// ended, ConnectionLost follows when the device closed the connection (it reboots after
-		/// an update).
+		/// an update). A refusal comes as ErrorArrived.
 		/// </summary>
 		public FirmwareUpdateWorker GetFirmwareUpdateWorker(DeviceID deviceId, string path)
 		{
