@@ -71,7 +71,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 			textBoxCode.Text = result.CodeString;
 			listViewDetails.BeginUpdate();
-			AddDetail("GBStatus", result.GeneralStatus.ToString());
+			AddDetail("GBStatus", result.GeneralStatusName);
 			AddDetail("htmlSymbology", result.Symbology);
 			AddDetail("DecodeTime", result.DecodeTime.ToString(CultureInfo.CurrentCulture) + " ms");
 			AddDetail("lblTimeStamp", result.TimeStamp.ToString("G", CultureInfo.CurrentCulture));

@@ -81,6 +81,8 @@ namespace Cognex.GalnoRia.DataMan.DataObjects
 		/// <summary>Bytes of a small image of the read, or null when the device sent none.</summary>
 		public byte[] ImageThumbnail { get; private set; }
 		public DataManResultAvailability GeneralStatus { get; private set; }
+		/// <summary>The status name the device sent ("NotAvailable" when none): GeneralStatus shares its value with other names.</summary>
+		public string GeneralStatusName { get; private set; }
 		public DataManResultAvailability ValidationStatus { get; private set; }
 		public DataManResultAvailability CodeQualityStatus { get; private set; }
 		public DataManResultAvailability CalibrationStatus { get; private set; }
@@ -145,6 +147,7 @@ namespace Cognex.GalnoRia.DataMan.DataObjects
 			r.TimeStamp = arrival;
 			r.CodeString = e.GetAttribute("code");
 			r.GeneralStatus = Status(e, "status");
+			r.GeneralStatusName = e.HasAttribute("status") ? e.GetAttribute("status") : "NotAvailable";
 			r.Symbology = e.GetAttribute("symbology");
 			r.DecodeTime = Int(e, "decodeTime");
 			r.ImageID = Int(e, "imageId");
