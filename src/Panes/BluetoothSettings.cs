@@ -257,6 +257,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 mContentParameters.Add(btForceClassicModeParameter);
                 AddTableViewNode(new TableViewBooleanNode(checkBoxForceBTClassicMode, btForceClassicModeParameter));
                 btForceClassicModeParameter.ValueChanged += btForceClassicModeParameter_ValueChanged;
+                checkBoxForceBTClassicMode.Checked = btForceClassicModeParameter.Value;
             }
 
             // This replaces the visibility set from configurableCommType. The group shows only if
@@ -710,6 +711,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 SetRebootFlags();
             }
+        }
+
+        private void checkBoxForceBTClassicMode_CheckedChanged(object sender, System.EventArgs e)
+        {
+            btForceClassicModeParameter.Value = checkBoxForceBTClassicMode.Checked;
         }
 
         private void btForceClassicModeParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
@@ -1217,6 +1223,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.checkBoxForceBTClassicMode.TabIndex = 3;
             this.checkBoxForceBTClassicMode.Text = "force bluetooth 2.1 (classic) mode";
             this.checkBoxForceBTClassicMode.UseVisualStyleBackColor = true;
+            this.checkBoxForceBTClassicMode.CheckedChanged += new System.EventHandler(this.checkBoxForceBTClassicMode_CheckedChanged);
             // 
             // panelModuleFirmwareVersion
             // 
