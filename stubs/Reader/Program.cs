@@ -256,7 +256,7 @@ namespace Reader
             return path.IndexOf("licen", StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
-        /// <summary>The values of the "/Info/..." parameters that the identity gives, over the values set.</summary>
+        /// <summary>The values of the "/Info/..." parameters and the MAC address that the identity gives, over the values set.</summary>
         private Dictionary<string, string> ValuesWithInfo()
         {
             Dictionary<string, string> values = new Dictionary<string, string>(mValues);
@@ -265,6 +265,7 @@ namespace Reader
             values["/Info/Version"] = mFirmware;
             values["/Info/Serial number"] = "SN" + Option("port", "0");
             values["/Info/Software/Enabled licenses"] = "";
+            values["/Communication/Interfaces/EN0/MAC address"] = Identity().Split('\t')[4].Substring(4);
             // With --setups N the device has read setups 1..N-1 ("#id/path" keys), unused until set, beside the main one.
             for (int i = 0; i < int.Parse(Option("setups", "0")); i++)
             {
