@@ -213,6 +213,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private PictureBox pictureBoxInfo;
 
         private Label labelCalibrateInfo;
+        private Button buttonCalibrate;
 
         private Panel panelpictureBoxInfo;
 
@@ -273,6 +274,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             groupBoxCalibration = new GroupBox();
             panelCalibrateInfo = new Panel();
             labelCalibrateInfo = new Label();
+            buttonCalibrate = new Button();
             panelpictureBoxInfo = new Panel();
             pictureBoxInfo = new PictureBox();
             panelCalibrationStatus = new Panel();
@@ -717,6 +719,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // 
             panelCalibrateInfo.Controls.Add(labelCalibrateInfo);
             panelCalibrateInfo.Controls.Add(panelpictureBoxInfo);
+            panelCalibrateInfo.Controls.Add(buttonCalibrate);
             panelCalibrateInfo.Dock = DockStyle.Top;
             panelCalibrateInfo.Location = new Point(3, 38);
             panelCalibrateInfo.Name = "panelCalibrateInfo";
@@ -733,6 +736,17 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             labelCalibrateInfo.TabIndex = 6;
             labelCalibrateInfo.Text = "please scan the code printed on the DPM Verifier calibration card,\r\nthen ...";
             labelCalibrateInfo.TextAlign = ContentAlignment.MiddleLeft;
+            // 
+            // buttonCalibrate
+            // 
+            buttonCalibrate.Dock = DockStyle.Right;
+            buttonCalibrate.Location = new Point(346, 1);
+            buttonCalibrate.Name = "buttonCalibrate";
+            buttonCalibrate.Size = new Size(75, 37);
+            buttonCalibrate.TabIndex = 7;
+            buttonCalibrate.Text = "calibrate";
+            buttonCalibrate.UseVisualStyleBackColor = true;
+            buttonCalibrate.Click += new EventHandler(buttonCalibrate_Click);
             // 
             // panelpictureBoxInfo
             // 
@@ -858,6 +872,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             radioButtonDotPeen.Text = UIResources.GetString("rbDotPeen");
             checkBoxPCM.Text = UIResources.GetString("cbPCMEnabled");
             groupBoxCalibration.Text = UIResources.GetString("gbCalibrate");
+            buttonCalibrate.Text = UIResources.GetString("gbCalibrate");
             UpdateSystemCalibratedMessageAndIcon(doWarn: false);
             groupBoxIlluminationSetting.Text = UIResources.GetString("gbIlluminationSetting");
             labelMinPassGrade.Text = UIResources.GetString("lblMinPassGrade");
