@@ -5,6 +5,7 @@ using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
@@ -36,6 +37,39 @@ namespace SetupTool.Tests
 
 					((TextParameter)manager.CurrentParameter("/Code Quality Settings/Calibration date")).Value = "not calibrated";
 					Assert.Equal(UIResources.GetString("lblCalibrateUncalibrated"), status.Text);
+					pane.Manager = null;
+				}
+			}
+		}
+
+		[Fact]
+		public void CodeQualitySettingsPane_CalibrateButtonCalibratesAndStoresTheDate()
+		{
+			using (StandIn reader = new StandIn("DM8600", "", "<result code='CAL'><quality calibration='Passed'/></result>"))
+			using (Timer answer = new Timer())
+			{
+				// Calibrated before, with grading on: the pane offers to calibrate again.
+				reader.Set("/Code Quality Settings/Calibration date", "System calibrated");
+				reader.Set("/Code Quality Settings/Enabled", "True");
+				ManagerBase manager = reader.Connect();
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (CodeQualitySettingsPane pane = new CodeQualitySettingsPane(main))
+				using (Form form = Host(pane))
+				{
+					pane.Manager = manager;
+					// The calibration dialog is answered as the user does: Calibrate, then the read closes it.
+					answer.Interval = 100;
+					answer.Tick += delegate
+					{
+						foreach (Form open in Application.OpenForms)
+							if (open is CalibrationDialog && Find<Button>(open, "buttonCalibrate").Enabled)
+								Find<Button>(open, "buttonCalibrate").PerformClick();
+					};
+					answer.Start();
+					Find<Button>(pane, "buttonCalibrate").PerformClick();
+					answer.Stop();
+					Assert.StartsWith(UIResources.GetString("lblCalibrate") + " ", Find<Label>(pane, "labelCalibrate").Text);
+					Assert.NotEqual("System calibrated", reader.OnDevice("/Code Quality Settings/Calibration date")[0]);
 					pane.Manager = null;
 				}
 			}

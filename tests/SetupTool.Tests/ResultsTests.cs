@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
 
 namespace SetupTool.Tests
@@ -40,6 +44,22 @@ namespace SetupTool.Tests
 			Assert.Equal(DataManResultAvailability.Partial, r.MulticodeResults[1].GeneralStatus);
 			Assert.Equal(8, r.MulticodeResults[1].ImageID);
 			Assert.Null(r.TuneData);
+		}
+
+		[Fact]
+		public void RAResultsPane_ReadThatFailedValidation_ShowsTheStatusItCarries()
+		{
+			using (StandIn reader = new StandIn("DM300", "", "<result code='ABC123'><validation status='Failed' error='no match'/></result>"))
+			using (RAResultsPane details = new RAResultsPane())
+			{
+				ManagerBase manager = reader.Connect();
+				DataManReadResult read = null;
+				manager.CodeReadArrived += delegate(object sender, SetupToolBusinessLayer.CodeReadEventArgs e) { read = e.Result; };
+				manager.StartSerialTriggerWorker(TriggerState.On);
+				StandIn.WaitFor(delegate { return read != null; });
+				details.DoCurrentCode(read);
+				Assert.Equal("NoError", StandIn.Find<ListView>(details, "listViewDetails").Items[0].SubItems[1].Text);
+			}
 		}
 
 		[Fact]

@@ -9,6 +9,7 @@ using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
 using static SetupTool.Tests.StandIn;
@@ -301,6 +302,63 @@ namespace SetupTool.Tests
 						"/Decoder/Output Delay Type", "/Decoder/Output Delay", "/Decoder/Output Delay Reference Event"));
 				}
 				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ReferenceEventRadios_StoreTheirItems_WithTheItemsLocalizedAsTheTableViewDoes()
+		{
+			MethodInfo localize = typeof(PaneBase).Assembly.GetType("Cognex.GalnoRia.DataMan.UI.Panes.PaneUtils").GetMethod("InitEnumeration", BindingFlags.Static | BindingFlags.NonPublic);
+			string[] paths = { "/Decoder/Output Delay Reference Event", "/Communication/Interfaces/Output/Code rereading delay relative to" };
+			using (StandIn reader = new StandIn("DM300", ""))
+			{
+				ManagerBase manager = reader.Connect();
+				using (SystemSettingsOutputDelay page = new SystemSettingsOutputDelay())
+				using (DecodeSettingsDialog dialog = new DecodeSettingsDialog())
+				using (Form form = Host(page))
+				{
+					page.Init(manager);
+					dialog.Manager = manager;
+					foreach (string path in paths)
+						localize.Invoke(null, new object[] { manager.CurrentParameter(path) });
+					Find<RadioButton>(page, "radioButtonTriggerStart").Checked = true;
+					Find<RadioButton>(dialog, "radioButtonAfterLastRead").Checked = true;
+					Assert.Equal(new[] { "Trigger Start", "Last read" }, reader.ApplyAndReadBack(manager, paths));
+					Find<RadioButton>(page, "radioButtonTriggerEnd").Checked = true;
+					Find<RadioButton>(dialog, "radioButtonAfterFirstRead").Checked = true;
+					Assert.Equal(new[] { "Trigger End", "First read" }, reader.ApplyAndReadBack(manager, paths));
+				}
+			}
+		}
+
+		[Fact]
+		public void BluetoothSettings_ForceClassicModeBoxShowsAndStoresItsValue()
+		{
+			using (StandIn reader = new StandIn("DM860", ""))
+			{
+				reader.Set("/Communication/Interfaces/Bluetooth/Force Classic Mode", "True");
+				ManagerBase manager = reader.Connect();
+				using (BluetoothSettings page = new BluetoothSettings())
+				using (Form form = Host(page))
+				{
+					page.Init(manager.SetupContainer.MainSetup, manager);
+					CheckBox box = Find<CheckBox>(page, "checkBoxForceBTClassicMode");
+					Assert.True(box.Checked);
+					box.Checked = false;
+					Assert.Equal(new[] { "False" }, reader.ApplyAndReadBack(manager, "/Communication/Interfaces/Bluetooth/Force Classic Mode"));
+				}
+			}
+		}
+
+		[Fact]
+		public void SystemInfo_ShowsTheMacAddressOfTheDevice()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (SystemInfo info = new SystemInfo())
+			{
+				info.Init(reader.Connect(), false);
+				string mac = "02-00-00-00-" + (reader.Port >> 8).ToString("X2") + "-" + (reader.Port & 255).ToString("X2");
+				Assert.Contains(string.Format(UIResources.GetString("lblSystemInfoMac"), mac), Find<TextBox>(info, "textBoxInfo").Text);
 			}
 		}
 
