@@ -444,7 +444,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 //also see comments in CameraControlContainer.cs
                 if (setup != null)
                 {
-                    using (Graphics g = tabPage.CreateGraphics())
+                    // Measured without the page's handle: made before its tab control's (Init runs before the
+                    // pane is shown), Mono keeps that handle in a hidden window and the page is never drawn.
+                    using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
                     {
                         // The main setup always counts as id 0 for the title number, whatever its
                         // Id property holds.

@@ -1010,7 +1010,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 currentTabPage.ToolTipText = setupTree.NameTranslated;
                 if (setupTree != null)
                 {
-                    using (Graphics graphics = currentTabPage.CreateGraphics())
+                    // Measured without the page's handle: made before its tab control's (Init runs before the
+                    // pane is shown), Mono keeps that handle in a hidden window and the page is never drawn.
+                    using (Graphics graphics = Graphics.FromHwnd(IntPtr.Zero))
                     {
                         // The main setup counts as 0 whatever its Id. The label number is one
                         // higher, so the main setup shows "1: ..." and a setup with Id 2 shows "3:

@@ -255,7 +255,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             tab.ToolTipText = associatedSetup.NameTranslated;
             if (associatedSetup != null)
             {
-                using (Graphics g = tab.CreateGraphics())
+                // Measured without the page's handle: made before its tab control's (Init runs before the
+                // pane is shown), Mono keeps that handle in a hidden window and the page is never drawn.
+                using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
                 {
                     // The main setup always takes index 0, and the other setups use their Id,
                     // which is also the number put into the default name.

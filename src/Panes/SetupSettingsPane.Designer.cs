@@ -809,7 +809,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             if (setupTree != null)
             {
-                using (graphics = page.CreateGraphics())
+                // Measured without the page's handle: made before its tab control's (Init runs before the
+                // pane is shown), Mono keeps that handle in a hidden window and the page is never drawn.
+                using (graphics = Graphics.FromHwnd(IntPtr.Zero))
                 {
                     tabNumber = setupTree.IsMainSetup ? 0 : setupTree.Id;
                     String tabName;
