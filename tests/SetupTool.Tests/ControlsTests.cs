@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Xunit;
@@ -14,6 +15,27 @@ namespace SetupTool.Tests
     /// <summary>The rules the panes rest on in the program's own controls and the dynamic parameter GUI.</summary>
     public class ControlsTests
     {
+        [Fact]
+        public void ROIDialog_SetUpBeforeItIsFirstShown_DrawsItsPageInsideItsTabs()
+        {
+            using (StandIn reader = new StandIn("DM300", ""))
+            using (ROIDialog dialog = new ROIDialog())
+            using (Form form = new Form())
+            {
+                // As in the main window: held hidden, set up with its language, then shown.
+                dialog.Visible = false;
+                form.Controls.Add(dialog);
+                form.Show();
+                dialog.Manager = reader.Connect();
+                dialog.SetLanguage();
+                dialog.Visible = true;
+                Application.DoEvents();
+                TabControl tabs = StandIn.Find<TabControl>(dialog, "tabControlROI");
+                Assert.True(tabs.RectangleToScreen(tabs.ClientRectangle).Contains(tabs.SelectedTab.RectangleToScreen(tabs.SelectedTab.ClientRectangle)));
+                dialog.Manager = null;
+            }
+        }
+
         [Fact]
         public void NumericBoxKeepsTheValueInRangeAndRaisesOneChangePerChange()
         {
