@@ -991,8 +991,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void Setup_NameChanged(SetupTree setupTree, EventArgs e)
         {
-            // Name-change events can still arrive after the pane is disposed, and CreateGraphics
-            // cannot be used then.
+            // Name-change events can still arrive after the pane is disposed; they change nothing then.
             if (!this.IsDisposed)
             {
                 // Only setups that got a tab in legacy Init are in the map. Name changes for any
@@ -1010,7 +1009,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 currentTabPage.ToolTipText = setupTree.NameTranslated;
                 if (setupTree != null)
                 {
-                    using (Graphics graphics = currentTabPage.CreateGraphics())
+                    // Measured without the page's handle: made before its tab control's (Init runs before the
+                    // pane is shown), Mono keeps that handle in a hidden window and the page is never drawn.
+                    using (Graphics graphics = Graphics.FromHwnd(IntPtr.Zero))
                     {
                         // The main setup counts as 0 whatever its Id. The label number is one
                         // higher, so the main setup shows "1: ..." and a setup with Id 2 shows "3:
