@@ -174,11 +174,14 @@ namespace Cognex.GalnoRia.DataMan.UI
 			SubscribeManager(true);
 		}
 
-		/// <summary>The connection closed: the window goes back to the start screen.</summary>
+		/// <summary>The connection closed: the window goes back to the start screen (the times are kept for the debug information).</summary>
 		private void mManager_ConnectedChanged(object sender, EventArgs e)
 		{
+			if (mManager != null && sender == mManager && mManager.Connected)
+				LastConnectEvent = DateTime.Now;
 			if (mManager == null || mManager.Connected || sender != mManager)
 				return;
+			LastDisconnectEvent = DateTime.Now;
 			if (mInitialized)
 				UnInit();
 			UnInitDynamicPanels();
@@ -206,6 +209,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 				m.ErrorArrived += mManager_ErrorArrived;
 				m.BusyChanged += mManager_BusyChanged;
 				m.ConnectionLost += mManager_ConnectionLost;
+				m.RebootRequested += mManager_RebootRequested;
 				m.ReceivedSomethingUnexpectedTalkStream += mManager_ReceivedSomethingUnexpectedTalkStream;
 				m.CanTrainChanged += mManager_CanTrainChanged;
 				m.SaveBurstMenuMsg += mManager_SaveBurstMenuMsg;
@@ -228,6 +232,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 				m.ErrorArrived -= mManager_ErrorArrived;
 				m.BusyChanged -= mManager_BusyChanged;
 				m.ConnectionLost -= mManager_ConnectionLost;
+				m.RebootRequested -= mManager_RebootRequested;
 				m.ReceivedSomethingUnexpectedTalkStream -= mManager_ReceivedSomethingUnexpectedTalkStream;
 				m.CanTrainChanged -= mManager_CanTrainChanged;
 				m.SaveBurstMenuMsg -= mManager_SaveBurstMenuMsg;
@@ -240,6 +245,12 @@ namespace Cognex.GalnoRia.DataMan.UI
 				m.LiveStreamFrameArrived -= mManager_LiveStreamFrameArrived;
 				m.TabIndexChanged -= Manager_TabIndexChanged;
 			}
+		}
+
+		/// <summary>A change needs a reboot of the device: the user is asked to apply it and reboot.</summary>
+		private void mManager_RebootRequested(object sender, EventArgs e)
+		{
+			ShowApplyAndRebootMessageBox();
 		}
 
 		private void ReadSetupManager_OnSetupChanged(object sender, EventArgs e)

@@ -241,6 +241,9 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			mConnected = true;
 			SubscribeParameters();
 			RaiseOnUiThread(RaiseConnectedChanged);
+			// Back after its firmware update, the device runs the new firmware: the receivers show the upgrade's outcome.
+			if (mLastRebootReason == RebootReason.FirmwareUpdate)
+				mLastRebootReason = RebootReason.FirmwareUpgrade;
 
 			TaskProgressMonitor monitor = new TaskProgressMonitor();
 			monitor.Cancel = worker.IsCancelRequested;
@@ -368,13 +371,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		{
 			if (sender != mBusinessLayer)
 				return;
-			CloseConnection(true);
+			// ConnectionLost comes first: the listeners of ConnectedChanged let go of the manager.
 			RaiseOnUiThread(delegate
 			{
 				HttpPutCodeHandler handler = ConnectionLost;
 				if (handler != null)
 					handler(this, new HttpPutCodeResult(HttpPutCodeResult.Result.ResultOk, "socket closed"));
 			});
+			CloseConnection(true);
 		}
 
 		private void layer_DeviceEventArrived(object sender, WireEventArgs e)

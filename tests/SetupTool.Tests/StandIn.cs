@@ -101,14 +101,20 @@ namespace SetupTool.Tests
 		public ManagerBase Connect(ManagerBase manager = null)
 		{
 			manager = manager ?? new ManagerBase();
+			Assert.Null(TryConnect(manager));
+			Assert.True(manager.Connected);
+			return manager;
+		}
+
+		/// <summary>Connects the manager and waits for the end: null when it connected, else the failure (see Run).</summary>
+		public string TryConnect(ManagerBase manager)
+		{
 			mManagers.Add(manager);
 			ConnectionParameters cp = new ConnectionParameters();
 			cp.ConnectionMethod = ConnectionMethod.Network;
 			cp.IPAddress = Address;
 			cp.HttpPortNumber = Port;
-			Assert.Null(Run(manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial)));
-			Assert.True(manager.Connected);
-			return manager;
+			return Run(manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial));
 		}
 
 		/// <summary>The values the device holds for the paths, as a fresh connection reads them.</summary>

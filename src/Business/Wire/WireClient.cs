@@ -218,6 +218,8 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 				if (CredentialsRequired == null || !CredentialsRequired(reply.Text, out user, out password) ||
 					Exchange("LOGIN", user + "\t" + password, null).Status != "OK")
 				{
+					// A refused login forgets the credentials, so that the next try asks for others.
+					Utils.Authorization.Unauthorize(mAddress, reply.Text);
 					throw new WireAuthorizationException(command, reply.Text);
 				}
 				reply = Exchange(command, text, payload);

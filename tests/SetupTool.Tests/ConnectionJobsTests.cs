@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.Business;
+using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.UI;
+using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UI.Resources;
+using Cognex.GalnoRia.DataMan.UIBase;
+using Cognex.GalnoRia.DataMan.UIBase.Controls;
+using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
+using Xunit;
+using static SetupTool.Tests.StandIn;
+
+namespace SetupTool.Tests
+{
+	/// <summary>Connection and start jobs (issue 26) as a user meets them, with the stand-in on loopback.</summary>
+	public class ConnectionJobsTests
+	{
+		/// <summary>The program's main window as the start tests make it (StartTests.Start); answer handles its modal windows.</summary>
+		private static IDisposable Start(StandIn reader, Func<Form, bool> answer, params string[] args)
+		{
+			Type type = typeof(StartTests).GetNestedType("Start", BindingFlags.NonPublic);
+			object start = Activator.CreateInstance(type, reader, args);
+			type.GetField("Answer").SetValue(start, answer);
+			if (args.Length > 0)
+				type.GetMethod("WaitForConnection").Invoke(start, null);
+			return (IDisposable)start;
+		}
+
+		/// <summary>Clicks the main window's menu entry reached through the texts (StartTests.Start.ClickMenu).</summary>
+		private static void ClickMenu(IDisposable start, params string[] texts)
+		{
+			start.GetType().GetMethod("ClickMenu").Invoke(start, new object[] { texts });
+		}
+
+		[Fact]
+		public void ARefusedLogin_IsForgotten_TheNextTryAsksAgainAndConnects()
+		{
+			using (StandIn reader = new StandIn("DM300", "--password pw"))
+			{
+				ManagerBase manager = new ManagerBase();
+				int asked = 0;
+				manager.AuthorizationRequired_EventHandler += delegate(object sender, AuthorizationEventArgs e)
+				{
+					Authorization.Authorize(e.Address, e.Realm, "admin", asked++ == 0 ? "nope" : "pw", Authorization.AuthorizationSource.ForegroundRealm);
+					return true;
+				};
+				try
+				{
+					Assert.NotNull(reader.TryConnect(manager));
+					Assert.Null(reader.TryConnect(manager));
+					Assert.Equal(2, asked);
+				}
+				finally
+				{
+					Authorization.Unauthorize(reader.Address.ToString(), "reader");
+				}
+			}
+		}
+
+		[Fact]
+		public void AfterAFirmwareUpdate_TheProgramReconnects_AndTheDialogEndsOnTheNewVersion()
+		{
+			string firmware = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_5.3.0.bin.gz");
+			File.WriteAllBytes(firmware, new byte[] { 1, 2, 3 });
+			DateTime deadline = DateTime.Now.AddSeconds(30);
+			bool ended = false;
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (IDisposable start = Start(reader, delegate(Form form)
+				{
+					ProgressDialog progress = form as ProgressDialog;
+					if (progress == null)
+					{
+						// The file dialog is answered with the firmware file.
+						foreach (Control control in form.Controls)
+							if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+								control.Text = firmware;
+						((Button)form.AcceptButton).PerformClick();
+						return true;
+					}
+					// The stand-in reboots after the update; the program reconnects when its timer is up (here at once).
+					System.Windows.Forms.Timer timer = Program.MainGuiManager.TimerReconnectProgressDialog;
+					if (timer.Enabled && timer.Interval > 100)
+						timer.Interval = 100;
+					ended = Find<Button>(progress, "buttonCancel").Enabled &&
+						Find<ListBox>(progress, "listBoxMessages").Items.Contains(UIResources.GetString("ProgressBarVersionMessage") + " 5.3.0");
+					return !ended && DateTime.Now < deadline;
+				}, "-connect", "127.0.0.1"))
+			{
+				ManagerBase manager = Program.MainGuiManager.Manager;
+				ClickMenu(start, "System", "Update Firmware...");
+				File.Delete(firmware);
+				Assert.True(ended);
+				Assert.NotSame(manager, Program.MainGuiManager.Manager);
+				Assert.True(Program.MainGuiManager.Manager.Connected);
+			}
+		}
+	}
+}
