@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -96,6 +97,79 @@ namespace SetupTool.Tests
 				Assert.True(ended);
 				Assert.NotSame(manager, Program.MainGuiManager.Manager);
 				Assert.True(Program.MainGuiManager.Manager.Connected);
+			}
+		}
+
+		[Fact]
+		public void ADiscoveredReader_OffersIdentify_WhichShowsTheReader()
+		{
+			string identity = null;
+			using (StandIn reader = new StandIn("DM300", "--name line-5"))
+			using (Start(reader, delegate(Form form)
+				{
+					if (form is IdentifyDialog)
+						identity = form.Controls.Find("textBoxIdentity", true)[0].Text;
+					return false;
+				}))
+			{
+				ConnectionPane pane = PaneManager.ConnectionPane;
+				TreeView tree = Find<TreeView>(pane, "treeViewPortsAndDevices");
+				TreeNode node = null;
+				WaitFor(delegate
+				{
+					foreach (TreeNode root in tree.Nodes)
+						foreach (TreeNode child in root.Nodes)
+							if (child.Text == "line-5")
+								node = child;
+					return node != null;
+				});
+				// A right click on the reader's node opens its menu.
+				typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+				ToolStripItem identify = (ToolStripItem)typeof(ConnectionPane).GetField("flashToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane);
+				Assert.True(identify.Visible);
+				identify.PerformClick();
+				Assert.Contains("line-5", identity);
+				Assert.Contains("DM300", identity);
+			}
+		}
+
+		[Fact]
+		public void DebugInformation_TellsTheTimesOfTheLastConnectAndDisconnect()
+		{
+			string[] times = null;
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (Start(reader, delegate(Form form)
+				{
+					DebugInformationDialog dialog = form as DebugInformationDialog;
+					if (dialog != null)
+						times = new string[] { dialog.timeLastConnect.Text, dialog.timeLastDisconnect.Text };
+					return false;
+				}, "-connect", "127.0.0.1"))
+			{
+				reader.Kill();
+				WaitFor(PaneManager.ConnectionPane.IsDisconnected);
+				typeof(FormMain).GetMethod("menuButtonItemShowDebugInformation_Activate", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(PaneManager.ConnectionPane.FindForm(), new object[] { null, EventArgs.Empty });
+				Assert.DoesNotContain(default(DateTime).ToString(), times);
+			}
+		}
+
+		[Fact]
+		public void AChangeThatNeedsAReboot_AsksToApplyAndReboot()
+		{
+			List<string> captions = new List<string>();
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (Start(reader, delegate(Form form)
+				{
+					captions.Add(form.Text);
+					return false;
+				}, "-connect", "127.0.0.1"))
+			{
+				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				// The system settings pane asks for a reboot when the device name changes.
+				((TextParameter)Program.MainGuiManager.Manager.CurrentParameter("/Info/Device name")).Value = "dock-3";
+				Assert.Contains(UIResources.GetString("MessageBoxApplyChangesAndRebootCaption"), captions);
 			}
 		}
 	}
