@@ -63,6 +63,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		/// <summary>Milliseconds of silence after which the connection is probed.</summary>
 		private const int KeepAliveInterval = 5000;
+		/// <summary>The device's USB communication mode (0: standard, the USB-COM port).</summary>
+		private const string UsbCommunicationModePath = "/Communication/Interfaces/COM USB/Communication Mode";
 
 		private static RebootReason mLastRebootReason = RebootReason.Unknown;
 		private static bool mGlobalDeveloperMode;
@@ -166,6 +168,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		/// </summary>
 		public ConnectAndDownloadWorker GetConnectAndDownloadWorker(ConnectionParameters cp, DeviceConnectionType connectionType)
 		{
+			if (connectionType == DeviceConnectionType.hidToComDevice || connectionType == DeviceConnectionType.HidFirmwareSwitch)
+				return new ConnectAndDownloadWorker(this, delegate(DeviceWorker worker) { SwitchHidToCom(cp); });
 			return new ConnectAndDownloadWorker(this, delegate(DeviceWorker worker) { ConnectAndDownload(worker, cp); });
 		}
 
@@ -258,7 +262,24 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			worker.Progress(0, 4, 4, string.Empty);
 		}
 
-		/// <summary>Opens the link cp names: TCP to its address (its port, else the alternatives in order), or its serial port.</summary>
+		/// <summary>
+		/// Switches the HID device cp names to USB-COM over a HID connection: its USB communication
+		/// mode is set to standard, stored, and the device reboots. The worker then ends as cancelled;
+		/// the device comes back as a serial port.
+		/// </summary>
+		private void SwitchHidToCom(ConnectionParameters cp)
+		{
+			using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
+			{
+				OpenConnection(layer, cp);
+				layer.SetParameter(UsbCommunicationModePath, "0");
+				layer.Apply();
+				layer.Reboot();
+			}
+			throw new OperationCanceledException();
+		}
+
+		/// <summary>Opens the link cp names: TCP to its address (its port, else the alternatives in order), its serial port, or its HID device.</summary>
 		private void OpenConnection(SetupToolBusinessLayer layer, ConnectionParameters cp)
 		{
 			if (cp.ConnectionMethod == ConnectionMethod.Serial)
@@ -274,7 +295,17 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 				return;
 			}
 			if (cp.ConnectionMethod == ConnectionMethod.hid)
-				throw new IOException("Could not open HID device");
+			{
+				try
+				{
+					layer.Wire.ConnectHid(cp.HIDDevice.Path);
+				}
+				catch (Exception ex)
+				{
+					throw new IOException("Could not open HID device", ex);
+				}
+				return;
+			}
 			if (cp.IPAddress == null)
 				throw new IOException("No address to connect to");
 

@@ -137,6 +137,13 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			Start(serial.BaseStream, serial.BaseStream, portName);
 		}
 
+		/// <summary>Opens a connection to a HID device by its path; the frames travel in its reports (see HidStream).</summary>
+		public void ConnectHid(string path)
+		{
+			HidStream device = new HidStream(path);
+			Start(device, device, path);
+		}
+
 		private void Start(Stream input, Stream output, string address)
 		{
 			mStream = input;
