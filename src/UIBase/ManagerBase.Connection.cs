@@ -271,6 +271,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		{
 			using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
 			{
+				layer.AskForCredentials = RaiseAuthorizationRequired;
 				OpenConnection(layer, cp);
 				layer.SetParameter(UsbCommunicationModePath, "0");
 				layer.Apply();
