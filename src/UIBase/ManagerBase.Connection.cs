@@ -165,6 +165,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		/// <summary>
 		/// Connects as cp says, reads the device's identity, builds its trees from the parameter
 		/// definitions of its device type, gets all values and raises SetupsArrived on the UI thread.
+		/// A HID-to-COM connection type switches the HID device to USB-COM instead (SwitchHidToCom).
 		/// </summary>
 		public ConnectAndDownloadWorker GetConnectAndDownloadWorker(ConnectionParameters cp, DeviceConnectionType connectionType)
 		{
