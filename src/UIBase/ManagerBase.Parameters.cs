@@ -192,16 +192,16 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			return new DeviceWorker(this, delegate(DeviceWorker worker)
 			{
 				SetupToolBusinessLayer layer = RequireConnection();
+				Dictionary<string, string> values = new Dictionary<string, string>();
 				try
 				{
-					Dictionary<string, string> values = new Dictionary<string, string>();
 					values[parameterPathIdentifier] = layer.GetParameter(parameterPathIdentifier);
-					worker.OnCallerThread(delegate { TakeValues(values); });
 				}
 				finally
 				{
 					RaiseRealmRequired(layer);
 				}
+				worker.OnCallerThread(delegate { TakeValues(values); });
 			});
 		}
 

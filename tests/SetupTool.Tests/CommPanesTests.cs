@@ -13,6 +13,7 @@ using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
+using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
 using Xunit;
 using static SetupTool.Tests.StandIn;
 
@@ -319,6 +320,35 @@ namespace SetupTool.Tests
 					pane.UnInit(setup, manager);
 				}
 				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void NetworkSettingsAuthenticate_TickingAuthenticateStoresItAndTheRealm_WithoutAHang()
+		{
+			SynchronizationContext previous = SynchronizationContext.Current;
+			// The manager's events come on this thread, as in the program's window.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			try
+			{
+				using (StandIn reader = new StandIn("DM300", ""))
+				using (Form form = new Form())
+				using (NetworkSettingsAuthenticate pane = new NetworkSettingsAuthenticate())
+				{
+					Authorization.Unauthorize("127.0.0.1", "reader");
+					ManagerBase manager = reader.Connect();
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Init(manager.SetupContainer.MainSetup, manager);
+					Find<CheckBox>(pane, "checkBoxAuthentication").Checked = true;
+					WaitFor(delegate { return Authorization.GetUserAuthorizationRealm("127.0.0.1") == "reader"; });
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Communication/Require Authorization"));
+					pane.UnInit(manager.SetupContainer.MainSetup, manager);
+				}
+			}
+			finally
+			{
+				SynchronizationContext.SetSynchronizationContext(previous);
 			}
 		}
 
