@@ -79,7 +79,7 @@ namespace Cognex.GalnoRia.DataMan.Business
         private const string DevScripts = "Communication ResultFilter FtpNameGeneration";
         private const string Imager = "IsActiveImager ImageUpload CameraDeviceImageTransfer UseFreezeFlag TimeToDecode Train LicensieFileUpload";
         private const string Fixed = Imager + " ProcessMonitor FanucCamInspect Flashing AddDevice MULTICODE MultiEngineReporting In1 TriggerHardwareStatus IsTuneAndTrigButtonsSupported IsStrobeIlluminationSupported IsLiveStreamParametrizable LiquidLens HeightSensor";
-        private const string FixedScripted = Fixed + " IsTuningSupported IsLightingTuningSupported IsCameraFovSupported ScriptReadFromDevice TrainingByFile MultipleIndustrialProtocols TransferNowDirectToPrimaryNetworkSettings IsSymbolDifficultySelectable IsIdQuickUsageTypeSelectable IsDataMatrixAlgorithmSelectable";
+        private const string FixedScripted = Fixed + " IsTuningSupported IsLightingTuningSupported IsCameraFovSupported ScriptReadFromDevice TrainingByFile TransferNowDirectToPrimaryNetworkSettings IsSymbolDifficultySelectable IsIdQuickUsageTypeSelectable IsDataMatrixAlgorithmSelectable";
         private const string Hand = Imager + " HIDConnection ChangeToCDC ConfigurationCode JobCaptureCode DecodeTimeout LEARN_TRIGGER HideDebouncing UsbVendorSpecificCommunicationIsSupported";
 
         private static Row R(string ids, DeviceMountType mount, InternalIlluminationTypes light, LegacyFourRecipeSupportType recipes,

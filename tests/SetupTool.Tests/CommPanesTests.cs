@@ -381,25 +381,24 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void IndustrialProtocolsDialog_EnablesModbusTcpOnTheDevice_HiddenOnATypeWithoutTheIndustrialLayer()
+		public void IndustrialProtocolsDialog_ListedWithItsFourProtocolsAndEnablesModbusTcpOnTheDevice_HiddenOnATypeWithoutTheIndustrialLayer()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))
 			{
 				ManagerBase manager = reader.Connect();
+				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
-				using (IndustrialProtocolsDialog dialog = new IndustrialProtocolsDialog())
 				{
-					form.Controls.Add(dialog);
-					form.Show();
-					dialog.Manager = manager;
-					CheckBox modbus = Find<CheckBox>(dialog, "checkBoxModbusTCP");
-					Assert.True(Find<TabControl>(dialog, "tabControlIndustrialProtocols").Visible);
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanesForDM300(main, null); });
+					IndustrialProtocolsDialog dialog = Dialog<IndustrialProtocolsDialog>(pane);
+					Assert.True(dialog.Active);
+					Assert.Equal(new[] { "tabPageEtherNetIP", "tabPagePROFINET", "tabPageSLMPProtocol", "tabPageModbusTCP" }, TabNames(dialog, "tabControlIndustrialProtocols"));
 
-					modbus.Checked = true;
+					Find<CheckBox>(dialog, "checkBoxModbusTCP").Checked = true;
 					Find<NumericUpDown>(dialog, "numericUpDownPort").Value = 1502;
 					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Protocols/ModbusTCP/Enabled", "/Communication/Protocols/ModbusTCP/Port");
 					Assert.Equal(new[] { "True", "1502" }, values);
-					dialog.Manager = null;
+					Close(pane);
 				}
 				manager.Dispose();
 			}
