@@ -203,6 +203,8 @@ namespace Reader
         private Dictionary<string, string> mSaved = new Dictionary<string, string>();
         private readonly Dictionary<string, string> mScripts = new Dictionary<string, string>();
         private readonly List<byte[]> mBuffer = new List<byte[]>();
+        /// <summary>The buffer slot of the last read's image: the buffer is a ring of 10 slots numbered from 1.</summary>
+        private int mSlot;
         private readonly List<string> mLog = new List<string>();
         private string[] mCodes;
         private int mNextCode;
@@ -467,11 +469,12 @@ namespace Reader
                         if (arg == "DELETE")
                         {
                             mBuffer.Clear();
+                            mSlot = 0;
                             s.Send(id, "OK", "", null);
                         }
-                        else if (arg == "GET" && int.Parse(rest) < mBuffer.Count)
+                        else if (arg == "GET" && int.Parse(rest) > 0 && int.Parse(rest) <= mBuffer.Count)
                         {
-                            s.Send(id, "OK", "png", mBuffer[int.Parse(rest)]);
+                            s.Send(id, "OK", "png", mBuffer[int.Parse(rest) - 1]);
                         }
                         else
                         {
@@ -543,10 +546,14 @@ namespace Reader
             XmlElement result = document.DocumentElement ?? document.CreateElement("result");
             mLastCode = line.StartsWith("<result") ? result.GetAttribute("code") : line;
             mLastImage = image ?? (mOptions.ContainsKey("image") ? File.ReadAllBytes(mOptions["image"]) : MakeImage(mLastCode));
-            mBuffer.Add(mLastImage);
-            if (mBuffer.Count > 10)
+            mSlot = mSlot % 10 + 1;
+            if (mBuffer.Count < mSlot)
             {
-                mBuffer.RemoveAt(0);
+                mBuffer.Add(mLastImage);
+            }
+            else
+            {
+                mBuffer[mSlot - 1] = mLastImage;
             }
             mResultId++;
             Log("read " + mResultId);
@@ -557,6 +564,7 @@ namespace Reader
             }
             result.SetAttribute("imageId", mResultId.ToString());
             result.SetAttribute("imageCount", "1");
+            result.SetAttribute("imageSlot", mSlot.ToString());
             Push("RESULT", result.OuterXml, mLastImage);
         }
 

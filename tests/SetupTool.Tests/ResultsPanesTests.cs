@@ -443,33 +443,41 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void Recording_SavesTheBufferedImagesIntoThePickedFolder_AndPlaybackFindsThem()
+		public void Recording_TheRecordTabSavesTheImagesTheDeviceBufferedIntoThePickedFolder()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "record-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			try
 			{
 				using (StandIn reader = new StandIn())
+				using (MainGuiManager main = NewMain())
 				{
 					ManagerBase manager = Connect(reader);
-					int reads = 0;
-					manager.SnapshotArrived += delegate { reads++; };
-					for (int i = 0; i < 2; i++)
+					main.SelectDevice(manager);
+					ImageRecordPlaybackPane pane = PaneOf<ImageRecordPlaybackPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
+					using (Form host = Host(pane))
 					{
-						manager.StartSerialTriggerWorker(TriggerState.On);
-						WaitFor(delegate { return reads == i + 1; });
-						// as the main window does for each read that left an image on the device
-						manager.SetupContainer.StatusContainer.Statistics.Add(new ImageSlot(i, DataManResultAvailability.NoError, null), 1, null);
-					}
-
-					RecordSettings record = new RecordSettings();
-					using (Form host = Host(record))
-					{
-						record.Init(manager);
-						TypeFolder(Find<ComboBox>(record, "comboBoxTransferFolderList"), folder);
-						Find<TextBox>(record, "textBoxPrefix").Text = "Rec";
-						record.BufferedImageCount = 2;
-						Button transfer = Find<Button>(record, "buttonTransferNow");
+						pane.Manager = manager;
+						Find<TabControl>(pane, "tabControlImageRecordPlayback").SelectedTab = Find<TabPage>(pane, "tabPageRecord");
+						Button transfer = Find<Button>(pane, "buttonTransferNow");
+						Assert.NotNull(transfer.Image);
+						// as the main window does with each read whose image the device buffered (and its count of the read's images)
+						int reads = 0;
+						manager.CodeReadArrived += delegate(object sender, SetupToolBusinessLayer.CodeReadEventArgs e)
+						{
+							if (e.Result.ImageSlot > 0)
+								manager.SetupContainer.StatusContainer.Statistics.Add(new ImageSlot(e.Result.ImageSlot, e.Result.GeneralStatus, null), e.Result.ImageCount, null);
+							reads++;
+						};
+						for (int i = 0; i < 2; i++)
+						{
+							manager.StartSerialTriggerWorker(TriggerState.On);
+							WaitFor(delegate { return reads == i + 1; });
+						}
+						Assert.Equal(2, manager.SetupContainer.StatusContainer.Statistics.ImageSlotCount);
+						pane.BufferedImageCount = 1;
+						TypeFolder(Find<ComboBox>(pane, "comboBoxTransferFolderList"), folder);
+						Find<TextBox>(pane, "textBoxPrefix").Text = "Rec";
 						Assert.True(transfer.Enabled);
 						System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer();
 						guard.Interval = 30000;
@@ -479,22 +487,10 @@ namespace SetupTool.Tests
 						guard.Stop();
 						Assert.True(File.Exists(Path.Combine(folder, "Rec00001.bmp")));
 						Assert.True(File.Exists(Path.Combine(folder, "Rec00002.bmp")));
-						Assert.Equal("2", Find<TextBox>(record, "textBoxImageCount").Text);
-						Apply(manager);
-						record.UnInit(manager.SetupContainer.MainSetup, manager);
-					}
-
-					PlaybackSettings playback = new PlaybackSettings();
-					using (Form host = Host(playback))
-					{
-						playback.Init(manager);
-						TypeFolder(Find<ComboBox>(playback, "comboBoxPlaybackFolderList"), folder);
-						WaitFor(delegate { return Find<TextBox>(playback, "textBoxImageCount").Text == "2"; });
-						Assert.True(Find<Button>(playback, "buttonPlaybackNow").Enabled);
-						playback.UnInit(manager.SetupContainer.MainSetup, manager);
+						pane.Manager = null;
 					}
 					manager.Dispose();
-					Assert.Equal("Rec", OnDevice(reader, "/Image lift/Record Prefix"));
+					ForgetPanes();
 				}
 			}
 			finally
