@@ -244,9 +244,26 @@ namespace Cognex.GalnoRia.DataMan.UI
 
 		private void ReadSetupManager_OnSetupChanged(object sender, EventArgs e)
 		{
-			// The table view shows the values of the active read setup.
+			// The panes and their dialogs are bound again, to the parameters of the active read
+			// setup; the table view shows its values.
 			if (Connected && panesInitialised)
+			{
+				foreach (PaneBase pane in panes.Values)
+				{
+					if (pane is TableViewPane || pane is ReadSetupsPane)
+						continue;
+					SetPaneManagerSafe(pane, null);
+					SetPaneManagerSafe(pane, mManager);
+					if (pane.Dialogs == null)
+						continue;
+					foreach (PaneDialogBase dialog in pane.Dialogs.Values)
+					{
+						SetPaneDialogManagerSafe(dialog, null);
+						SetPaneDialogManagerSafe(dialog, mManager);
+					}
+				}
 				UpdateTableViewPaneData();
+			}
 		}
 		#endregion
 

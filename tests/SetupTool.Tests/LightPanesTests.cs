@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
@@ -132,6 +135,49 @@ namespace SetupTool.Tests
 					pane.Manager = null;
 				}
 				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void LightSettingsPane_WritesTheReadSetupChosenInTheMainWindowsStartSetupBox()
+		{
+			using (StandIn reader = new StandIn("DM300", "--setups 4"))
+			{
+				reader.Set("#1/Setup control/Used", "True");
+				using (FormMain form = new FormMain(Program.ParseCommandLine(new[] { "-connect", "127.0.0.1" })))
+				using (Timer closer = new Timer())
+				{
+					// Modal windows (the firmware-version notice) are closed.
+					closer.Tick += delegate
+					{
+						List<Form> open = new List<Form>();
+						foreach (Form modal in Application.OpenForms)
+							open.Add(modal);
+						foreach (Form modal in open)
+							if (modal != form && modal.Visible && modal.Modal)
+								modal.Close();
+					};
+					closer.Start();
+					// Its discovery finds the stand-in, as the -connect address must be listed.
+					typeof(DiscoveryManager).GetField("mDiscoveryPort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Program.MainGuiManager.DiscoveryManager, reader.DiscoveryPort);
+					Program.MainGuiManager.ShowMessageBoxesEnabled = false;
+					form.Show();
+					WaitFor(delegate { return PaneManager.TableViewPane != null && PaneManager.TableViewPane.Manager != null; });
+					ManagerBase manager = Program.MainGuiManager.Manager;
+					Find<NumericUpDown>(PaneManager.TableViewPane, "numericUpDownStartSetup").Value = 1;
+					Assert.Equal(1, manager.CurrentSetup.Id);
+					TypeAndLeave(Find<TextBox>(PaneManager.LightSettingsPane, "textBoxExposure"), "1200");
+					Apply(manager);
+					ManagerBase fresh = reader.Connect();
+					Assert.Equal("1200", fresh.SetupContainer.SearchPublicSetupsById(1).ContentDataObject("/Camera/Exposure [us]").ValueString);
+					Assert.NotEqual("1200", fresh.CurrentParameter("/Camera/Exposure [us]").ValueString);
+					form.Close();
+					WaitFor(delegate { return form.IsDisposed; });
+				}
+				// The program keeps the panes of its one window in PaneManager's fields; the next window starts without them.
+				foreach (FieldInfo field in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+					if (typeof(PaneBase).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(PaneBase[]))
+						field.SetValue(null, null);
 			}
 		}
 
