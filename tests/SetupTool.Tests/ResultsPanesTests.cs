@@ -487,6 +487,7 @@ namespace SetupTool.Tests
 						guard.Stop();
 						Assert.True(File.Exists(Path.Combine(folder, "Rec00001.bmp")));
 						Assert.True(File.Exists(Path.Combine(folder, "Rec00002.bmp")));
+						WaitFor(delegate { return Find<TextBox>(pane, "textBoxImageCount").Text == "2"; });
 						pane.Manager = null;
 					}
 					manager.Dispose();
