@@ -489,6 +489,7 @@ namespace SetupTool.Tests
 						Assert.True(File.Exists(Path.Combine(folder, "Rec00002.bmp")));
 						WaitFor(delegate { return Find<TextBox>(pane, "textBoxImageCount").Text == "2"; });
 						pane.Manager = null;
+						Assert.True(host.Enabled);
 					}
 					manager.Dispose();
 					ForgetPanes();

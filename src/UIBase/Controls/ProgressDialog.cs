@@ -164,6 +164,28 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             }
         }
 
+        /// <summary>
+        /// Hiding the window while it is shown modally closes it, on the window's own thread (under
+        /// Mono a modal window that is only hidden leaves the other windows disabled); showing it
+        /// starts without a result.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!value && Modal && InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Hide);
+                return;
+            }
+            if (!value && Modal && !mForceClose)
+            {
+                ForceClose();
+                return;
+            }
+            if (value)
+                DialogResult = DialogResult.None;
+            base.SetVisibleCore(value);
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing && mSupportsCancelling && !mForceClose)
