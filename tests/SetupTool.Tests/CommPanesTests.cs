@@ -13,6 +13,7 @@ using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
+using Authorization = Cognex.GalnoRia.DataMan.Utils.Authorization;
 using Xunit;
 using static SetupTool.Tests.StandIn;
 
@@ -323,6 +324,35 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void NetworkSettingsAuthenticate_TickingAuthenticateStoresItAndTheRealm_WithoutAHang()
+		{
+			SynchronizationContext previous = SynchronizationContext.Current;
+			// The manager's events come on this thread, as in the program's window.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			try
+			{
+				using (StandIn reader = new StandIn("DM300", ""))
+				using (Form form = new Form())
+				using (NetworkSettingsAuthenticate pane = new NetworkSettingsAuthenticate())
+				{
+					Authorization.Unauthorize("127.0.0.1", "reader");
+					ManagerBase manager = reader.Connect();
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Init(manager.SetupContainer.MainSetup, manager);
+					Find<CheckBox>(pane, "checkBoxAuthentication").Checked = true;
+					WaitFor(delegate { return Authorization.GetUserAuthorizationRealm("127.0.0.1") == "reader"; });
+					Assert.Equal(new[] { "True" }, reader.ApplyAndReadBack(manager, "/Communication/Require Authorization"));
+					pane.UnInit(manager.SetupContainer.MainSetup, manager);
+				}
+			}
+			finally
+			{
+				SynchronizationContext.SetSynchronizationContext(previous);
+			}
+		}
+
+		[Fact]
 		public void SerialSettings_SetsBaudRateAndDataBitsOnTheDevice_DataBitsOfferOnlyTheirRange()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))
@@ -351,25 +381,24 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void IndustrialProtocolsDialog_EnablesModbusTcpOnTheDevice_HiddenOnATypeWithoutTheIndustrialLayer()
+		public void IndustrialProtocolsDialog_ListedWithItsFourProtocolsAndEnablesModbusTcpOnTheDevice_HiddenOnATypeWithoutTheIndustrialLayer()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))
 			{
 				ManagerBase manager = reader.Connect();
+				using (MainGuiManager main = new MainGuiManager(null))
 				using (Form form = new Form())
-				using (IndustrialProtocolsDialog dialog = new IndustrialProtocolsDialog())
 				{
-					form.Controls.Add(dialog);
-					form.Show();
-					dialog.Manager = manager;
-					CheckBox modbus = Find<CheckBox>(dialog, "checkBoxModbusTCP");
-					Assert.True(Find<TabControl>(dialog, "tabControlIndustrialProtocols").Visible);
+					CommunicationSettingsPane pane = Open(form, manager, delegate { return PaneManager.GetPanesForDM300(main, null); });
+					IndustrialProtocolsDialog dialog = Dialog<IndustrialProtocolsDialog>(pane);
+					Assert.True(dialog.Active);
+					Assert.Equal(new[] { "tabPageEtherNetIP", "tabPagePROFINET", "tabPageSLMPProtocol", "tabPageModbusTCP" }, TabNames(dialog, "tabControlIndustrialProtocols"));
 
-					modbus.Checked = true;
+					Find<CheckBox>(dialog, "checkBoxModbusTCP").Checked = true;
 					Find<NumericUpDown>(dialog, "numericUpDownPort").Value = 1502;
 					string[] values = reader.ApplyAndReadBack(manager, "/Communication/Protocols/ModbusTCP/Enabled", "/Communication/Protocols/ModbusTCP/Port");
 					Assert.Equal(new[] { "True", "1502" }, values);
-					dialog.Manager = null;
+					Close(pane);
 				}
 				manager.Dispose();
 			}

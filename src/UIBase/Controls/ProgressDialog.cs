@@ -183,12 +183,26 @@ namespace Cognex.GalnoRia.DataMan.UIBase.Controls
             }
         }
 
-        /// <summary>Hiding the window while it is shown modally ends its ShowDialog.</summary>
+        /// <summary>
+        /// Hiding the window while it is shown modally closes it, on the window's own thread (under
+        /// Mono a modal window that is only hidden leaves the other windows disabled); showing it
+        /// starts without a result.
+        /// </summary>
         protected override void SetVisibleCore(bool value)
         {
+            if (!value && Modal && InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Hide);
+                return;
+            }
+            if (!value && Modal && !mForceClose)
+            {
+                ForceClose();
+                return;
+            }
+            if (value)
+                DialogResult = DialogResult.None;
             base.SetVisibleCore(value);
-            if (!value && Modal)
-                DialogResult = DialogResult.Cancel;
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
