@@ -802,6 +802,9 @@ namespace Cognex.GalnoRia.DataMan.UI
                         lastApplyWorker.StartWorker();
 
                         HelpManager.Dispose();
+                        // The apply's end closes the window after this handler: run in the DoEvents below, its
+                        // Application.Exit would post the quit message that this DoEvents then takes (Mono).
+                        return;
                     }
                     else if (result == DialogResult.Cancel)
                     {

@@ -104,12 +104,12 @@ namespace Cognex.GalnoRia.DataMan.UI
 			InitializeComponent();
 			formSizeX = Width;
 			formSizeY = Height;
-			// Discovery probes the address and port of the settings (none: this machine, the default port).
+			// Discovery probes the address and port of the settings (none: the broadcast address, the default port).
 			string settingsFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
 				CompanySpecificResources.ApplicationDataFolder.Replace('\\', Path.DirectorySeparatorChar)), Application.ProductVersion);
 			string discoveryAddress = ConfigurationManager.AppSettings["DiscoveryAddress"];
 			string discoveryPort = ConfigurationManager.AppSettings["DiscoveryPort"];
-			mMainGuiManager = new MainGuiManager(new DiscoveryManager(discoveryAddress == null ? IPAddress.Loopback : IPAddress.Parse(discoveryAddress),
+			mMainGuiManager = new MainGuiManager(new DiscoveryManager(discoveryAddress == null ? IPAddress.Broadcast : IPAddress.Parse(discoveryAddress),
 				discoveryPort == null ? DiscoveryManager.DefaultDiscoveryPort : Int32.Parse(discoveryPort), Path.Combine(settingsFolder, "userDevices")));
 			mMainGuiManager.AllPanes = parameters.mAllPanes;
 			mMainGuiManager.ManagerCreated += new EventHandler(mMainGuiManager_ManagerCreated);
@@ -133,6 +133,8 @@ namespace Cognex.GalnoRia.DataMan.UI
 			panelMain.Resize += new EventHandler(panelMain_Resize);
 			treeViewAdvanced.AfterSelect += new TreeViewEventHandler(treeViewAdvanced_AfterSelect);
 			toolBarCodeQuality.VisibleChanged += new EventHandler(toolBarCodeQuality_VisibleChanged);
+			DragEnter += new DragEventHandler(FormMain_DragEnter);
+			DragDrop += new DragEventHandler(FormMain_DragDrop);
 
 			msgFilter = new MyMessageFilter(this);
 			Application.AddMessageFilter(msgFilter);
@@ -285,12 +287,36 @@ namespace Cognex.GalnoRia.DataMan.UI
 				if (oldPanes.ContainsKey(node.Text))
 					node.Text = oldPanes[node.Text].TitleText;
 			}
+			// The Tasks toolbar and menu find their pane by its title (bi_Activate, mbi_Activate).
+			foreach (TD.SandBar.ButtonItemBase item in toolBarTasks.Items)
+				if (oldPanes.ContainsKey(item.ToolTipText))
+					item.ToolTipText = oldPanes[item.ToolTipText].TitleText;
+			foreach (TD.SandBar.ToolbarItemBase item in menuBarItemTasks.Items)
+				if (oldPanes.ContainsKey(item.Text))
+					item.Text = oldPanes[item.Text].TitleText;
 			viewModes.Clear();
 			viewModes.Add(UIResources.GetString("MenuButtonItemViewSecret"), advancedPane);
 			viewModes.Add(UIResources.GetString("MenuButtonItemViewAdvanced"), panelAdvanced);
 			dialogs_to_disable_on_verifier = new List<string>(new string[] { UIResources.GetString("QuickSetupPaneName"),
 				UIResources.GetString("TuningPaneName"), UIResources.GetString("SetupPaneName") });
 			toolStripStatusLabelStatus.Text = UIResources.GetString(Connected ? "FormMainConnected" : "FormMainDisconnected");
+		}
+		#endregion
+
+		#region Drag and drop
+		/// <summary>Files dragged over the window get a copy effect when the window would take them.</summary>
+		private void FormMain_DragEnter(object sender, DragEventArgs e)
+		{
+			string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+			e.Effect = files != null && CheckOrProcessFilesDraggedToApp(files, false) ? DragDropEffects.Copy : DragDropEffects.None;
+		}
+
+		/// <summary>Files dropped on the window are processed: images, configuration, format, firmware or licence.</summary>
+		private void FormMain_DragDrop(object sender, DragEventArgs e)
+		{
+			string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+			if (files != null)
+				CheckOrProcessFilesDraggedToApp(files, true);
 		}
 		#endregion
 

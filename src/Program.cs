@@ -9,7 +9,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 	/// <summary>
 	/// Start of the program: reads the command line and runs the main window.
 	/// Options (each may be given once, in any order):
-	///   -connect COMn|a.b.c.d   connect at start to this COM port or IPv4 address
+	///   -connect COMn|/dev/ttyX|a.b.c.d   connect at start to this serial port or IPv4 address
 	///   -tcpport n              HTTP port of a network device
 	///   -baud n                 baud rate preselected for serial connections
 	///   -packetsize n           packet size preselected (and forced) for serial connections

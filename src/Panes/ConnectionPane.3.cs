@@ -194,11 +194,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{
 			if (mFormMainParameters.mConnectionPort != null)
 			{
-				// COM matches only a whole "COMn" name with one to three digits. Any text that
+				// A port matches a whole "COMn" name with one to three digits, or a /dev/tty... name. Any text that
 				// contains a dotted quad counts as IPv4, but IPAddress.TryParse below rejects
 				// values that carry a ":port" suffix, and the method then returns without
 				// connecting.
-				Regex reComPorts = new Regex("^COM[0-9]{1,3}$");
+				Regex reComPorts = new Regex("^(COM[0-9]{1,3}|/dev/tty.+)$");
 				Match matchComPorts = reComPorts.Match(mFormMainParameters.mConnectionPort);
 				bool isComPort = matchComPorts.Success;
 
