@@ -217,25 +217,24 @@ namespace SetupTool.Tests
 		[Fact]
 		public void SerialPort_ConnectsThroughAPseudoTerminalPair()
 		{
-			// The port names sort by their first run of digits: the link name holds one short run only.
-			string link = Path.Combine(Path.GetTempPath(), "pty" + Process.GetCurrentProcess().Id);
-			Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + link + "-a pty,raw,echo=0,link=" + link + "-b") { UseShellExecute = false });
+			// The system lists /dev/ttyUSB* names (a link made as root); the port names sort by their first run of digits.
+			string link = Path.Combine(Path.GetTempPath(), "pty" + Process.GetCurrentProcess().Id), port = "/dev/ttyUSB" + Process.GetCurrentProcess().Id;
+			Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + link + "-a pty,raw,echo=0,link=" + port) { UseShellExecute = false });
 			try
 			{
 				DateTime end = DateTime.Now.AddSeconds(10);
-				while (!(File.Exists(link + "-a") && File.Exists(link + "-b")) && DateTime.Now < end)
+				while (!(File.Exists(link + "-a") && File.Exists(port)) && DateTime.Now < end)
 					Thread.Sleep(20);
 				using (StandIn reader = new StandIn("DM300", "--serial " + link + "-a"))
-				using (Window window = new Window(reader.DiscoveryPort, null))
+				using (Window window = new Window(reader.DiscoveryPort, port))
 				{
-					// As the main window does when a serial port arrives (the pseudo-terminal is no /dev/tty* port).
-					WaitFor(delegate { return window.Tree.Nodes.Count > 0; });
-					window.Pane.insertTreeViewComPort(link + "-b", true);
-					window.Click("buttonConnectDisconnect");
+					// The pane lists the port and asks it for its device; -connect then names it.
+					window.WaitForNode("nodeCOMPorts", port + " (DM300)");
+					window.Pane.ConnectImmediate();
 					WaitFor(window.Pane.IsConnected);
 					Assert.Equal(1, window.SetupsArrived);
 					Assert.Equal(ConnectionMethod.Serial, window.Pane.Manager.ConnectionParameters.ConnectionMethod);
-					Assert.Equal(link + "-b", window.Pane.Manager.ConnectionParameters.PortName);
+					Assert.Equal(port, window.Pane.Manager.ConnectionParameters.PortName);
 				}
 			}
 			finally
@@ -243,7 +242,7 @@ namespace SetupTool.Tests
 				socat.Kill();
 				socat.WaitForExit(5000);
 				File.Delete(link + "-a");
-				File.Delete(link + "-b");
+				File.Delete(port);
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -22,8 +23,8 @@ namespace SetupTool.Tests
 
 		/// <summary>
 		/// The program's main window made from a command line and shown, with its settings in a folder
-		/// of its own; its discovery probes the stand-in's port (the settings of the test runner name
-		/// none). Message boxes are muted as the program mutes them; other modal windows are answered
+		/// of its own (or the given one, kept); it reads the program's shipped configuration (beside the
+		/// tests: the runner's own is the one read here), its discovery pointed at the stand-in. Message boxes are muted as the program mutes them; other modal windows are answered
 		/// by Answer, else closed. Disposing closes the window and clears the panes the program keeps
 		/// for its one window.
 		/// </summary>
@@ -32,16 +33,25 @@ namespace SetupTool.Tests
 			public readonly FormMain Form;
 			public Func<Form, bool> Answer = delegate { return false; };
 			private readonly Timer mTimer = new Timer();
-			private readonly string mFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			private readonly string mConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			private readonly string mFolder, mConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			private readonly bool mOwnFolder;
 
-			public Start(StandIn reader, params string[] args)
+			public Start(StandIn reader, params string[] args) : this(null, reader, args)
 			{
+			}
+
+			public Start(string folder, StandIn reader, params string[] args)
+			{
+				mOwnFolder = folder == null;
+				mFolder = folder ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 				Directory.CreateDirectory(mFolder);
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mFolder);
+				Configuration shipped = ConfigurationManager.OpenExeConfiguration(typeof(FormMain).Assembly.Location);
+				shipped.AppSettings.Settings["DiscoveryAddress"].Value = reader.Address.ToString();
+				shipped.AppSettings.Settings["DiscoveryPort"].Value = reader.DiscoveryPort.ToString();
+				object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+				system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(system, shipped);
 				Form = new FormMain(Program.ParseCommandLine(args));
-				typeof(DiscoveryManager).GetField("mDiscoveryPort", BindingFlags.Instance | BindingFlags.NonPublic)
-					.SetValue(Program.MainGuiManager.DiscoveryManager, reader.DiscoveryPort);
 				Program.MainGuiManager.ShowMessageBoxesEnabled = false;
 				mTimer.Interval = 100;
 				mTimer.Tick += delegate
@@ -133,7 +143,8 @@ namespace SetupTool.Tests
 					UIResources.ResourceBase = "Strings_en";
 					UnhandledExceptionHandler.IgnoreExceptions = false;
 					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mConfigHome);
-					Directory.Delete(mFolder, true);
+					if (mOwnFolder)
+						Directory.Delete(mFolder, true);
 				}
 			}
 		}
@@ -252,6 +263,109 @@ namespace SetupTool.Tests
 				start.ClickMenu("File", "Exit");
 				StandIn.WaitFor(delegate { return start.Form.IsDisposed; });
 				Assert.False(manager.Connected);
+			}
+		}
+
+		/// <summary>Answers a message box with its Yes button.</summary>
+		private static bool Yes(Form form)
+		{
+			foreach (Control control in form.Controls)
+				if (control is Button && control.Text == "Yes")
+					((Button)control).PerformClick();
+			return true;
+		}
+
+		[Fact]
+		public void DroppingAConfigurationFile_RestoresItsValue()
+		{
+			using (StandIn reader = new StandIn())
+			using (Start start = new Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cfg");
+				IntegerParameter beepLength = (IntegerParameter)start.Manager.CurrentParameter(BeepLengthPath);
+				beepLength.Value = 250;
+				start.Answer = delegate(Form form)
+				{
+					foreach (Control control in form.Controls)
+						if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+							control.Text = file;
+					((Button)form.AcceptButton).PerformClick();
+					return true;
+				};
+				start.ClickMenu("File", "Save Configuration");
+				StandIn.WaitFor(delegate { return File.Exists(file) && new FileInfo(file).Length > 0; });
+				beepLength.Value = 40;
+
+				// Dragging the file over the window asks for the effect; dropping it (and answering Yes) opens it.
+				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				start.Answer = Yes;
+				DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { file }), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+				typeof(Control).GetMethod("OnDragEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start.Form, new object[] { drag });
+				Assert.Equal(DragDropEffects.Copy, drag.Effect);
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start.Form, new object[] { drag });
+				StandIn.WaitFor(delegate { return ((IntegerParameter)start.Manager.CurrentParameter(BeepLengthPath)).Value == 250; });
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void TheChosenLanguage_IsKeptAtTheNextStart()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			try
+			{
+				using (StandIn reader = new StandIn())
+				{
+					using (Start start = new Start(folder, reader, "-connect", "127.0.0.1"))
+					{
+						start.WaitForConnection();
+						start.ClickMenu("Lang", "Deutsch");
+					}
+					using (Start start = new Start(folder, reader))
+						Assert.Equal("Strings_de", UIResources.ResourceBase);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void ATasksItem_OpensItsPane_AfterALanguageSwitch()
+		{
+			using (StandIn reader = new StandIn())
+			using (Start start = new Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				start.ClickMenu("Lang", "Deutsch");
+				string title = UIResources.GetString("SystemSettingsPaneName");
+				start.ClickMenu("Tasks", title);
+				Assert.True(Array.Find(PaneManager.CurrentPanes, delegate(PaneBase pane) { return pane.TitleText == title; }).Visible);
+			}
+		}
+
+		[Fact]
+		public void ExitWithApplyingTheChanges_EndsTheMessageLoop()
+		{
+			using (StandIn reader = new StandIn())
+			using (Start start = new Start(reader, "-connect", "127.0.0.1"))
+			using (Timer limit = new Timer())
+			{
+				start.WaitForConnection();
+				((IntegerParameter)start.Manager.CurrentParameter(BeepLengthPath)).Value = 250;
+				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				start.Answer = Yes;
+				// The program's loop runs until the window ends it (at most 20 s).
+				bool ended = true;
+				limit.Interval = 20000;
+				limit.Tick += delegate { ended = false; Application.ExitThread(); };
+				limit.Start();
+				start.Form.BeginInvoke(new MethodInvoker(delegate { start.ClickMenu("File", "Exit"); }));
+				Application.Run(start.Form);
+				Assert.True(ended);
+				Assert.Equal(new string[] { "250" }, reader.OnDevice(BeepLengthPath));
 			}
 		}
 
