@@ -201,6 +201,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				Regex reComPorts = new Regex("^(COM[0-9]{1,3}|/dev/tty.+)$");
 				Match matchComPorts = reComPorts.Match(mFormMainParameters.mConnectionPort);
 				bool isComPort = matchComPorts.Success;
+				// The named port is the device to select (SelectChildNodeForDeviceKey selects only with a key set).
+				if (isComPort)
+					lastSelectedDeviceKey = mFormMainParameters.mConnectionPort;
 
 				Regex reIPv4 = new Regex(@"(\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})(((?:\:)(\d+))?)");
 				Match matchIPv4 = reIPv4.Match(mFormMainParameters.mConnectionPort);

@@ -228,8 +228,10 @@ namespace SetupTool.Tests
 				using (StandIn reader = new StandIn("DM300", "--serial " + link + "-a"))
 				using (Window window = new Window(reader.DiscoveryPort, port))
 				{
-					// The pane lists the port and asks it for its device; -connect then names it.
-					window.WaitForNode("nodeCOMPorts", port + " (DM300)");
+					// Scan ports lists the port and asks each port for a device (the button comes back at the scan's end); -connect names it.
+					Find<Button>(window.Pane, "buttonMain").PerformClick();
+					WaitFor(delegate { return Find<Control>(window.Pane, "dropDownButtonRefreshDevices").Enabled; });
+					window.WaitForNode("nodeCOMPorts", port);
 					window.Pane.ConnectImmediate();
 					WaitFor(window.Pane.IsConnected);
 					Assert.Equal(1, window.SetupsArrived);
