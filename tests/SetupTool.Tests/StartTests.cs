@@ -358,12 +358,13 @@ namespace SetupTool.Tests
 				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
 				start.Answer = Yes;
 				// The program's loop runs until the window ends it (at most 20 s).
+				ApplicationContext loop = new ApplicationContext(start.Form);
 				bool ended = true;
 				limit.Interval = 20000;
-				limit.Tick += delegate { ended = false; Application.ExitThread(); };
+				limit.Tick += delegate { ended = false; loop.MainForm = null; Application.ExitThread(); };
 				limit.Start();
 				start.Form.BeginInvoke(new MethodInvoker(delegate { start.ClickMenu("File", "Exit"); }));
-				Application.Run(start.Form);
+				Application.Run(loop);
 				Assert.True(ended);
 				Assert.Equal(new string[] { "250" }, reader.OnDevice(BeepLengthPath));
 			}
