@@ -348,6 +348,7 @@ namespace SetupTool.Tests
 			}
 			finally
 			{
+				Authorization.Unauthorize("127.0.0.1", "reader");
 				SynchronizationContext.SetSynchronizationContext(previous);
 			}
 		}
