@@ -231,7 +231,7 @@ namespace SetupTool.Tests
 					// Scan ports lists the port and asks each port for a device (the button comes back at the scan's end); -connect names it.
 					Find<Button>(window.Pane, "buttonMain").PerformClick();
 					WaitFor(delegate { return Find<Control>(window.Pane, "dropDownButtonRefreshDevices").Enabled; });
-					window.WaitForNode("nodeCOMPorts", port);
+					WaitFor(delegate { return window.Tree.Nodes.Find(port, true).Length > 0; });
 					window.Pane.ConnectImmediate();
 					WaitFor(window.Pane.IsConnected);
 					Assert.Equal(1, window.SetupsArrived);
