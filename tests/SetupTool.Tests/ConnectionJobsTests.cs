@@ -20,21 +20,14 @@ namespace SetupTool.Tests
 	/// <summary>Connection and start jobs (issue 26) as a user meets them, with the stand-in on loopback.</summary>
 	public class ConnectionJobsTests
 	{
-		/// <summary>The program's main window as the start tests make it (StartTests.Start); answer handles its modal windows.</summary>
-		private static IDisposable Start(StandIn reader, Func<Form, bool> answer, params string[] args)
+		/// <summary>The program's main window as the start tests make it; answer handles its modal windows.</summary>
+		private static StartTests.Start Start(StandIn reader, Func<Form, bool> answer, params string[] args)
 		{
-			Type type = typeof(StartTests).GetNestedType("Start", BindingFlags.NonPublic);
-			object start = Activator.CreateInstance(type, reader, args);
-			type.GetField("Answer").SetValue(start, answer);
+			StartTests.Start start = new StartTests.Start(reader, args);
+			start.Answer = answer;
 			if (args.Length > 0)
-				type.GetMethod("WaitForConnection").Invoke(start, null);
-			return (IDisposable)start;
-		}
-
-		/// <summary>Clicks the main window's menu entry reached through the texts (StartTests.Start.ClickMenu).</summary>
-		private static void ClickMenu(IDisposable start, params string[] texts)
-		{
-			start.GetType().GetMethod("ClickMenu").Invoke(start, new object[] { texts });
+				start.WaitForConnection();
+			return start;
 		}
 
 		[Fact]
@@ -70,7 +63,7 @@ namespace SetupTool.Tests
 			DateTime deadline = DateTime.Now.AddSeconds(30);
 			bool ended = false;
 			using (StandIn reader = new StandIn("DM300", ""))
-			using (IDisposable start = Start(reader, delegate(Form form)
+			using (StartTests.Start start = Start(reader, delegate(Form form)
 				{
 					ProgressDialog progress = form as ProgressDialog;
 					if (progress == null)
@@ -92,7 +85,7 @@ namespace SetupTool.Tests
 				}, "-connect", "127.0.0.1"))
 			{
 				ManagerBase manager = Program.MainGuiManager.Manager;
-				ClickMenu(start, "System", "Update Firmware...");
+				start.ClickMenu("System", "Update Firmware...");
 				File.Delete(firmware);
 				Assert.True(ended);
 				Assert.NotSame(manager, Program.MainGuiManager.Manager);

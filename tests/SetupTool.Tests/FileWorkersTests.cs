@@ -36,9 +36,8 @@ namespace SetupTool.Tests
 			{
 				Directory.CreateDirectory(mFolder);
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mFolder);
+				reader.PointConfiguration();
 				Form = new FormMain(Program.ParseCommandLine(new[] { "-connect", "127.0.0.1", "-tcpport", reader.Port.ToString() }));
-				typeof(DiscoveryManager).GetField("mDiscoveryPort", BindingFlags.Instance | BindingFlags.NonPublic)
-					.SetValue(Program.MainGuiManager.DiscoveryManager, reader.DiscoveryPort);
 				mTimer.Interval = 100;
 				mTimer.Tick += delegate
 				{

@@ -144,6 +144,7 @@ namespace SetupTool.Tests
 			using (StandIn reader = new StandIn("DM300", "--setups 4"))
 			{
 				reader.Set("#1/Setup control/Used", "True");
+				reader.PointConfiguration();
 				using (FormMain form = new FormMain(Program.ParseCommandLine(new[] { "-connect", "127.0.0.1" })))
 				using (Timer closer = new Timer())
 				{
@@ -158,8 +159,6 @@ namespace SetupTool.Tests
 								modal.Close();
 					};
 					closer.Start();
-					// Its discovery finds the stand-in, as the -connect address must be listed.
-					typeof(DiscoveryManager).GetField("mDiscoveryPort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Program.MainGuiManager.DiscoveryManager, reader.DiscoveryPort);
 					Program.MainGuiManager.ShowMessageBoxesEnabled = false;
 					form.Show();
 					WaitFor(delegate { return PaneManager.TableViewPane != null && PaneManager.TableViewPane.Manager != null; });

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -11,6 +12,7 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
 
@@ -95,6 +97,19 @@ namespace SetupTool.Tests
 				layer.Connect(Address.ToString(), Port);
 				layer.SetParameter(path, value);
 			}
+		}
+
+		/// <summary>
+		/// Makes the program's shipped configuration (beside the tests; the runner's own is the one a
+		/// main window reads here) the one read from now on, its discovery pointed at this stand-in.
+		/// </summary>
+		public void PointConfiguration()
+		{
+			System.Configuration.Configuration shipped = ConfigurationManager.OpenExeConfiguration(typeof(FormMain).Assembly.Location);
+			shipped.AppSettings.Settings["DiscoveryAddress"].Value = Address.ToString();
+			shipped.AppSettings.Settings["DiscoveryPort"].Value = DiscoveryPort.ToString();
+			object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(system, shipped);
 		}
 
 		/// <summary>Connects the manager (a new one when none is given) and waits until it has the device's trees.</summary>

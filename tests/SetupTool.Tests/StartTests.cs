@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -28,7 +27,7 @@ namespace SetupTool.Tests
 		/// by Answer, else closed. Disposing closes the window and clears the panes the program keeps
 		/// for its one window.
 		/// </summary>
-		private sealed class Start : IDisposable
+		internal sealed class Start : IDisposable
 		{
 			public readonly FormMain Form;
 			public Func<Form, bool> Answer = delegate { return false; };
@@ -46,11 +45,7 @@ namespace SetupTool.Tests
 				mFolder = folder ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 				Directory.CreateDirectory(mFolder);
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mFolder);
-				Configuration shipped = ConfigurationManager.OpenExeConfiguration(typeof(FormMain).Assembly.Location);
-				shipped.AppSettings.Settings["DiscoveryAddress"].Value = reader.Address.ToString();
-				shipped.AppSettings.Settings["DiscoveryPort"].Value = reader.DiscoveryPort.ToString();
-				object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-				system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(system, shipped);
+				reader.PointConfiguration();
 				Form = new FormMain(Program.ParseCommandLine(args));
 				Program.MainGuiManager.ShowMessageBoxesEnabled = false;
 				mTimer.Interval = 100;
