@@ -38,6 +38,7 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 		private Stream mOutput;
 		private TcpClient mTcp;
 		private SerialPort mSerial;
+		private Thread mReader;
 		private readonly Dictionary<int, Pending> mPending = new Dictionary<int, Pending>();
 		private readonly object mWriteLock = new object();
 		private BlockingCollection<WireEventArgs> mEvents;
@@ -153,7 +154,8 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			mConnected = true;
 			mCloseExpected = false;
 			mEvents = new BlockingCollection<WireEventArgs>();
-			new Thread(ReadLoop) { IsBackground = true, Name = "wire reader" }.Start();
+			mReader = new Thread(ReadLoop) { IsBackground = true, Name = "wire reader" };
+			mReader.Start();
 			new Thread(DispatchLoop) { IsBackground = true, Name = "wire events" }.Start();
 			mKeepAlive = new Timer(KeepAlive, null, mKeepAliveInterval, mKeepAliveInterval);
 		}
@@ -187,7 +189,12 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			mKeepAlive.Dispose();
 			mEvents.CompleteAdding();
 			// A serial port is closed by the read loop once its read has returned: closed under a
-			// blocked read, its descriptor could be given to another connection and read from.
+			// blocked read, its descriptor could be given to another connection and read from. A
+			// close waits for that, so that the next connection to the port is its only reader.
+			if (mSerial != null && Thread.CurrentThread != mReader)
+			{
+				mReader.Join(1000);
+			}
 			if (mSerial == null)
 			{
 				try
