@@ -43,7 +43,8 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 		private readonly object mWriteLock = new object();
 		private BlockingCollection<WireEventArgs> mEvents;
 		private Timer mKeepAlive;
-		private int mNextId;
+		/// <summary>Command ids count across connections: a late reply to an earlier connection on the same port never matches a command of this one.</summary>
+		private static int mNextId;
 		private volatile bool mConnected;
 		private volatile bool mCloseExpected;
 		private DateTime mLastTraffic;
