@@ -138,7 +138,7 @@ namespace Cognex.GalnoRia.DataMan.Business
             R("ES1Imager ES1ImagerAF ES1_MultisetCustom MethenyImager MethenyImagerAF DAWSON_Imager DAWSON_ImagerAF ISH2D_U DMH_DX SE924 ES4 ImagerDevice", EM, One, Only, "Serial", "", "", "", Imager + " HIDConnection ChangeToCDC DecodeTimeout UsbVendorSpecificCommunicationIsSupported"),
             R("DMMX4000 DMMX7500 DMA120 Dolphin_70e Stinger_35 Honeywell_IT5300", ER, One, Only, "Serial BT", "", "", "", "IsActiveImager Train DecodeTimeout LEARN_TRIGGER"),
             R("MobileComputerBase", FM, NoL, Only, "Serial BT WIFI", "Ethernet TCP_IP", "", "", "WirelessBase BaseWireless WIMBaseStation"),
-            R("Igor DMX MatrixVs", IS, Ext, Only, "Ethernet", NetLayers, "", "", Imager + " Flashing AddDevice"),
+            R("Igor DMX MatrixVs", IS, Ext, Only, "Ethernet", NetLayers, "", "", Imager + " Flashing AddDevice MultiEngineReporting"),
             R("DM150 DMCU DLSearch SR40 SR1100 DMSeriesFamily", FM, One, Only, "Serial Ethernet", NetLayers, Scripts, DevScripts, Fixed),
         };
 
