@@ -538,7 +538,8 @@ namespace Reader
 
         /// <summary>
         /// Sends the next code of the codes file with its image (the one given, else the image file,
-        /// else the code's text drawn) as a RESULT event: a result element, a good read when there is a code.
+        /// else the code's text drawn) as a RESULT event: a result element, a good read when there is a code,
+        /// its imageCount the number of images in the buffer.
         /// A line that is itself a result element (with validation or code-quality blocks, say) is sent
         /// as it stands, with the image id set; its code attribute is the code.
         /// </summary>
@@ -570,7 +571,7 @@ namespace Reader
                 result.SetAttribute("status", mLastCode.Length > 0 ? "NoError" : "NotAvailable");
             }
             result.SetAttribute("imageId", mResultId.ToString());
-            result.SetAttribute("imageCount", "1");
+            result.SetAttribute("imageCount", mBuffer.Count.ToString());
             result.SetAttribute("imageSlot", mSlot.ToString());
             Push("RESULT", result.OuterXml, mLastImage);
         }
