@@ -7,140 +7,111 @@ using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 namespace SetupTool.Tests
 {
-	/// <summary>Progress dialogs, image and firmware workers (issue 28) through the main window's handlers, with the stand-in on loopback.</summary>
+	/// <summary>Progress dialogs, image and firmware workers (issue 28), image training and the buffered-image count (issue 34) through the main window, with the stand-in on loopback.</summary>
 	public class FileWorkersTests
 	{
 		private const string GainPath = "/Camera/Gain";
 
 		/// <summary>
-		/// The main window connected to the stand-in, its settings in a folder of its own. File dialogs
-		/// are answered with File; message boxes are kept in Messages and answered No (else closed).
-		/// Past 20 s of a handler every modal window is closed and told in Messages, so no test hangs.
+		/// The main window (StartTests.Start) connected to the stand-in, its message boxes shown: file dialogs
+		/// are answered with file, message boxes kept in messages and answered No (else closed); other modal
+		/// windows end by themselves, or 20 s on are closed and told in messages, so no test hangs.
 		/// </summary>
-		private sealed class Main : IDisposable
+		private static StartTests.Start Main(StandIn reader, List<string> messages, string file = null)
 		{
-			public readonly FormMain Form;
-			public readonly List<string> Messages = new List<string>();
-			public string File;
-			private readonly Timer mTimer = new Timer();
-			private DateTime mDeadline = DateTime.MaxValue;
-			private readonly string mFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			private readonly string mConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-			public Main(StandIn reader)
+			StartTests.Start main = new StartTests.Start(reader, "-connect", "127.0.0.1");
+			main.WaitForConnection();
+			Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+			DateTime deadline = DateTime.Now.AddSeconds(20);
+			main.Answer = delegate(Form form)
 			{
-				Directory.CreateDirectory(mFolder);
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mFolder);
-				reader.PointConfiguration();
-				Form = new FormMain(Program.ParseCommandLine(new[] { "-connect", "127.0.0.1", "-tcpport", reader.Port.ToString() }));
-				mTimer.Interval = 100;
-				mTimer.Tick += delegate
+				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+				if (DateTime.Now > deadline)
+					messages.Add("still open: " + form.Text);
+				else if (text != null)
+					messages.Add((string)text.GetValue(form));
+				else if (form.AcceptButton is Button)
 				{
-					foreach (Form form in new List<Form>(EnumerateForms()))
+					foreach (Control control in form.Controls)
+						if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+							control.Text = file;
+					((Button)form.AcceptButton).PerformClick();
+					return true;
+				}
+				else
+					return true;
+				foreach (Control control in form.Controls)
+					if (control is Button && control.Text == "No")
 					{
-						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-						bool late = DateTime.Now > mDeadline;
-						if (!form.Visible || !form.Modal || (text == null && !(form.AcceptButton is Button) && !late))
-							continue;
-						if (late)
-						{
-							Messages.Add("still open: " + form.Text);
-							form.Close();
-							continue;
-						}
-						Button no = null;
-						foreach (Control control in form.Controls)
-						{
-							if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
-								control.Text = File;
-							if (control is Button && control.Text == "No")
-								no = (Button)control;
-						}
-						if (text != null)
-							Messages.Add((string)text.GetValue(form));
-						if (text == null)
-							((Button)form.AcceptButton).PerformClick();
-						else if (no != null)
-							no.PerformClick();
-						else
-							form.Close();
+						((Button)control).PerformClick();
+						return true;
 					}
-				};
-				mTimer.Start();
-				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
-				Form.Show();
-				StandIn.WaitFor(delegate { return PaneManager.ConnectionPane.IsConnected() && ((TreeView)Form.Controls.Find("treeViewAdvanced", true)[0]).Nodes.Count > 1; });
-			}
+				return false;
+			};
+			return main;
+		}
 
-			/// <summary>A field of the main window.</summary>
-			public T Field<T>(string name)
-			{
-				return (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
-			}
+		/// <summary>A field of the main window.</summary>
+		private static T Field<T>(StartTests.Start main, string name)
+		{
+			return (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main.Form);
+		}
 
-			/// <summary>Runs a handler of the main window (a menu entry's Activate) as its event does.</summary>
-			public void Handle(string handler)
-			{
-				mDeadline = DateTime.Now.AddSeconds(20);
-				typeof(FormMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { null, EventArgs.Empty });
-			}
+		/// <summary>Runs a handler of the main window (a menu entry's Activate) as its event does.</summary>
+		private static void Handle(StartTests.Start main, string handler)
+		{
+			typeof(FormMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main.Form, new object[] { null, EventArgs.Empty });
+		}
 
-			public void Dispose()
+		[Fact]
+		public void TrainImage_OnTheMountThatShowsIt_EndsWithTheCodeTrained_AndTrainingEnabledAgain()
+		{
+			List<string> messages = new List<string>();
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bmp");
+			new System.Drawing.Bitmap(64, 32).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+			using (StandIn reader = new StandIn("Igor", "", "ABC123"))
+			using (StartTests.Start main = Main(reader, messages, file))
 			{
-				try
-				{
-					Form.Close();
-					StandIn.WaitFor(delegate { return Form.IsDisposed; });
-				}
-				finally
-				{
-					mTimer.Stop();
-					foreach (FieldInfo field in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-						if (typeof(PaneBase).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(PaneBase[]))
-							field.SetValue(null, null);
-					Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", mConfigHome);
-					Directory.Delete(mFolder, true);
-				}
-			}
-
-			private static IEnumerable<Form> EnumerateForms()
-			{
-				foreach (Form form in Application.OpenForms)
-					yield return form;
+				Handle(main, "menuButtonItemTrainImage_Activate");
+				File.Delete(file);
+				Assert.Empty(messages);
+				Assert.True(main.Form.Enabled);
+				StandIn.WaitFor(delegate { return Field<ToolStripStatusLabel>(main, "toolStripStatusLabelTrain").Text != UIResources.GetString("sbUntrained")
+					&& main.FindMenu("File", "Train Image").Enabled && StandIn.Find<Control>(PaneManager.ResultsPane, "buttonXPLearnCode").Enabled; });
 			}
 		}
 
 		[Fact]
-		public void TrainImage_EndsWithTheCodeTrained_AndTheWindowEnabled()
+		public void EachBufferedRead_CountsUpTheBufferedImagesOfTheRecordTab()
 		{
-			using (StandIn reader = new StandIn("DM3000", "", "ABC123"))
-			using (Main main = new Main(reader))
+			using (StandIn reader = new StandIn("DM300", "", "ABC123"))
+			using (StartTests.Start main = new StartTests.Start(reader, "-connect", "127.0.0.1"))
 			{
-				main.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bmp");
-				new System.Drawing.Bitmap(64, 32).Save(main.File, System.Drawing.Imaging.ImageFormat.Bmp);
-				main.Handle("menuButtonItemTrainImage_Activate");
-				System.IO.File.Delete(main.File);
-				Assert.Empty(main.Messages);
-				Assert.True(main.Form.Enabled);
-				StandIn.WaitFor(delegate { return main.Field<ToolStripStatusLabel>("toolStripStatusLabelTrain").Text != UIResources.GetString("sbUntrained"); });
+				main.WaitForConnection();
+				TextBox count = StandIn.Find<TextBox>(PaneManager.ImageRecordPlaybackPane, "textBoxBufferedImageCount");
+				for (int i = 1; i <= 3; i++)
+				{
+					main.Manager.StartSerialTriggerWorker(TriggerState.On);
+					StandIn.WaitFor(delegate { return count.Text == i.ToString(); });
+				}
 			}
 		}
 
 		[Fact]
 		public void GetAndSaveImage_ShowsTheImageAtItsSize_AndSavesIt()
 		{
+			List<string> messages = new List<string>();
 			using (StandIn reader = new StandIn())
-			using (Main main = new Main(reader))
+			using (StartTests.Start main = Main(reader, messages))
 			{
-				main.Handle("menuButtonItemGetAndSaveImage_Activate");
-				Form shown = main.Field<Form>("getSnapshotDialog");
+				Handle(main, "menuButtonItemGetAndSaveImage_Activate");
+				Form shown = Field<Form>(main, "getSnapshotDialog");
 				StandIn.WaitFor(delegate { return shown.Visible; });
-				Assert.Empty(main.Messages);
+				Assert.Empty(messages);
 				Assert.True(main.Form.Enabled);
 				using (System.Drawing.Image saved = System.Drawing.Image.FromFile(shown.Text))
 					Assert.Equal(saved.Size, shown.ClientSize);
@@ -151,14 +122,15 @@ namespace SetupTool.Tests
 		[Fact]
 		public void AFirmwareFileTheDeviceRefuses_ShowsItsReason()
 		{
+			List<string> messages = new List<string>();
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin.gz");
+			File.WriteAllBytes(file, new byte[0]);
 			using (StandIn reader = new StandIn("DM300", ""))
-			using (Main main = new Main(reader))
+			using (StartTests.Start main = Main(reader, messages, file))
 			{
-				main.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin.gz");
-				System.IO.File.WriteAllBytes(main.File, new byte[0]);
-				main.Handle("menuButtonItemFirmwareUpdate_Activate");
-				System.IO.File.Delete(main.File);
-				Assert.Equal(new[] { "empty firmware file" }, main.Messages);
+				Handle(main, "menuButtonItemFirmwareUpdate_Activate");
+				File.Delete(file);
+				Assert.Equal(new[] { "empty firmware file" }, messages);
 				Assert.True(main.Form.Enabled);
 			}
 		}
@@ -166,16 +138,17 @@ namespace SetupTool.Tests
 		[Fact]
 		public void OpeningAFileWithoutConfiguration_ShowsTheDevicesReason_AndKeepsItsValues()
 		{
+			List<string> messages = new List<string>();
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+			File.WriteAllText(file, "not a configuration\n");
 			using (StandIn reader = new StandIn())
-			using (Main main = new Main(reader))
+			using (StartTests.Start main = Main(reader, messages, file))
 			{
 				reader.Set(GainPath, "42");
-				main.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
-				System.IO.File.WriteAllText(main.File, "not a configuration\n");
-				main.Handle("menuButtonItemOpenConfig_Activate");
-				StandIn.WaitFor(delegate { return main.Messages.Count > 0; });
-				System.IO.File.Delete(main.File);
-				Assert.Equal(new[] { "the file holds no configuration" }, main.Messages);
+				Handle(main, "menuButtonItemOpenConfig_Activate");
+				StandIn.WaitFor(delegate { return messages.Count > 0; });
+				File.Delete(file);
+				Assert.Equal(new[] { "the file holds no configuration" }, messages);
 				Assert.Equal(new[] { "42" }, reader.OnDevice(GainPath));
 			}
 		}

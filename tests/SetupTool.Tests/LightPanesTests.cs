@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
@@ -9,7 +8,6 @@ using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
@@ -144,25 +142,10 @@ namespace SetupTool.Tests
 			using (StandIn reader = new StandIn("DM300", "--setups 4"))
 			{
 				reader.Set("#1/Setup control/Used", "True");
-				reader.PointConfiguration();
-				using (FormMain form = new FormMain(Program.ParseCommandLine(new[] { "-connect", "127.0.0.1" })))
-				using (Timer closer = new Timer())
+				using (StartTests.Start start = new StartTests.Start(reader, "-connect", "127.0.0.1"))
 				{
-					// Modal windows (the firmware-version notice) are closed.
-					closer.Tick += delegate
-					{
-						List<Form> open = new List<Form>();
-						foreach (Form modal in Application.OpenForms)
-							open.Add(modal);
-						foreach (Form modal in open)
-							if (modal != form && modal.Visible && modal.Modal)
-								modal.Close();
-					};
-					closer.Start();
-					Program.MainGuiManager.ShowMessageBoxesEnabled = false;
-					form.Show();
 					WaitFor(delegate { return PaneManager.TableViewPane != null && PaneManager.TableViewPane.Manager != null; });
-					ManagerBase manager = Program.MainGuiManager.Manager;
+					ManagerBase manager = start.Manager;
 					Find<NumericUpDown>(PaneManager.TableViewPane, "numericUpDownStartSetup").Value = 1;
 					Assert.Equal(1, manager.CurrentSetup.Id);
 					TypeAndLeave(Find<TextBox>(PaneManager.LightSettingsPane, "textBoxExposure"), "1200");
@@ -170,13 +153,7 @@ namespace SetupTool.Tests
 					ManagerBase fresh = reader.Connect();
 					Assert.Equal("1200", fresh.SetupContainer.SearchPublicSetupsById(1).ContentDataObject("/Camera/Exposure [us]").ValueString);
 					Assert.NotEqual("1200", fresh.CurrentParameter("/Camera/Exposure [us]").ValueString);
-					form.Close();
-					WaitFor(delegate { return form.IsDisposed; });
 				}
-				// The program keeps the panes of its one window in PaneManager's fields; the next window starts without them.
-				foreach (FieldInfo field in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-					if (typeof(PaneBase).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(PaneBase[]))
-						field.SetValue(null, null);
 			}
 		}
 
