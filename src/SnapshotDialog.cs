@@ -16,6 +16,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		#region Fields
 
 		private Viewer viewer;
+		private Snapshot mSnapshot;
 
 		#endregion
 
@@ -43,13 +44,20 @@ namespace Cognex.GalnoRia.DataMan.UI
 			this.ResumeLayout(false);
 		}
 
-		/// <summary>The shown image; setting it fits the window to the image and saves the image.</summary>
+		/// <summary>
+		/// The shown image; setting it fits the window to the image and saves the image. The viewer
+		/// draws a 32-bit copy: Mono draws nothing of a 24-bit image (a JPEG or BMP) that fills a
+		/// double-buffered control at its own size.
+		/// </summary>
 		public Snapshot Snapshot
 		{
-			get { return viewer.Snapshot; }
+			get { return mSnapshot; }
 			set
 			{
-				viewer.Snapshot = value;
+				mSnapshot = value;
+				if (viewer.Image != null)
+					viewer.Image.Dispose();
+				viewer.Image = new System.Drawing.Bitmap(value.GetSnapshotImage());
 				ClientSize = value.GetSnapshotImage().Size;
 				Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".png");
 				value.Save(Text);
