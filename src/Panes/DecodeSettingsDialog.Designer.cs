@@ -619,17 +619,17 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void radioButtonAfterFirstRead_CheckedChanged(object sender, System.EventArgs e)
         {
-            if(this.radioButtonAfterFirstRead.Checked && this.rereadDelayReferenceEventParameter.ItemLocalizedToVal.Contains("First read"))
+            if(this.radioButtonAfterFirstRead.Checked && this.rereadDelayReferenceEventParameter.Items2Val.Contains("First read"))
             {
-                this.rereadDelayReferenceEventParameter.Value = (int)this.rereadDelayReferenceEventParameter.ItemLocalizedToVal["First read"];
+                this.rereadDelayReferenceEventParameter.Value = (int)this.rereadDelayReferenceEventParameter.Items2Val["First read"];
             }
         }
 
         private void radioButtonAfterLastRead_CheckedChanged(object sender, System.EventArgs e)
         {
-            if(this.radioButtonAfterLastRead.Checked && this.rereadDelayReferenceEventParameter.ItemLocalizedToVal.Contains("Last read"))
+            if(this.radioButtonAfterLastRead.Checked && this.rereadDelayReferenceEventParameter.Items2Val.Contains("Last read"))
             {
-                this.rereadDelayReferenceEventParameter.Value = (int)this.rereadDelayReferenceEventParameter.ItemLocalizedToVal["Last read"];
+                this.rereadDelayReferenceEventParameter.Value = (int)this.rereadDelayReferenceEventParameter.Items2Val["Last read"];
             }
         }
 

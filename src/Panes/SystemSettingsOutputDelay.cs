@@ -548,18 +548,18 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void radioButtonTriggerStart_CheckedChanged(object sender, EventArgs e)
         {
             // Unchecking also raises CheckedChanged, so only the newly checked button writes. The
-            // key is looked up only if it is present in the localized map.
-            if (this.radioButtonTriggerStart.Checked && this.outputDelayReferenceEventParameter.ItemLocalizedToVal.Contains("Trigger Start"))
+            // item is looked up by its name, the same in every language, if the parameter has it.
+            if (this.radioButtonTriggerStart.Checked && this.outputDelayReferenceEventParameter.Items2Val.Contains("Trigger Start"))
             {
-                this.outputDelayReferenceEventParameter.Value = (int)this.outputDelayReferenceEventParameter.ItemLocalizedToVal["Trigger Start"];
+                this.outputDelayReferenceEventParameter.Value = (int)this.outputDelayReferenceEventParameter.Items2Val["Trigger Start"];
             }
         }
 
         private void radioButtonTriggerEnd_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButtonTriggerEnd.Checked && this.outputDelayReferenceEventParameter.ItemLocalizedToVal.Contains("Trigger End"))
+            if (this.radioButtonTriggerEnd.Checked && this.outputDelayReferenceEventParameter.Items2Val.Contains("Trigger End"))
             {
-                this.outputDelayReferenceEventParameter.Value = (int)this.outputDelayReferenceEventParameter.ItemLocalizedToVal["Trigger End"];
+                this.outputDelayReferenceEventParameter.Value = (int)this.outputDelayReferenceEventParameter.Items2Val["Trigger End"];
             }
         }
 

@@ -332,6 +332,23 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void OutputDelayReferenceRadio_StoresItsValue_InGerman()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (StartTests.Start start = new StartTests.Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				start.ClickMenu("Lang", "Deutsch");
+				string title = UIResources.GetString("SystemSettingsPaneName");
+				start.ClickMenu("Tasks", title);
+				PaneBase pane = Array.Find(PaneManager.CurrentPanes, delegate(PaneBase candidate) { return candidate.TitleText == title; });
+				Find<TabControl>(pane, "tabControlIO").SelectedTab = Find<TabPage>(pane, "tabPageOutputDelay");
+				Find<RadioButton>(pane, "radioButtonTriggerStart").PerformClick();
+				Assert.Equal(new[] { "Trigger Start" }, reader.ApplyAndReadBack(start.Manager, "/Decoder/Output Delay Reference Event"));
+			}
+		}
+
+		[Fact]
 		public void BluetoothSettings_ForceClassicModeBoxShowsAndStoresItsValue()
 		{
 			using (StandIn reader = new StandIn("DM860", ""))
