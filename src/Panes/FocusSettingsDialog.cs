@@ -991,7 +991,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void Setup_NameChanged(SetupTree setupTree, EventArgs e)
         {
-            // Name-change events can still arrive after the pane is disposed; they change nothing then.
+            // Name-change events can still arrive after the pane is disposed, and CreateGraphics
+            // cannot be used then.
             if (!this.IsDisposed)
             {
                 // Only setups that got a tab in legacy Init are in the map. Name changes for any
