@@ -284,7 +284,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		/// <summary>
 		/// Gives the window's texts in the current language: each menu item whose field name, with a
 		/// capital first letter, is a string key; the language entries; the panes (re-keyed under their new titles), the
-		/// tree nodes and the view modes.
+		/// tree nodes of the panes and their dialogs, and the view modes.
 		/// </summary>
 		private void SetLanguage()
 		{
@@ -302,6 +302,13 @@ namespace Cognex.GalnoRia.DataMan.UI
 			// The language entries carry their language's code; each shows the language's own name.
 			foreach (TD.SandBar.ToolbarItemBase item in menuBarItemLanguage.Items)
 				item.Text = new System.Globalization.CultureInfo((string)item.Tag).NativeName;
+			// A pane's SetLanguage retitles its dialogs and may key them anew (InitDialogs keys them by the
+			// title they had): each dialog node keeps its dialog, and takes its new title and key below.
+			Dictionary<TreeNode, PaneDialogBase> dialogNodes = new Dictionary<TreeNode, PaneDialogBase>();
+			foreach (TreeNode node in treeViewAdvanced.Nodes)
+				foreach (TreeNode dialogNode in node.Nodes)
+					if (panes.ContainsKey(node.Text) && panes[node.Text].Dialogs.ContainsKey(dialogNode.Name))
+						dialogNodes[dialogNode] = panes[node.Text].Dialogs[dialogNode.Name];
 			Dictionary<string, PaneBase> oldPanes = new Dictionary<string, PaneBase>(panes);
 			panes.Clear();
 			foreach (PaneBase pane in oldPanes.Values)
@@ -314,6 +321,13 @@ namespace Cognex.GalnoRia.DataMan.UI
 			{
 				if (oldPanes.ContainsKey(node.Text))
 					node.Text = oldPanes[node.Text].TitleText;
+			}
+			foreach (KeyValuePair<TreeNode, PaneDialogBase> pair in dialogNodes)
+			{
+				pair.Key.Text = pair.Value.Text;
+				foreach (KeyValuePair<string, PaneDialogBase> dialog in panes[pair.Key.Parent.Text].Dialogs)
+					if (dialog.Value == pair.Value)
+						pair.Key.Name = dialog.Key;
 			}
 			// The Tasks toolbar and menu find their pane by its title (bi_Activate, mbi_Activate).
 			foreach (TD.SandBar.ButtonItemBase item in toolBarTasks.Items)

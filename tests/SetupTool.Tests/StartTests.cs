@@ -370,5 +370,23 @@ namespace SetupTool.Tests
 			foreach (Form form in Application.OpenForms)
 				yield return form;
 		}
+
+		[Fact]
+		public void ADialogNode_TakesEachNewLanguage_AndStillOpensItsDialog()
+		{
+			using (StandIn reader = new StandIn())
+			using (Start start = new Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				start.ClickMenu("Lang", "Deutsch");
+				start.ClickMenu("Lang", "français");
+				TreeNode paneNode = start.Tree.Nodes[start.PaneTitles().IndexOf(UIResources.GetString("SystemSettingsPaneName"))];
+				Assert.Equal(UIResources.GetString("TimeoutsDialogName"), paneNode.Nodes[0].Text);
+				start.Tree.SelectedNode = paneNode.Nodes[0];
+				Application.DoEvents();
+				PaneBase pane = Array.Find(PaneManager.CurrentPanes, delegate(PaneBase candidate) { return candidate.TitleText == paneNode.Text; });
+				Assert.True(new List<PaneDialogBase>(pane.Dialogs.Values).Find(delegate(PaneDialogBase dialog) { return dialog is TimeoutsDialog; }).Visible);
+			}
+		}
 	}
 }
