@@ -536,5 +536,24 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			}
 		}
+
+		[Fact]
+		public void SerialSettings_UsbModeListShownOnAHandheld_AModeStoredOnTheDevice_NamedInANewLanguage()
+		{
+			using (StandIn reader = new StandIn())
+			using (StartTests.Start start = new StartTests.Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				start.ClickMenu("Tasks", UIResources.GetString("CommunicationSettingsPaneName"));
+				ComboBox usbMode = Find<ComboBox>(start.Form, "comboBoxUsbMode");
+				Assert.True(usbMode.Visible);
+				// HID vendor specific; the box telling that the mode changes on disconnecting is closed.
+				usbMode.SelectedIndex = 2;
+				Assert.Equal(new[] { "Vendor specific", "True" }, reader.OnDevice("/Communication/Interfaces/COM USB/Communication Mode",
+					"/Communication/Interfaces/COM USB/Enumerate in HID mode only"));
+				start.ClickMenu("Lang", "Deutsch");
+				Assert.Equal(UIResources.GetString("UsbModeHidVendorSpecific"), usbMode.Text);
+			}
+		}
 	}
 }
