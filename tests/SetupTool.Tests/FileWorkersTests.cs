@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -72,7 +74,7 @@ namespace SetupTool.Tests
 		{
 			List<string> messages = new List<string>();
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bmp");
-			new System.Drawing.Bitmap(64, 32).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+			new Bitmap(64, 32).Save(file, ImageFormat.Bmp);
 			using (StandIn reader = new StandIn("Igor", "", "ABC123"))
 			using (StartTests.Start main = Main(reader, messages, file))
 			{
@@ -102,20 +104,42 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void GetAndSaveImage_ShowsTheImageAtItsSize_AndSavesIt()
+		public void GetAndSaveImage_ShowsAJpegAtItsSize_AndSavesIt()
 		{
 			List<string> messages = new List<string>();
-			using (StandIn reader = new StandIn())
+			string jpg = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+			using (Bitmap red = new Bitmap(200, 120))
+			{
+				using (Graphics graphics = Graphics.FromImage(red))
+					graphics.Clear(Color.Red);
+				red.Save(jpg, ImageFormat.Jpeg);
+			}
+			using (StandIn reader = new StandIn("DM8600", "--image \"" + jpg + "\"", "ABC123"))
 			using (StartTests.Start main = Main(reader, messages))
 			{
+				// The stand-in's image is the JPEG once it has read.
+				bool read = false;
+				main.Manager.SnapshotArrived += delegate { read = true; };
+				main.Manager.StartSerialTriggerWorker(TriggerState.On);
+				StandIn.WaitFor(delegate { return read; });
 				Handle(main, "menuButtonItemGetAndSaveImage_Activate");
 				Form shown = Field<Form>(main, "getSnapshotDialog");
 				StandIn.WaitFor(delegate { return shown.Visible; });
+				File.Delete(jpg);
 				Assert.Empty(messages);
 				Assert.True(main.Form.Enabled);
-				using (System.Drawing.Image saved = System.Drawing.Image.FromFile(shown.Text))
+				using (Image saved = Image.FromFile(shown.Text))
 					Assert.Equal(saved.Size, shown.ClientSize);
-				System.IO.File.Delete(shown.Text);
+				File.Delete(shown.Text);
+				// The middle of the window, as the screen shows it, is the image's red.
+				using (Bitmap screen = new Bitmap(1, 1))
+				using (Graphics graphics = Graphics.FromImage(screen))
+					StandIn.WaitFor(delegate
+					{
+						graphics.CopyFromScreen(shown.PointToScreen(new Point(shown.ClientSize.Width / 2, shown.ClientSize.Height / 2)), Point.Empty, screen.Size);
+						Color middle = screen.GetPixel(0, 0);
+						return middle.R > 200 && middle.G < 60 && middle.B < 60;
+					});
 			}
 		}
 

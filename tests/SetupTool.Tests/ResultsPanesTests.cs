@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -14,7 +12,6 @@ using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
-using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Xunit;
@@ -464,7 +461,7 @@ namespace SetupTool.Tests
 						Find<TabControl>(pane, "tabControlImageRecordPlayback").SelectedTab = Find<TabPage>(pane, "tabPageRecord");
 						Button transfer = Find<Button>(pane, "buttonTransferNow");
 						Assert.NotNull(transfer.Image);
-						// as the main window does with each read whose image the device buffered (and its count of the read's images)
+						// as the main window does with each read whose image the device buffered (and the count of images in its buffer)
 						int reads = 0;
 						manager.CodeReadArrived += delegate(object sender, SetupToolBusinessLayer.CodeReadEventArgs e)
 						{
@@ -551,44 +548,6 @@ namespace SetupTool.Tests
 				if (control is CheckBox)
 					return (CheckBox)control;
 			return null;
-		}
-
-		[Fact]
-		public void GetAndSaveImage_DrawsAJpegInItsWindow()
-		{
-			string jpg = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
-			using (Bitmap red = new Bitmap(200, 120))
-			{
-				using (Graphics graphics = Graphics.FromImage(red))
-					graphics.Clear(Color.Red);
-				red.Save(jpg, ImageFormat.Jpeg);
-			}
-			using (SetupTool.Tests.StandIn reader = new SetupTool.Tests.StandIn("DM8600", "--image \"" + jpg + "\"", "ABC123"))
-			using (StartTests.Start start = new StartTests.Start(reader, "-connect", "127.0.0.1"))
-			{
-				start.WaitForConnection();
-				bool read = false;
-				start.Manager.SnapshotArrived += delegate { read = true; };
-				start.Manager.StartSerialTriggerWorker(TriggerState.On);
-				SetupTool.Tests.StandIn.WaitFor(delegate { return read; });
-				// The progress window hides itself when the image has come.
-				start.Answer = delegate(Form form) { return form.Text == UIResources.GetString("GetAndSaveSnapshotDialogCaption"); };
-				typeof(FormMain).GetMethod("menuButtonItemGetAndSaveImage_Activate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start.Form, new object[] { null, EventArgs.Empty });
-				Form shown = (Form)typeof(FormMain).GetField("getSnapshotDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(start.Form);
-				SetupTool.Tests.StandIn.WaitFor(delegate { return shown.Visible; });
-				File.Delete(jpg);
-				Assert.True(File.Exists(shown.Text));
-				File.Delete(shown.Text);
-				// The middle of the window as the screen shows it.
-				using (Bitmap screen = new Bitmap(1, 1))
-				using (Graphics graphics = Graphics.FromImage(screen))
-					SetupTool.Tests.StandIn.WaitFor(delegate
-					{
-						graphics.CopyFromScreen(shown.PointToScreen(new Point(shown.ClientSize.Width / 2, shown.ClientSize.Height / 2)), Point.Empty, screen.Size);
-						Color middle = screen.GetPixel(0, 0);
-						return middle.R > 200 && middle.G < 60 && middle.B < 60;
-					});
-			}
 		}
 
 		[Fact]
