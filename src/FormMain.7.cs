@@ -525,6 +525,9 @@ namespace Cognex.GalnoRia.DataMan.UI
             // The Close button is enabled whether or not the reconnect was started, so the dialog
             // can always be dismissed.
             progressDialog.SetButtonState(true, UIResources.GetString("ProgressDialogCancelButtonCloseText"));
+
+            // This reopens the message boxes that were muted when the reconnect was scheduled.
+            mMainGuiManager.ShowMessageBoxesEnabled = true;
         }
 
         private void timerReconnect_Tick(object sender, EventArgs e)

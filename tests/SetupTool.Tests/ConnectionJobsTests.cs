@@ -149,17 +149,27 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void AChangeThatNeedsAReboot_AsksToApplyAndReboot()
+		public void AfterTheReaderRestartsAndTheProgramReconnects_AChangeThatNeedsARebootAsksToApplyAndReboot()
 		{
 			List<string> captions = new List<string>();
 			using (StandIn reader = new StandIn("DM300", ""))
-			using (Start(reader, delegate(Form form)
+			using (StartTests.Start start = Start(reader, delegate(Form form)
 				{
 					captions.Add(form.Text);
 					return false;
 				}, "-connect", "127.0.0.1"))
 			{
-				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				// The reader restarts; the program reconnects when its timer is up (here at once).
+				ManagerBase manager = Program.MainGuiManager.Manager;
+				using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
+				{
+					layer.Connect(reader.Address.ToString(), reader.Port);
+					layer.Reboot();
+				}
+				WaitFor(delegate { return Program.MainGuiManager.TimerReconnectProgressDialog.Enabled; });
+				Program.MainGuiManager.TimerReconnectProgressDialog.Interval = 100;
+				WaitFor(delegate { return Program.MainGuiManager.Manager != manager; });
+				start.WaitForConnection();
 				// The system settings pane asks for a reboot when the device name changes.
 				((TextParameter)Program.MainGuiManager.Manager.CurrentParameter("/Info/Device name")).Value = "dock-3";
 				Assert.Contains(UIResources.GetString("MessageBoxApplyChangesAndRebootCaption"), captions);
