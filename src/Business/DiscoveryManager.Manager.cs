@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.UIBase;
 
@@ -7,7 +8,13 @@ namespace Cognex.GalnoRia.DataMan.Business
 	/// <summary>The members of the discovery that concern the connected device.</summary>
 	public partial class DiscoveryManager
 	{
-		/// <summary>Forgets the connected device's entry (it is found again by the next probe).</summary>
+		/// <summary>The probes at most that ask for a device taken out before its reboot (two minutes).</summary>
+		private const int RediscoveryTries = 60;
+
+		/// <summary>
+		/// Forgets the connected device's entry before it reboots; the discovery asks again until the
+		/// device answers, so it is listed again once it is back.
+		/// </summary>
 		public void RemoveDeviceFromCollection(ManagerBase manager)
 		{
 			foreach (NetworkDeviceInfo info in GetHostsClone())
@@ -15,7 +22,26 @@ namespace Cognex.GalnoRia.DataMan.Business
 				if (IsConnectedDevice(manager, info))
 				{
 					RemoveNetworkDeviceFromCollection(info);
+					string key = info.GetDeviceKey();
+					new Thread(delegate() { Rediscover(key); }) { IsBackground = true, Name = "rediscovery" }.Start();
 				}
+			}
+		}
+
+		/// <summary>Probes two answer windows apart (the first after the device has gone) until the device of the key is listed.</summary>
+		private void Rediscover(string key)
+		{
+			for (int i = 0; i < RediscoveryTries; i++)
+			{
+				Thread.Sleep(2 * AnswerWindow);
+				lock (mHosts)
+				{
+					if (mHosts.ContainsKey(key))
+					{
+						return;
+					}
+				}
+				RefreshNetworkDevices();
 			}
 		}
 

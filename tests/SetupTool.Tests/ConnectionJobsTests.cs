@@ -175,5 +175,35 @@ namespace SetupTool.Tests
 				Assert.Contains(UIResources.GetString("MessageBoxApplyChangesAndRebootCaption"), captions);
 			}
 		}
+
+		[Fact]
+		public void ApplyAndRebootAnsweredYes_EndsConnectedAgainToTheReaderWithItsNewName()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (StartTests.Start start = Start(reader, delegate(Form form)
+				{
+					foreach (Control control in form.Controls)
+						if (control is Button && control.Text == "Yes")
+						{
+							((Button)control).PerformClick();
+							return true;
+						}
+					return false;
+				}, "-connect", "127.0.0.1"))
+			{
+				ManagerBase manager = Program.MainGuiManager.Manager;
+				// The boxes show, as they do when the program starts.
+				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				((TextParameter)manager.CurrentParameter("/Info/Device name")).Value = "dock-3";
+				// The reader reboots and is listed again; the program reconnects when its timer is up (here at once).
+				TreeView tree = Find<TreeView>(PaneManager.ConnectionPane, "treeViewPortsAndDevices");
+				WaitFor(delegate { return Program.MainGuiManager.TimerReconnectProgressDialog.Enabled && tree.SelectedNode != null && tree.SelectedNode.Text == "dock-3"; });
+				Program.MainGuiManager.TimerReconnectProgressDialog.Interval = 100;
+				WaitFor(delegate { return Program.MainGuiManager.Manager != manager; });
+				start.WaitForConnection();
+				Assert.Equal(reader.Port, Program.MainGuiManager.Manager.ConnectionParameters.HttpPortNumber);
+				Assert.Equal("dock-3", Program.MainGuiManager.Manager.CurrentParameter("/Info/Device name").ValueString);
+			}
+		}
 	}
 }
