@@ -149,20 +149,60 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void AChangeThatNeedsAReboot_AsksToApplyAndReboot()
+		public void AfterTheReaderRestartsAndTheProgramReconnects_AChangeThatNeedsARebootAsksToApplyAndReboot()
 		{
 			List<string> captions = new List<string>();
 			using (StandIn reader = new StandIn("DM300", ""))
-			using (Start(reader, delegate(Form form)
+			using (StartTests.Start start = Start(reader, delegate(Form form)
 				{
 					captions.Add(form.Text);
 					return false;
 				}, "-connect", "127.0.0.1"))
 			{
-				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				// The reader restarts; the program reconnects when its timer is up (here at once).
+				ManagerBase manager = Program.MainGuiManager.Manager;
+				using (SetupToolBusinessLayer layer = new SetupToolBusinessLayer())
+				{
+					layer.Connect(reader.Address.ToString(), reader.Port);
+					layer.Reboot();
+				}
+				WaitFor(delegate { return Program.MainGuiManager.TimerReconnectProgressDialog.Enabled; });
+				Program.MainGuiManager.TimerReconnectProgressDialog.Interval = 100;
+				WaitFor(delegate { return Program.MainGuiManager.Manager != manager; });
+				start.WaitForConnection();
 				// The system settings pane asks for a reboot when the device name changes.
 				((TextParameter)Program.MainGuiManager.Manager.CurrentParameter("/Info/Device name")).Value = "dock-3";
 				Assert.Contains(UIResources.GetString("MessageBoxApplyChangesAndRebootCaption"), captions);
+			}
+		}
+
+		[Fact]
+		public void ApplyAndRebootAnsweredYes_EndsConnectedAgainToTheReaderWithItsNewName()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			using (StartTests.Start start = Start(reader, delegate(Form form)
+				{
+					foreach (Control control in form.Controls)
+						if (control is Button && control.Text == "Yes")
+						{
+							((Button)control).PerformClick();
+							return true;
+						}
+					return false;
+				}, "-connect", "127.0.0.1"))
+			{
+				ManagerBase manager = Program.MainGuiManager.Manager;
+				// The boxes show, as they do when the program starts.
+				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
+				((TextParameter)manager.CurrentParameter("/Info/Device name")).Value = "dock-3";
+				// The reader reboots and is listed again; the program reconnects when its timer is up (here at once).
+				TreeView tree = Find<TreeView>(PaneManager.ConnectionPane, "treeViewPortsAndDevices");
+				WaitFor(delegate { return Program.MainGuiManager.TimerReconnectProgressDialog.Enabled && tree.SelectedNode != null && tree.SelectedNode.Text == "dock-3"; });
+				Program.MainGuiManager.TimerReconnectProgressDialog.Interval = 100;
+				WaitFor(delegate { return Program.MainGuiManager.Manager != manager; });
+				start.WaitForConnection();
+				Assert.Equal(reader.Port, Program.MainGuiManager.Manager.ConnectionParameters.HttpPortNumber);
+				Assert.Equal("dock-3", Program.MainGuiManager.Manager.CurrentParameter("/Info/Device name").ValueString);
 			}
 		}
 	}
