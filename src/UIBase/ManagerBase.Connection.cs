@@ -200,7 +200,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			SetupToolBusinessLayer layer = mBusinessLayer;
 			if (layer == null)
 				return;
-			layer.Reboot();
+			try
+			{
+				layer.Reboot();
+			}
+			catch (IOException)
+			{
+				// The device can drop the connection before its reply comes: it reboots all the same.
+			}
 			layer_ConnectionLost(layer, EventArgs.Empty);
 		}
 
