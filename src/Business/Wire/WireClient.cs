@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Microsoft.Win32.SafeHandles;
 
 namespace Cognex.GalnoRia.DataMan.Business.Wire
 {
@@ -28,6 +30,14 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			public string Text;
 			public byte[] Payload;
 		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		private struct PollFd
+		{
+			public int Fd;
+			public short Events;
+			public short Revents;
+		}
 		#endregion
 
 		#region Fields
@@ -38,6 +48,8 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 		private Stream mOutput;
 		private TcpClient mTcp;
 		private SerialPort mSerial;
+		/// <summary>The reading end of a pseudo-terminal opened as a file (see ConnectSerial).</summary>
+		private SafeFileHandle mPty;
 		private Thread mReader;
 		private readonly Dictionary<int, Pending> mPending = new Dictionary<int, Pending>();
 		private readonly object mWriteLock = new object();
@@ -130,9 +142,11 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 				{
 					throw;
 				}
-				// One stream each way: a file stream takes no read and write at once.
-				Start(new FileStream(portName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1),
-					new FileStream(portName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1), portName);
+				// One stream each way: a file stream takes no read and write at once. Its handle, once
+				// taken, leaves the reading one unbuffered, so a wait on the handle sees every byte not read.
+				FileStream input = new FileStream(portName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+				mPty = input.SafeFileHandle;
+				Start(input, new FileStream(portName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1), portName);
 				return;
 			}
 			mSerial = serial;
@@ -189,14 +203,15 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			}
 			mKeepAlive.Dispose();
 			mEvents.CompleteAdding();
-			// A serial port is closed by the read loop once its read has returned: closed under a
-			// blocked read, its descriptor could be given to another connection and read from. A
-			// close waits for that, so that the next connection to the port is its only reader.
-			if (mSerial != null && Thread.CurrentThread != mReader)
+			// A serial port or pseudo-terminal is closed by the read loop once its read has returned:
+			// closed under a blocked read, that read would still take what comes next, and its
+			// descriptor could be given to another connection. A close waits for that, so that the
+			// next connection to the port is its only reader.
+			if ((mSerial != null || mPty != null) && Thread.CurrentThread != mReader)
 			{
 				mReader.Join(1000);
 			}
-			if (mSerial == null)
+			if (mSerial == null && mPty == null)
 			{
 				try
 				{
@@ -390,6 +405,11 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			{
 				mSerial.Close();
 			}
+			else if (mPty != null)
+			{
+				mStream.Close();
+				mOutput.Close();
+			}
 			ThreadPool.QueueUserWorkItem(delegate { Close(true); });
 		}
 
@@ -423,13 +443,20 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			}
 		}
 
-		/// <summary>Reads what has come; a serial read that times out is tried again while connected.</summary>
+		/// <summary>
+		/// Reads what has come; a serial read that times out, or a pseudo-terminal that has had
+		/// nothing to read for 200 ms, is tried again while connected.
+		/// </summary>
 		private int ReadSome(byte[] buffer, int offset, int count)
 		{
 			while (true)
 			{
 				try
 				{
+					if (mPty != null && !Readable(mPty))
+					{
+						throw new TimeoutException();
+					}
 					return mStream.Read(buffer, offset, count);
 				}
 				catch (TimeoutException)
@@ -441,6 +468,16 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 				}
 			}
 		}
+
+		/// <summary>Whether the handle has something to read (or is hung up) within 200 ms.</summary>
+		private static bool Readable(SafeFileHandle handle)
+		{
+			PollFd[] fds = { new PollFd { Fd = (int)handle.DangerousGetHandle(), Events = 1 } };
+			return poll(fds, (UIntPtr)1, 200) > 0;
+		}
+
+		[DllImport("libc")]
+		private static extern int poll([In, Out] PollFd[] fds, UIntPtr count, int timeout);
 
 		private byte[] ReadBytes(int count)
 		{
