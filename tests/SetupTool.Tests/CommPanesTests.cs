@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Data;
@@ -326,9 +325,6 @@ namespace SetupTool.Tests
 		[Fact]
 		public void NetworkSettingsAuthenticate_TickingAuthenticateStoresItAndTheRealm_WithoutAHang()
 		{
-			SynchronizationContext previous = SynchronizationContext.Current;
-			// The manager's events come on this thread, as in the program's window.
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			try
 			{
 				using (StandIn reader = new StandIn("DM300", ""))
@@ -349,7 +345,6 @@ namespace SetupTool.Tests
 			finally
 			{
 				Authorization.Unauthorize("127.0.0.1", "reader");
-				SynchronizationContext.SetSynchronizationContext(previous);
 			}
 		}
 

@@ -106,7 +106,7 @@ namespace SetupTool.Tests
 					Assert.Null(Run(worker));
 					Assert.Equal("5.2.1", lastMessage);
 					Assert.Equal(new DeviceVersion("5.2.1"), manager.DeviceVersion);
-					Assert.True(lost);
+					WaitFor(delegate { return lost; });
 					Assert.False(manager.Connected);
 
 					Assert.Equal(new DeviceVersion("5.2.1"), reader.Connect().DeviceVersion);

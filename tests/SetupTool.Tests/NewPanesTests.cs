@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.UI.Panes;
@@ -34,9 +33,6 @@ namespace SetupTool.Tests
 		[Fact]
 		public void ReadResult_ShowsInRAResultsPaneAndHistoryAndProcessMonitor_ResetEmptiesThem()
 		{
-			SynchronizationContext previous = SynchronizationContext.Current;
-			// Events of the manager come on this thread, as in the program's window.
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			SetupToolBusinessLayer.CodeHandler changed = null;
 			EventHandler cleared = null;
 			try
@@ -85,53 +81,43 @@ namespace SetupTool.Tests
 			{
 				ReadResultHistory.ImageHistoryChanged -= changed;
 				ReadResultHistory.ImageHistoryCleared -= cleared;
-				SynchronizationContext.SetSynchronizationContext(previous);
 			}
 		}
 
 		[Fact]
 		public void ReadResultHistory_KeepsBurstsWithTheirReadAndSelectsAsTold()
 		{
-			SynchronizationContext previous = SynchronizationContext.Current;
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-			try
+			using (StandIn reader = new StandIn())
+			using (Form form = new Form())
+			using (ReadResultHistory history = new ReadResultHistory())
 			{
-				using (StandIn reader = new StandIn())
-				using (Form form = new Form())
-				using (ReadResultHistory history = new ReadResultHistory())
-				{
-					form.Controls.Add(history);
-					form.Show();
-					ManagerBase manager = reader.Connect();
-					history.Init(manager);
-					int displayed = 0;
-					history.DisplayReadCode += delegate { displayed++; };
+				form.Controls.Add(history);
+				form.Show();
+				ManagerBase manager = reader.Connect();
+				history.Init(manager);
+				int displayed = 0;
+				history.DisplayReadCode += delegate { displayed++; };
 
-					manager.StartSerialTriggerWorker(TriggerState.On);
-					WaitFor(delegate { return history.ImageHistory.Count == 1 && history.ImageHistory[0] != null; });
-					manager.StartSerialTriggerWorker(TriggerState.On);
-					WaitFor(delegate { return history.ImageHistory.Count == 2 && history.ImageHistory[1] != null; });
+				manager.StartSerialTriggerWorker(TriggerState.On);
+				WaitFor(delegate { return history.ImageHistory.Count == 1 && history.ImageHistory[0] != null; });
+				manager.StartSerialTriggerWorker(TriggerState.On);
+				WaitFor(delegate { return history.ImageHistory.Count == 2 && history.ImageHistory[1] != null; });
 
-					// Newest on top; each read has one image, so none is a burst.
-					Assert.Equal("XYZ789", Find<DataGridView>(history, "dataGridViewHistory").Rows[0].Cells[3].Value);
-					Assert.False(history.IsCurrentSelectionBurst(true));
-					Assert.Equal(history.ImageHistory[1].ImageID, history.BurstID);
+				// Newest on top; each read has one image, so none is a burst.
+				Assert.Equal("XYZ789", Find<DataGridView>(history, "dataGridViewHistory").Rows[0].Cells[3].Value);
+				Assert.False(history.IsCurrentSelectionBurst(true));
+				Assert.Equal(history.ImageHistory[1].ImageID, history.BurstID);
 
-					// A silent selection tells no one; only the newest read is on the device at full resolution.
-					history.SetSelectedRow(1, true);
-					Assert.Equal(0, displayed);
-					Assert.False(history.IsPossibleToSaveFullResSelectedImage());
-					history.SetSelectedRow(0, false);
-					Assert.Equal(1, displayed);
-					Assert.True(history.IsPossibleToSaveFullResSelectedImage());
-					Assert.False(history.IsRowIconMinus(0));
+				// A silent selection tells no one; only the newest read is on the device at full resolution.
+				history.SetSelectedRow(1, true);
+				Assert.Equal(0, displayed);
+				Assert.False(history.IsPossibleToSaveFullResSelectedImage());
+				history.SetSelectedRow(0, false);
+				Assert.Equal(1, displayed);
+				Assert.True(history.IsPossibleToSaveFullResSelectedImage());
+				Assert.False(history.IsRowIconMinus(0));
 
-					history.UnInit();
-				}
-			}
-			finally
-			{
-				SynchronizationContext.SetSynchronizationContext(previous);
+				history.UnInit();
 			}
 		}
 

@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,116 +13,19 @@ using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Xunit;
+using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
-	/// <summary>The results, recording/playback and developer panes against the device stand-in (Reader.exe) on free loopback ports.</summary>
+	/// <summary>The results, recording/playback and developer panes against the device stand-in.</summary>
 	public class ResultsPanesTests
 	{
-		/// <summary>Runs Reader.exe (device type DM8600) on a free port of 127.0.0.1 until disposed.</summary>
-		private sealed class StandIn : IDisposable
-		{
-			public readonly int Port;
-			private readonly Process mProcess;
-
-			public StandIn() : this("DM8600", "")
-			{
-			}
-
-			/// <summary>A stand-in of the device type with more command-line arguments (e.g. "--codes FILE").</summary>
-			public StandIn(string type, string more)
-			{
-				TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-				listener.Start();
-				Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-				listener.Stop();
-				string exe = Path.Combine(Path.GetDirectoryName(typeof(ResultsPanesTests).Assembly.Location), "Reader.exe");
-				string arguments = "--port " + Port + " --type " + type + " " + more;
-				bool mono = Type.GetType("Mono.Runtime") != null;
-				ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments);
-				psi.UseShellExecute = false;
-				psi.RedirectStandardOutput = true;
-				mProcess = Process.Start(psi);
-				Assert.StartsWith("reader listening", mProcess.StandardOutput.ReadLine());
-			}
-
-			public void Dispose()
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-					mProcess.WaitForExit(5000);
-				}
-			}
-		}
-
-		/// <summary>Connects a new manager to the stand-in and waits until it has the device's trees.</summary>
-		private static ManagerBase Connect(StandIn reader)
-		{
-			ManagerBase manager = new ManagerBase();
-			ConnectionParameters cp = new ConnectionParameters();
-			cp.ConnectionMethod = ConnectionMethod.Network;
-			cp.IPAddress = IPAddress.Loopback;
-			cp.HttpPortNumber = reader.Port;
-			WorkerThreadBase worker = manager.GetConnectAndDownloadWorker(cp, DeviceConnectionType.nothingSpecial);
-			worker.StartWorker();
-			WaitFor(delegate { return manager.Connected && !worker.IsWorking; });
-			return manager;
-		}
-
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
-		private static void WaitFor(Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!condition() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			Assert.True(condition(), "timed out");
-		}
-
-		/// <summary>Applies the manager's changes and waits until the worker has ended.</summary>
-		private static void Apply(ManagerBase manager)
-		{
-			WorkerThreadBase apply = manager.GetApplyWorker();
-			apply.StartWorker();
-			WaitFor(delegate { return !apply.IsWorking; });
-			Assert.False(manager.AnyParameterChanges);
-		}
-
-		/// <summary>The value the device holds for a path, read by a fresh connection.</summary>
-		private static string OnDevice(StandIn reader, string path)
-		{
-			ManagerBase fresh = Connect(reader);
-			string value = fresh.CurrentParameter(path).ValueString;
-			fresh.Dispose();
-			return value;
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			Control[] found = parent.Controls.Find(name, true);
-			Assert.True(found.Length > 0, name);
-			return (T)found[0];
-		}
-
 		/// <summary>Types a folder into a folder box and presses Enter, as the user picks a folder.</summary>
 		private static void TypeFolder(ComboBox box, string folder)
 		{
 			box.Text = folder;
 			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
 			Application.DoEvents();
-		}
-
-		/// <summary>Shows a pane in a window of its own, as the main window hosts it.</summary>
-		private static Form Host(Control content)
-		{
-			Form host = new Form();
-			host.Controls.Add(content);
-			host.Show();
-			Application.DoEvents();
-			return host;
 		}
 
 		/// <summary>The control of the developer view that edits the parameter of the path.</summary>
@@ -163,11 +64,7 @@ namespace SetupTool.Tests
 		/// <summary>The main window's manager, with discovery on a free loopback port as the program has it.</summary>
 		private static MainGuiManager NewMain()
 		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, port, null));
+			return new MainGuiManager(new DiscoveryManager(IPAddress.Loopback, FreeTcpPort(), null));
 		}
 
 		private static T PaneOf<T>(PaneBase[] panes) where T : PaneBase
@@ -177,12 +74,6 @@ namespace SetupTool.Tests
 					return (T)pane;
 			Assert.True(false, typeof(T).Name);
 			return null;
-		}
-
-		/// <summary>Leaves a control, as the user does by tabbing away from it.</summary>
-		private static void Leave(Control control)
-		{
-			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
 		/// <summary>The texts a PDF shows: the strings of its text operators (hex, one byte a character).</summary>
@@ -215,12 +106,10 @@ namespace SetupTool.Tests
 		[Fact]
 		public void ResultsPane_ShowsTheCodeAndImageOfATrigger()
 		{
-			string codes = Path.GetTempFileName();
-			File.WriteAllLines(codes, new string[] { "HELLO-1" });
-			using (StandIn reader = new StandIn("DM8400", "--codes " + codes))
+			using (StandIn reader = new StandIn("DM8400", "", "HELLO-1"))
 			using (MainGuiManager main = NewMain())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				main.SelectDevice(manager);
 				ResultsPane pane = PaneOf<ResultsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 				using (Form host = Host(pane))
@@ -236,7 +125,6 @@ namespace SetupTool.Tests
 				manager.Dispose();
 				ForgetPanes();
 			}
-			File.Delete(codes);
 		}
 
 		[Fact]
@@ -244,17 +132,15 @@ namespace SetupTool.Tests
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
-			string codes = Path.Combine(folder, "codes.txt");
-			File.WriteAllLines(codes, new string[] { "PLAIN-1",
-				"<result code=\"LOT-4711\" symbology=\"DataMatrix\"><validation status=\"Passed\" type=\"ValidGS1\"/>" +
-				"<quality status=\"Passed\"><block kind=\"MarkQualityAssessment\" Method=\"ISO15415\" Iso15415Grade=\"A\">" +
-				"<metric name=\"SymbolContrast\" value=\"80\" grade=\"A\" units=\"%\"/></block></quality></result>" });
 			try
 			{
-				using (StandIn reader = new StandIn("DM8400", "--codes " + codes))
+				using (StandIn reader = new StandIn("DM8400", "", "PLAIN-1",
+					"<result code=\"LOT-4711\" symbology=\"DataMatrix\"><validation status=\"Passed\" type=\"ValidGS1\"/>" +
+					"<quality status=\"Passed\"><block kind=\"MarkQualityAssessment\" Method=\"ISO15415\" Iso15415Grade=\"A\">" +
+					"<metric name=\"SymbolContrast\" value=\"80\" grade=\"A\" units=\"%\"/></block></quality></result>"))
 				using (MainGuiManager main = NewMain())
 				{
-					ManagerBase manager = Connect(reader);
+					ManagerBase manager = reader.Connect();
 					main.SelectDevice(manager);
 					SystemSettingsPane system = PaneOf<SystemSettingsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 					ResultsLoggingDialog logging = null;
@@ -300,7 +186,7 @@ namespace SetupTool.Tests
 			using (StandIn reader = new StandIn("DM8400", ""))
 			using (MainGuiManager main = NewMain())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				main.SelectDevice(manager);
 				QuickSetupPane pane = PaneOf<QuickSetupPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 				using (Form host = Host(pane))
@@ -319,8 +205,8 @@ namespace SetupTool.Tests
 				}
 				manager.Dispose();
 				ForgetPanes();
-				Assert.Equal("Burst (external)", OnDevice(reader, "/Communication/Interfaces/Input/Operation mode"));
-				Assert.Equal("1500", OnDevice(reader, "/Decoder/External Timeout [ms]"));
+				Assert.Equal("Burst (external)", reader.OnDevice("/Communication/Interfaces/Input/Operation mode")[0]);
+				Assert.Equal("1500", reader.OnDevice("/Decoder/External Timeout [ms]")[0]);
 			}
 		}
 
@@ -337,7 +223,7 @@ namespace SetupTool.Tests
 				using (StandIn reader = new StandIn("DM8400", ""))
 				using (MainGuiManager main = NewMain())
 				{
-					ManagerBase manager = Connect(reader);
+					ManagerBase manager = reader.Connect();
 					main.SelectDevice(manager);
 					ImageRecordPlaybackPane pane = PaneOf<ImageRecordPlaybackPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 					using (Form host = Host(pane))
@@ -401,7 +287,7 @@ namespace SetupTool.Tests
 		/// <summary>The values of read setup 1 on the device (Used, Enabled, Name), read by a fresh connection.</summary>
 		private static string SecondSetupOnDevice(StandIn reader)
 		{
-			ManagerBase fresh = Connect(reader);
+			ManagerBase fresh = reader.Connect();
 			SetupTree second = fresh.SetupContainer.SearchPublicSetupsById(1);
 			Assert.Equal("", fresh.SetupContainer.MainSetup.ContentDataObject("/Setup control/Name").ValueString);
 			string values = second.ContentDataObject("/Setup control/Used").ValueString + " " +
@@ -416,7 +302,7 @@ namespace SetupTool.Tests
 			using (StandIn reader = new StandIn("DM8400", "--setups 2"))
 			using (MainGuiManager main = NewMain())
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				main.SelectDevice(manager);
 				ReadSetupsPane pane = PaneOf<ReadSetupsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 				using (Form host = Host(pane))
@@ -449,10 +335,10 @@ namespace SetupTool.Tests
 			Directory.CreateDirectory(folder);
 			try
 			{
-				using (StandIn reader = new StandIn())
+				using (StandIn reader = new StandIn("DM8600", ""))
 				using (MainGuiManager main = NewMain())
 				{
-					ManagerBase manager = Connect(reader);
+					ManagerBase manager = reader.Connect();
 					main.SelectDevice(manager);
 					ImageRecordPlaybackPane pane = PaneOf<ImageRecordPlaybackPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
 					using (Form host = Host(pane))
@@ -504,10 +390,10 @@ namespace SetupTool.Tests
 		[Fact]
 		public void DeveloperView_EditsEveryTree_AndItsStateExpressionsFollowTheValues()
 		{
-			using (StandIn reader = new StandIn())
+			using (StandIn reader = new StandIn("DM8600", ""))
 			using (MainGuiManager main = new MainGuiManager(null))
 			{
-				ManagerBase manager = Connect(reader);
+				ManagerBase manager = reader.Connect();
 				AdvancedPane pane = new AdvancedPane(main);
 				using (Form host = Host(pane))
 				{
@@ -538,7 +424,7 @@ namespace SetupTool.Tests
 					pane.Manager = null;
 				}
 				manager.Dispose();
-				Assert.Equal("True", OnDevice(reader, "/1D Barcode/Data Validation/Check BN"));
+				Assert.Equal("True", reader.OnDevice("/1D Barcode/Data Validation/Check BN")[0]);
 			}
 		}
 

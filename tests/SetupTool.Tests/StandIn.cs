@@ -25,6 +25,9 @@ namespace SetupTool.Tests
 	/// <summary>
 	/// Runs the device stand-in (Reader.exe beside the tests) on free loopback ports until disposed and
 	/// connects managers to it (they are disposed with it); holds the wait and pump helpers of the tests.
+	/// While it runs, this thread has the window's synchronization context, as the program's window
+	/// thread has it: the managers and panes made here get the device's events on this thread, which
+	/// pumps the window messages in WaitFor. A fault on this thread fails the next wait or the disposal.
 	/// </summary>
 	public sealed class StandIn : IDisposable
 	{
@@ -34,6 +37,10 @@ namespace SetupTool.Tests
 		private readonly Process mProcess;
 		private readonly string mCodes = Path.GetTempFileName();
 		private readonly List<ManagerBase> mManagers = new List<ManagerBase>();
+		private readonly SynchronizationContext mContext = SynchronizationContext.Current;
+		private readonly System.Windows.Forms.Timer mBoxes = new System.Windows.Forms.Timer();
+		private List<Form> mOpenBoxes = new List<Form>();
+		private static Exception sFault;
 
 		/// <summary>A DM8600 that reads the codes ABC123 and XYZ789 in turn.</summary>
 		public StandIn() : this("DM8600", "", "ABC123", "XYZ789")
@@ -87,6 +94,23 @@ namespace SetupTool.Tests
 					}
 				}
 			}
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			Application.ThreadException += Fault;
+			// A modal window still open at two ticks (such as the program's box telling of a fault on
+			// this thread) is closed, so that a wait ends within its limit.
+			mBoxes.Interval = 10000;
+			mBoxes.Tick += delegate
+			{
+				List<Form> open = new List<Form>();
+				foreach (Form form in Application.OpenForms)
+					if (form.Modal)
+						open.Add(form);
+				foreach (Form form in open)
+					if (mOpenBoxes.Contains(form))
+						form.Close();
+				mOpenBoxes = open;
+			};
+			mBoxes.Start();
 		}
 
 		/// <summary>Sets a value on the device directly, as another program would.</summary>
@@ -173,6 +197,23 @@ namespace SetupTool.Tests
 				manager.Dispose();
 			Kill();
 			File.Delete(mCodes);
+			mBoxes.Dispose();
+			Application.ThreadException -= Fault;
+			SynchronizationContext.SetSynchronizationContext(mContext);
+			CheckFault();
+		}
+
+		private static void Fault(object sender, ThreadExceptionEventArgs e)
+		{
+			sFault = e.Exception;
+		}
+
+		/// <summary>Fails with the fault this thread reported since the last check, if any.</summary>
+		private static void CheckFault()
+		{
+			Exception fault = sFault;
+			sFault = null;
+			Assert.True(fault == null, "a fault on the window's thread: " + fault);
 		}
 
 		/// <summary>A free TCP port of the loopback address (127.0.0.1 unless given).</summary>
@@ -219,6 +260,7 @@ namespace SetupTool.Tests
 			while (!condition() && DateTime.Now < end)
 			{
 				Application.DoEvents();
+				CheckFault();
 				Thread.Sleep(20);
 			}
 			Assert.True(condition(), "timed out");
