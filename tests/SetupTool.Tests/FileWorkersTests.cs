@@ -36,16 +36,11 @@ namespace SetupTool.Tests
 					messages.Add("still open: " + form.Text);
 				else if (text != null)
 					messages.Add((string)text.GetValue(form));
-				else if (form.AcceptButton is Button)
+				else
 				{
-					foreach (Control control in form.Controls)
-						if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
-							control.Text = file;
-					((Button)form.AcceptButton).PerformClick();
+					StartTests.Start.AnswerFile(form, file);
 					return true;
 				}
-				else
-					return true;
 				foreach (Control control in form.Controls)
 					if (control is Button && control.Text == "No")
 					{

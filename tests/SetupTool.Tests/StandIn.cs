@@ -203,6 +203,7 @@ namespace SetupTool.Tests
 			CheckFault();
 		}
 
+		/// <summary>Keeps a fault this thread reported (Application.ThreadException) for the next check.</summary>
 		private static void Fault(object sender, ThreadExceptionEventArgs e)
 		{
 			sFault = e.Exception;

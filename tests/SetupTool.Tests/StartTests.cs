@@ -101,6 +101,18 @@ namespace SetupTool.Tests
 				FindMenu(texts).PerformClick();
 			}
 
+			/// <summary>Answers a file dialog (a form with an accept button) with the file's name, as the user types it and presses OK.</summary>
+			public static bool AnswerFile(Form form, string file)
+			{
+				if (!(form.AcceptButton is Button))
+					return false;
+				foreach (Control control in form.Controls)
+					if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+						control.Text = file;
+				((Button)form.AcceptButton).PerformClick();
+				return true;
+			}
+
 			/// <summary>The top-level texts of the pane tree.</summary>
 			public List<string> PaneTitles()
 			{
@@ -219,16 +231,7 @@ namespace SetupTool.Tests
 				start.WaitForConnection();
 				string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cfg");
 				// The file dialogs are answered with the file's name.
-				start.Answer = delegate(Form form)
-				{
-					if (!(form.AcceptButton is Button))
-						return false;
-					foreach (Control control in form.Controls)
-						if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
-							control.Text = file;
-					((Button)form.AcceptButton).PerformClick();
-					return true;
-				};
+				start.Answer = delegate(Form form) { return Start.AnswerFile(form, file); };
 				try
 				{
 					IntegerParameter beepLength = (IntegerParameter)start.Manager.CurrentParameter(BeepLengthPath);
@@ -280,14 +283,7 @@ namespace SetupTool.Tests
 				string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cfg");
 				IntegerParameter beepLength = (IntegerParameter)start.Manager.CurrentParameter(BeepLengthPath);
 				beepLength.Value = 250;
-				start.Answer = delegate(Form form)
-				{
-					foreach (Control control in form.Controls)
-						if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
-							control.Text = file;
-					((Button)form.AcceptButton).PerformClick();
-					return true;
-				};
+				start.Answer = delegate(Form form) { return Start.AnswerFile(form, file); };
 				start.ClickMenu("File", "Save Configuration");
 				StandIn.WaitFor(delegate { return File.Exists(file) && new FileInfo(file).Length > 0; });
 				beepLength.Value = 40;

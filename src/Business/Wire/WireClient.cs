@@ -31,6 +31,7 @@ namespace Cognex.GalnoRia.DataMan.Business.Wire
 			public byte[] Payload;
 		}
 
+		/// <summary>A descriptor to wait on with poll (Events 1: something to read).</summary>
 		[StructLayout(LayoutKind.Sequential)]
 		private struct PollFd
 		{
