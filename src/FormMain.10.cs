@@ -542,10 +542,12 @@ namespace Cognex.GalnoRia.DataMan.UI
 		{
 	        // Only devices without the UseFreezeFlag feature are switched to frozen, single-step
 	        // mode here, and only when the grabber is not already disabled. This stops the burst
-	        // stream from overwriting the uploaded image. The checkbox state then marks that this
+	        // stream from overwriting the uploaded image. A local flag then marks that this
 	        // method made the change, so the block after the upload undoes it.
+	        bool grabberDisabledHere = false;
 	        if (!mManager.DeviceDetails.Supports(ApplicationFeature.UseFreezeFlag) && !this.menuButtonItemDisableGrabber.Checked)
 	        {
+		        grabberDisabledHere = true;
 		        this.menuButtonItemDisableGrabber.Checked = true;
 				// Notice: The image burst function streams continuously to the device even if the device is in slow mode.
 				// We use the freeze flag and the single step flag to prevent this streaming.
@@ -593,7 +595,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			
 	        // Restores live acquisition only on devices without the freeze-flag feature. This
 	        // mirrors the block before the upload.
-	        if (!mManager.DeviceDetails.Supports(ApplicationFeature.UseFreezeFlag)&& this.menuButtonItemDisableGrabber.Checked)
+	        if (!mManager.DeviceDetails.Supports(ApplicationFeature.UseFreezeFlag)&& grabberDisabledHere)
 	        {
 		        this.menuButtonItemDisableGrabber.Checked = false;
 				// Notice: The image burst function streams continuously to the device even if the device is in slow mode.
