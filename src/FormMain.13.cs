@@ -159,7 +159,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 								// The high word of WParam holds the signed wheel delta, a multiple
 								// of 120 per notch; for example one notch up with 3 scroll lines
 								// and a 16 px font line gives 16 * 120 * 3 / 120 = 48 px.
-								int WheelDelta = (int)m.WParam >> 16;
+								int WheelDelta = unchecked((short)(m.WParam.ToInt64() >> 16));
 								int MouseWheelScrollLines = SystemInformation.MouseWheelScrollLines;
 								float lineScroll = (float)j.Font.GetHeight(g.DpiY);
 								int vpos = (int)Math.Round(lineScroll * WheelDelta * MouseWheelScrollLines/120);
