@@ -612,6 +612,14 @@ namespace Cognex.GalnoRia.DataMan.UI
 			{
 				PaneManager.TuningPane.TuningActive_ValueChanged -= new BooleanHandler(TuningPane_TuningActive_ValueChanged);
 			}
+			if (panes.ContainsKey(UIResources.GetString("Scripting")))
+			{
+				PaneManager.ScriptingPane.PaneChanged -= new PaneChangedHandler(pane_PaneChanged);
+			}
+			if (panes.ContainsKey(UIResources.GetString("ImageRecordPlaybackPaneName")))
+			{
+				PaneManager.ImageRecordPlaybackPane.PaneChanged -= new PaneChangedHandler(pane_PaneChanged);
+			}
 			// Every pane gets a ProgressChanged handler in AddPane, so it is removed here before
 			// the panes are dropped, to avoid duplicate progress updates after reconnecting.
 			foreach (PaneBase pane in panes.Values)
