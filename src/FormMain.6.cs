@@ -175,13 +175,13 @@ namespace Cognex.GalnoRia.DataMan.UI
 
                                 BooleanParameter activeMasterParam = mManager.SetupContainer.MainSetup.ContentDataObject("/Communication/Base station/Assigned") as BooleanParameter;
                                 // When the reader is assigned to a base station, the HTTP port
-                                // shown is the base station's port, not the reader's own. Unlike
-                                // the other port lookups, the base-station port parameter is
-                                // dereferenced without a null check.
+                                // shown is the base station's port, not the reader's own. Like
+                                // the other port lookups, a missing base-station port parameter
+                                // gives -1.
                                 if (activeMasterParam != null && activeMasterParam.Value)
                                 {
                                     IntegerParameter bsHttpPort = mManager.SetupContainer.MainSetup.ContentDataObject("/Communication/Base station/Http port") as IntegerParameter;
-                                    httpPort = bsHttpPort.Value;
+                                    httpPort = (bsHttpPort != null) ? bsHttpPort.Value : -1;
                                 }
                                 else
                                 {
