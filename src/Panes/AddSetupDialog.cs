@@ -60,6 +60,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// disabled.
 			radioButtonDefaults.Checked = true;
 			comboBoxCopyFromSetup.Enabled = false;
+			comboBoxCopyFromSetup.Items.Clear();
             foreach (SetupTree setup in mManager.SetupContainer.AllPublicSetups)
             {
                 BooleanParameter prm = setup.ContentDataObject(setupUsedPathId) as BooleanParameter;
