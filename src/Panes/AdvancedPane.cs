@@ -275,9 +275,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 			SetupTree mainSetup = mManager.SetupContainer.MainSetup;
 			mainSetup.NameChanged -= new EventHandler(setupTree_NameChanged);
-			// Only main and additional setups are unhooked; handlers added for secret setups stay
-			// attached.
+			// Main, additional and secret setups are unhooked.
 			foreach (SetupTree setupTree in mManager.SetupContainer.AdditionalSetups.ToArray())
+			{
+				setupTree.NameChanged -= new EventHandler(setupTree_NameChanged);
+			}
+			foreach (SetupTree setupTree in mManager.SetupContainer.SecretSetups.ToArray())
 			{
 				setupTree.NameChanged -= new EventHandler(setupTree_NameChanged);
 			}
@@ -517,8 +520,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			SetupTree setupTree = sender as SetupTree;
 			if (setupTree != null)
 			{
-				// Throws KeyNotFoundException if the renamed setup has no tab, for example after
-				// RemoveDynamicGui cleared the map.
+				// Only trees with a tab are subscribed, and RemoveDynamicGui unhooks them all
+				// before it clears the map.
 				TabPage tabPage = treeToTabPage[setupTree];
 				tabPage.Text = setupTree.Name;
 			}
