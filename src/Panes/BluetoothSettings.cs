@@ -933,10 +933,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             // With unapplied changes the user is asked to apply them first. Only Yes runs the
             // apply worker. WaitForFinish blocks this UI thread until the apply ends. The unassign
-            // below runs after the prompt whatever the answer.
+            // below runs after the prompt unless the answer is Cancel.
             if (mManager.AnyParameterChanges)
             {
                 var result = MessageBox.Show(this, UIResources.GetString("MessageBoxApplySettings"), UIResources.GetString("MessageBoxApplySettingsCaption"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                if (result == DialogResult.Cancel)
+                {
+                    return;
+                }
                 if (result == DialogResult.Yes)
                 {
                     ManagerBase.ApplyWorker worker = mManager.GetApplyWorker();
