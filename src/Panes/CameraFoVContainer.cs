@@ -310,11 +310,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 // This is the same sizing as the FoV branch, but with the ROI limits as the full
                 // range.
-                int fullWidth = roiRightParameter.Max - roiLeftParameter.Min;
-                int fullHeight = roiBottomParameter.Max - roiTopParameter.Min;
+                if ((roiLeftParameter != null) && (roiRightParameter != null) && (roiTopParameter != null) && (roiBottomParameter != null))
+                {
+                    int fullWidth = roiRightParameter.Max - roiLeftParameter.Min;
+                    int fullHeight = roiBottomParameter.Max - roiTopParameter.Min;
 
-                pictureBox.Width = ((pictureBox.Height - 40) * fullWidth / fullHeight) + 40; 
-                pictureBox.Left = (pictureBox.Parent.Width - pictureBox.Width) / 2;
+                    pictureBox.Width = ((pictureBox.Height - 40) * fullWidth / fullHeight) + 40; 
+                    pictureBox.Left = (pictureBox.Parent.Width - pictureBox.Width) / 2;
+                }
                 panelFov.Visible = false;
             }
 
@@ -1699,30 +1702,30 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 {
                     if (cClickedCorner == 0)
                     {
-                        textBoxCamLeft.Text = ((e.X - 20) * camFoVRightParameter.Max / (pictureBox.Width - 40)).ToString();
-                        textBoxCamTop.Text = ((e.Y - 20) * camFoVBottomParameter.Max / (pictureBox.Height - 40)).ToString();
+                        textBoxCamLeft.Text = ((e.X - 20) * roiRightParameter.Max / (pictureBox.Width - 40)).ToString();
+                        textBoxCamTop.Text = ((e.Y - 20) * roiBottomParameter.Max / (pictureBox.Height - 40)).ToString();
                     }
                     else if (cClickedCorner == 1)
                     {
-                        textBoxCamLeft.Text = ((e.X - 20) * camFoVRightParameter.Max / (pictureBox.Width - 40)).ToString();
-                        textBoxCamBottom.Text = ((e.Y - 20) * camFoVBottomParameter.Max / (pictureBox.Height - 40)).ToString();
+                        textBoxCamLeft.Text = ((e.X - 20) * roiRightParameter.Max / (pictureBox.Width - 40)).ToString();
+                        textBoxCamBottom.Text = ((e.Y - 20) * roiBottomParameter.Max / (pictureBox.Height - 40)).ToString();
                     }
                     else if (cClickedCorner == 2)
                     {
-                        textBoxCamRight.Text = ((e.X - 20) * camFoVRightParameter.Max / (pictureBox.Width - 40)).ToString();
-                        textBoxCamBottom.Text = ((e.Y - 20) * camFoVBottomParameter.Max / (pictureBox.Height - 40)).ToString();
+                        textBoxCamRight.Text = ((e.X - 20) * roiRightParameter.Max / (pictureBox.Width - 40)).ToString();
+                        textBoxCamBottom.Text = ((e.Y - 20) * roiBottomParameter.Max / (pictureBox.Height - 40)).ToString();
                     }
                     else if (cClickedCorner == 3)
                     {
-                        textBoxCamRight.Text = ((e.X - 20) * camFoVRightParameter.Max / (pictureBox.Width - 40)).ToString();
-                        textBoxCamTop.Text = ((e.Y - 20) * camFoVBottomParameter.Max / (pictureBox.Height - 40)).ToString();
+                        textBoxCamRight.Text = ((e.X - 20) * roiRightParameter.Max / (pictureBox.Width - 40)).ToString();
+                        textBoxCamTop.Text = ((e.Y - 20) * roiBottomParameter.Max / (pictureBox.Height - 40)).ToString();
                     }
                     else if (cClickedCorner == 4)
                     {
-                        textBoxCamLeft.Text = ((cMouseDownLeft + e.X - cMouseDownX - 20) * camFoVRightParameter.Max / (pictureBox.Width - 40)).ToString();
-                        textBoxCamTop.Text = ((cMouseDownTop + e.Y - cMouseDownY - 20) * camFoVBottomParameter.Max / (pictureBox.Height - 40)).ToString();
-                        textBoxCamRight.Text = ((cMouseDownRight + e.X - cMouseDownX - 20) * camFoVRightParameter.Max / (pictureBox.Width - 40)).ToString();
-                        textBoxCamBottom.Text = ((cMouseDownBottom + e.Y - cMouseDownY - 20) * camFoVBottomParameter.Max / (pictureBox.Height - 40)).ToString();
+                        textBoxCamLeft.Text = ((cMouseDownLeft + e.X - cMouseDownX - 20) * roiRightParameter.Max / (pictureBox.Width - 40)).ToString();
+                        textBoxCamTop.Text = ((cMouseDownTop + e.Y - cMouseDownY - 20) * roiBottomParameter.Max / (pictureBox.Height - 40)).ToString();
+                        textBoxCamRight.Text = ((cMouseDownRight + e.X - cMouseDownX - 20) * roiRightParameter.Max / (pictureBox.Width - 40)).ToString();
+                        textBoxCamBottom.Text = ((cMouseDownBottom + e.Y - cMouseDownY - 20) * roiBottomParameter.Max / (pictureBox.Height - 40)).ToString();
                     }
 
                     try
@@ -1804,10 +1807,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// </summary>
         private void buttonFullImage_Click(object sender, EventArgs e)
         {
-            textBoxLeft.Text = roiLeftParameter.Min.ToString();
-            textBoxTop.Text = roiTopParameter.Min.ToString();
-            textBoxRight.Text = roiRightParameter.Max.ToString();
-            textBoxBottom.Text = roiBottomParameter.Max.ToString();
+            if (roiLeftParameter != null)   { textBoxLeft.Text = roiLeftParameter.Min.ToString(); }
+            if (roiTopParameter != null)    { textBoxTop.Text = roiTopParameter.Min.ToString(); }
+            if (roiRightParameter != null)  { textBoxRight.Text = roiRightParameter.Max.ToString(); }
+            if (roiBottomParameter != null) { textBoxBottom.Text = roiBottomParameter.Max.ToString(); }
             if (mManager.DeviceDetails.IsCameraFovSupported)  // camera fov supported
             {
                 if (textBoxCamLeft.Enabled)
