@@ -521,6 +521,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// needs the old parameters.
 				if (value != null)
 				{
+					if (mManager != null)
+					{
+						UnInit();
+					}
 					mManager = value;
 					if (mManager.SetupContainer != null)
 					{
