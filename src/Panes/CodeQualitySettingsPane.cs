@@ -1479,6 +1479,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 if (value != null)
                 {
+                    if (mManager != null)
+                    {
+                        UnInitControlValues();
+                    }
                     mManager = value;
                     if (mManager.SetupContainer != null)
                     {
