@@ -195,9 +195,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			if (mFormMainParameters.mConnectionPort != null)
 			{
 				// A port matches a whole "COMn" name with one to three digits, or a /dev/tty... name. Any text that
-				// contains a dotted quad counts as IPv4, but IPAddress.TryParse below rejects
-				// values that carry a ":port" suffix, and the method then returns without
-				// connecting.
+				// contains a dotted quad counts as IPv4, and only the captured address part,
+				// without any ":port" suffix, is parsed below.
 				Regex reComPorts = new Regex("^(COM[0-9]{1,3}|/dev/tty.+)$");
 				Match matchComPorts = reComPorts.Match(mFormMainParameters.mConnectionPort);
 				bool isComPort = matchComPorts.Success;
@@ -239,7 +238,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					else if (isIPv4)
 					{
 						IPAddress ipAddress;
-						if (!IPAddress.TryParse(mFormMainParameters.mConnectionPort, out ipAddress))
+						if (!IPAddress.TryParse(matchIPv4.Groups[1].Value, out ipAddress))
 							return;
 
 						lock (treeViewPortsAndDevices)
