@@ -195,7 +195,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 // not yet reported by a scan still in progress would be dropped.
                 if (this.hidDeviceListIsComplete)
                 {
-                    foreach (TreeNode node in nodeHidDevices.Nodes)
+                    foreach (TreeNode node in new ArrayList(nodeHidDevices.Nodes))
                     {
                         NetworkDeviceInfo nodeInfo = node.Tag as NetworkDeviceInfo;
                         if (!hidDevices.Contains(nodeInfo.HIDDeviceProp))
@@ -857,6 +857,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     {
                         networkDeviceNode.Nodes.Clear();
                     }
+                    networkDeviceNodes2[0].Nodes.AddRange(nodesToSave.ToArray());
                 }
                 else
                 {
