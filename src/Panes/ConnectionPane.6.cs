@@ -745,9 +745,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             lock (treeViewPortsAndDevices)
             {
+                if (treeViewPortsAndDevices.SelectedNode == null)
+                    return;
                 string question = UIResources.GetString("MessageBoxAskRemoveDevice");
                 // Level 0 means a whole category is selected, which needs a different warning
-                // text; a null selection throws here.
+                // text.
                 if (treeViewPortsAndDevices.SelectedNode.Level == 0)
                 {
                     question = UIResources.GetString("MessageBoxAskRemoveDeviceClass");
