@@ -754,9 +754,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                                 break;
                             }
                         }
-                        // A negative Index means the node was never inserted, because no child had
+                        // A null Parent means the node was never inserted, because no child had
                         // a higher number, so it goes at the end.
-                        if (comPortChild.Index < 0)
+                        if (comPortChild.Parent == null)
                         {
                             comPortNodes[0].Nodes.Add(comPortChild);
                         }
