@@ -893,10 +893,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				}
 				else
 				{
-					panelLeadingText.Visible = true;
-					panelData.Visible = true;
-					panelTrailingText.Visible = true;
-					panelOptions.Visible = true;
+					panelLeadingText.Visible = (headerParameter != null);
+					panelData.Visible = (dataFormattingParameter != null);
+					panelTrailingText.Visible = (trailerParameter != null);
+					panelOptions.Visible = (delimiterParameter != null);
 					panelPSREInfo.Visible = false;
 				}
 
@@ -915,10 +915,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 checkBoxFormattingEnabled.Visible = true;
                 checkBoxFormattingEnabled.Checked = standardParsingParameter.Value;
 
-                panelLeadingText.Visible = true;
-                panelData.Visible = true;
-                panelTrailingText.Visible = true;
-                panelOptions.Visible = true;
+                panelLeadingText.Visible = (headerParameter != null);
+                panelData.Visible = (dataFormattingParameter != null);
+                panelTrailingText.Visible = (trailerParameter != null);
+                panelOptions.Visible = (delimiterParameter != null);
                 panelPSREInfo.Visible = false;
 
                 panelData.Enabled = checkBoxFormattingEnabled.Checked;
@@ -1979,10 +1979,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
             else
             {
-                panelLeadingText.Visible = true;
-                panelData.Visible = true;
-                panelTrailingText.Visible = true;
-                panelOptions.Visible = true;
+                panelLeadingText.Visible = (headerParameter != null);
+                panelData.Visible = (dataFormattingParameter != null);
+                panelTrailingText.Visible = (trailerParameter != null);
+                panelOptions.Visible = (delimiterParameter != null);
                 panelPSREInfo.Visible = false;
             }
             
@@ -2294,8 +2294,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     return;
 
                 // Walks back to the opening '<' and widens the selection to cover it. With no '<'
-                // at or before pos, the index goes negative and throws.
-                while (textBoxData.Text[pos] != '<')
+                // at or before pos, it stops at the start of the text.
+                while (pos > 0 && textBoxData.Text[pos] != '<')
                 {
                     pos--;
                     len++;
