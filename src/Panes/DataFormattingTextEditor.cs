@@ -502,6 +502,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 if (this.tabControlFields.Contains(this.tabPageValidation))
                     this.tabControlFields.Controls.Remove(this.tabPageValidation);
             }
+            else if (!this.tabControlFields.Contains(this.tabPageValidation))
+            {
+                this.tabControlFields.TabPages.Insert(1, this.tabPageValidation);
+            }
 
             SetTabPageVerificationVisibility();
             SetButtonEnable();
