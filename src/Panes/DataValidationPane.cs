@@ -442,7 +442,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		private void tabControlDataValidation_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if(this.enableTabIndexChanged)
+			if(this.enableTabIndexChanged && mManager != null)
 			{
 				mManager.OnTabIndexChanged(this, e);
 			}
