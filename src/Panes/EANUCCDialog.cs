@@ -228,6 +228,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				if (value != null)
 				{
+					if (mManager != null)
+						UnInit();
 					// Init runs only once the manager has a setup container; otherwise the manager
 					// is stored and Init must be triggered later.
 					mManager = value;
