@@ -400,7 +400,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 numericUpDownMaxAppendValue.Minimum = maxAppendValueParameter.Min;
                 numericUpDownMaxAppendValue.Increment = maxAppendValueParameter.Step;
                 numericUpDownMaxAppendValue.Value = maxAppendValueParameter.Value;
-                labelExtension.Text = ExtenstionFromFormat(maxAppendValueParameter.Value);
+                if (imageFormatParameter != null)
+                    labelExtension.Text = ExtenstionFromFormat(maxAppendValueParameter.Value);
                 maxAppendValueParameter.ValueChanged += new ParameterValueChangedHandler(maxAppendValueParameter_ValueChanged);
             }
 
@@ -537,13 +538,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 {
                     transferFtpImagesWorker.Cancel();
                 }
-                transferFtpImagesWorker = null;
 
                 if (progressDialog != null)
                 {
                     OnFtpImageTransferCompleted(false);
                     progressDialog = null;
                 }
+                transferFtpImagesWorker = null;
             }
 
             UnSubscribeDependentParams();
@@ -792,7 +793,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
               onRequest = ((String)(transferModeParameter.Val2ItemLocalized[transferModeParameter.Value]) == UIResources.GetString("OnRequest"));
             }
           
-            buttonTransferNow.Enabled = (BufferedImageCount > 0 && onRequest && !imageDownloadActive && serverNameParameter.ValueString.Trim().Length > 0);
+            buttonTransferNow.Enabled = (BufferedImageCount > 0 && onRequest && !imageDownloadActive && serverNameParameter != null && serverNameParameter.ValueString.Trim().Length > 0);
         }
         /// <summary>
         /// Ends an upload. It detaches the handlers, reports the result and unlocks the pane.
@@ -985,7 +986,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void maxAppendValueParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
         {
             numericUpDownMaxAppendValue.Value = maxAppendValueParameter.Value;
-            labelExtension.Text = this.ExtenstionFromFormat(maxAppendValueParameter.Value);
+            if (imageFormatParameter != null)
+                labelExtension.Text = this.ExtenstionFromFormat(maxAppendValueParameter.Value);
         }
 
         /// <summary>
