@@ -184,6 +184,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void checkBoxAutoFocusEnable_CheckedChanged(object sender, EventArgs e)
         {
             bool ena = checkBoxAutoFocusEnable.Checked;
+            if (ena == ((lensControlParameter.ValueDescription) == "Height Sensor"))
+                return;
             // Items2Val maps an item name to its enumeration value. Checked selects "Height
             // Sensor" and unchecked selects "Manual".
             lensControlParameter.Value = (int)lensControlParameter.Items2Val[ena ? "Height Sensor": "Manual"];
