@@ -396,6 +396,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 buttonXPOptimizeFocus.Visible = false;
 
                 checkBoxLiveDisplay.Visible = false;
+                checkBoxFocusFeedback.Visible = false;
 
                 // Main setup tab
                 focusManualSettings.Visible = false;
@@ -598,6 +599,18 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     }
                 }
 
+
+                for (int unusedIndex = settingsSetups.Count; unusedIndex < tabPageSetupsList.Length; unusedIndex++)
+                {
+                    if (currentSelectedPage == tabPageSetupsList[unusedIndex])
+                    {
+                        currentSelectedPage = null;
+                    }
+                    if (tabControlFocus.TabPages.Contains(tabPageSetupsList[unusedIndex]))
+                    {
+                        tabControlFocus.TabPages.Remove(tabPageSetupsList[unusedIndex]);
+                    }
+                }
 
                 // Now we need to init all of the individual tab pages
                 focusSweepSettingsMain.Visible = true;
