@@ -38,7 +38,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		/// <summary>
 		/// Rebuilds the lookup tables and refills the list box in the current language. The text
-		/// box keeps its current text until the parameter next changes.
+		/// box is rebuilt from the parameter, when one is set, in the current language.
 		/// </summary>
 		public void SetLanguage()
 		{
@@ -52,6 +52,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			foreach (string appId in appIds)
 			{
 				listBoxApplicationIdentifiers.Items.Add(localizedFromAppId[appId]);
+			}
+			if (gs1PatternParameter != null)
+			{
+				lock (textBoxApplicationIdentifiers)
+				{
+					textBoxApplicationIdentifiers.Text = ConvertAppIdsToLocalized(gs1PatternParameter.ValueString);
+				}
 			}
 		}
 
