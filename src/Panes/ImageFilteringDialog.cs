@@ -1624,6 +1624,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 isEnabled = isEnabled || mManager.EvaluateExpression(imageToUseBadReadQRCodeParameter.State,
                         imageToUseBadReadQRCodeParameter);
             }
+            if (imageToUseBadReadDotCodeParameter != null)
+            {
+                isVisible = isVisible || mManager.EvaluateExpression(imageToUseBadReadDotCodeParameter.Show,
+                        imageToUseBadReadDotCodeParameter);
+                isEnabled = isEnabled || mManager.EvaluateExpression(imageToUseBadReadDotCodeParameter.State,
+                        imageToUseBadReadDotCodeParameter);
+            }
 
             if (imageToUseBadRead1DBarcodeParameter != null)
             {
@@ -1716,15 +1723,18 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             // update image to use params
             int defactualFilter = LastActiveFilter();
-            imageToUseDataMatrixParamter.Value =
-               radioButtonDMOriginal.Checked ? 0 : defactualFilter;
-            imageToUseQRCodeParameter.Value =
-                radioButtonQROriginal.Checked ? 0 : defactualFilter;
+            if (imageToUseDataMatrixParamter != null)
+                imageToUseDataMatrixParamter.Value =
+                   radioButtonDMOriginal.Checked ? 0 : defactualFilter;
+            if (imageToUseQRCodeParameter != null)
+                imageToUseQRCodeParameter.Value =
+                    radioButtonQROriginal.Checked ? 0 : defactualFilter;
             if (imageToUseDotCodeParameter != null)
                 imageToUseDotCodeParameter.Value =
                     radioButtonDotCodeOriginal.Checked ? 0 : defactualFilter;
-            imageToUse1DBarcodeParameter.Value =
-                radioButton1DOriginal.Checked ? 0 : defactualFilter;
+            if (imageToUse1DBarcodeParameter != null)
+                imageToUse1DBarcodeParameter.Value =
+                    radioButton1DOriginal.Checked ? 0 : defactualFilter;
         }
 
         private void filterAttributeParameter_ValueChanged(
