@@ -124,9 +124,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             checkBoxEtherNetIP.Visible = commLayerSupported;
 
             // When the layer is not configurable, no parameter is looked up or subscribed, so both
-            // parameter fields keep whatever they held before and the parameter list stays empty.
+            // parameter fields are cleared and the parameter list stays empty.
             if (!commLayerSupported)
             {
+                ethernetIpParameter = null;
+                connectionStatusParameter = null;
                 return;
             }
 
