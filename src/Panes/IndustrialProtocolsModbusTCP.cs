@@ -930,13 +930,16 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.mSetup = setupTree;
 
             // The pane is shown only when the device reports this communication layer as
-            // configurable; otherwise no parameter is looked up and every parameter field keeps
-            // its previous value.
+            // configurable; otherwise no parameter is looked up and only the enable parameter is
+            // cleared, so ProtocolEnabled reports false.
             bool show = mManager.DeviceDetails.IsCommLayerConfigurable(CommunicationLayerType.ClassENQIP);
             panelModbusTCP.Visible = show;
             this.checkBoxModbusTCP.Visible = show;
             if (!show)
+            {
+                modbusTCPEnabledParameter = null;
                 return;
+            }
 
              // Enabled
             
@@ -1538,7 +1541,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                          this.dataGridViewDeviceAddressing.CurrentCell.RowIndex == row)
                     {
                         ComboBox combo = this.dataGridViewDeviceAddressing.EditingControl as ComboBox;
-                        combo.SelectedItem = this.dataGridViewDeviceAddressing.Rows[row].Cells[column].Value;
+                        if (combo != null)
+                            combo.SelectedItem = this.dataGridViewDeviceAddressing.Rows[row].Cells[column].Value;
                     }
 
                     // Must come after the new value is in the parameter, since setHexState reads
