@@ -338,6 +338,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             if (!pnetAware)
             {
+                profinetParameter = null;
                 return;
             }
 
@@ -396,9 +397,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 mContentParameters.Add(nameOfStationParameter);
                 AddTableViewNode(new TableViewPROFINETStationNameNode(labelNameOfStation, nameOfStationParameter,
                     UIResources.GetString("InvalidPROFINETStationName")));
-                // These controls are switched back on here, so once the station name parameter is
-                // found they stay visible even if Use Host Name was missing.
-                checkBoxUseNameOfStation.Visible = true;
+                // These controls are switched back on here once the station name parameter is
+                // found; the use-name checkbox only if Use Host Name was found as well.
+                checkBoxUseNameOfStation.Visible = useHostNameParameter != null;
                 labelNameOfStation.Visible = true;
                 textBoxNameOfStation.Visible = true;
                 textBoxNameOfStation.Text = nameOfStationParameter.ValueString;
