@@ -988,7 +988,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 {
                     this.mContentParameters.Add(deviceAddressParameterSets[i].offset);
 
-                    if (hexDeviceTypes.Contains(deviceAddressParameterSets[i].parameter.ValueDescription))
+                    if (deviceAddressParameterSets[i].parameter != null && hexDeviceTypes.Contains(deviceAddressParameterSets[i].parameter.ValueDescription))
                     {
                         OffsetNodes[i] = new TableViewIntegerNode(labelOffsetHex, deviceAddressParameterSets[i].offset, TableViewIntegerNode.DisplayStyle.Hexadecimal);
                     }
@@ -1093,7 +1093,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// When TCP/IP is not configurable, nothing is bound and no handlers are attached.
 			// UnInit then skips every setting because all are null.
 			if(configurable == false)
+			{
+				slmpProtocolEnabledParameter = null;
 				return;
+			}
 
             // use the MC Protocol Enabled parameter if it exists, otherwise the SLMP Protocol Enabled parameter
             slmpProtocolEnabledParameter = (BooleanParameter)mManager.SetupContainer.MainSetup.ContentDataObject(mcProtocolEnabledPathId);
@@ -1740,7 +1743,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     setHexState(i, isHex);
                     // The table-view node is kept in the same base as the grid cell, so both views
                     // show the offset the same way.
-                    SetHexStateForOffsetNodes(i, (EnumerationParameter)param);
+                    if (this.OffsetNodes[i] != null) SetHexStateForOffsetNodes(i, (EnumerationParameter)param);
                     break;
                 }
             }
