@@ -415,7 +415,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					radioButtonExternal.Visible = true;
 					radioButtonExternal.Checked = illuminationParameter.ValueDescription == "External";
-					mContentParameters.Add(illuminationExternalParameter);
+					mContentParameters.Add(illuminationParameter);
                     if (!enumSubscribed)
                         illuminationParameter.ValueChanged += illuminationParameter_ValueChanged;
                     enumSubscribed = true;
@@ -448,12 +448,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         {
                             radioButtonInternal.Checked = illuminationParameter.ValueDescription == "Internal";
                         }
-				        else if (radioButtonInternal.Checked && illuminationParameter.Items2Val.Contains("Enhanced"))
+				        else if (illuminationParameter.Items2Val.Contains("Enhanced"))
 				        {
                             radioButtonInternal.Checked = illuminationParameter.ValueDescription == "Enhanced";
 				        }
 
-				        mContentParameters.Add(illuminationExternalParameter);
+				        mContentParameters.Add(illuminationParameter);
 				        if (!enumSubscribed) 
 				            illuminationParameter.ValueChanged += illuminationParameter_ValueChanged;
 				        enumSubscribed = true;
@@ -478,7 +478,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     else
 				    {
 				        radioButtonOff.Checked = illuminationParameter.ValueDescription == "Off";
-				        mContentParameters.Add(illuminationExternalParameter);
+				        mContentParameters.Add(illuminationParameter);
                         if (!enumSubscribed)
 				            illuminationParameter.ValueChanged += illuminationParameter_ValueChanged;
 				        enumSubscribed = true;
@@ -639,6 +639,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				if (directParameter != null)
 					directParameter.ValueChanged -= directParameter_ValueChanged;
 
+				lightControl.LightStatesChanged -= lightControl_LightStatesChanged;
+				if (_lightControlResources != null)
+				{
+					foreach (ContentParameter param in _lightControlResources.LightParameters.Values)
+						param.ValueChanged -= lightParam_ValueChanged;
+				}
+				if (internalIntensityParameter != null)
+					internalIntensityParameter.ValueChanged -= internalIntensityParameter_ValueChanged;
+
                 UnSubscribeDependentParams();
 			}
 			catch (Exception ex)
@@ -691,7 +700,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{
 			foreach (ContentParameter param in mContentParameters) // subscribe changes to above expression parameters
 			{
-				// Null entries can be present in mContentParameters and are skipped.
 				if (param == null) continue;
 
                 // Each parameter referenced by the Show or State expression of a content parameter
@@ -877,9 +885,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 if (illuminationUpdateWorker == null)
                 {
                     illuminationUpdateWorker = mManager.GetParameterValueUpdateWorkerM(lightParams, false);
-                    illuminationUpdateWorker.Completed += illuminationUpdateWorker_Completed;
-                    illuminationUpdateWorker.Failed += illuminationUpdateWorker_Failed;
                 }
+
+                illuminationUpdateWorker.Completed -= illuminationUpdateWorker_Completed;
+                illuminationUpdateWorker.Failed -= illuminationUpdateWorker_Failed;
+                illuminationUpdateWorker.Completed += illuminationUpdateWorker_Completed;
+                illuminationUpdateWorker.Failed += illuminationUpdateWorker_Failed;
 
                 illuminationUpdateWorker.StartWorker();
             }
@@ -1176,11 +1187,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// </summary>
 		private void directParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
 		{
-			// Each visible radio button follows the on or off value of the direct parameter.
+			// The visible off and internal radio buttons follow the on or off value of the direct
+			// parameter, and a visible external radio button is cleared.
 			if(radioButtonOff.Visible)
 				radioButtonOff.Checked = !directParameter.Value;
 			if(radioButtonExternal.Visible)
-				radioButtonExternal.Checked = !directParameter.Value;
+				radioButtonExternal.Checked = false;
 			if(radioButtonInternal.Visible)
 				radioButtonInternal.Checked = directParameter.Value;
 		}
