@@ -277,6 +277,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			UnSubscribeDependentParams();
 			ClearTableViewNodes();
 
+			enableTabIndexChanged = false;
 			mManager = null;
 
 			if (doUpdateDisplay != null)
