@@ -340,7 +340,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             //if the pane is not visible do not do a livestream grap because if focus
             //feedback is enabled then a grab will show up as part of focus feedback
             // in Hornet firmware means the light will go off for half a second.
-            if (focusFeedbackEnabled)
+            if (!this.Visible && focusFeedbackEnabled)
                 return;
           
            
@@ -454,8 +454,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
    
         void focusFeedbackParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
         {
-            // DoLiveStreamFrame returns early while focus feedback is on. When feedback is
-            // switched off and live display is on, this call restarts the stream.
+            // DoLiveStreamFrame returns early while the pane is hidden and focus feedback is on.
+            // When feedback is switched off and live display is on, this call restarts the stream.
             if (liveDisplayEnabledParameter.Value)
                 DoLiveStreamFrame(3);
         }
