@@ -1038,9 +1038,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 				foreach (NetworkDeviceInfo nwDeviceInfo in unlistedDevices)
 				{
-					// Only devices with a group name, or with no network data, are considered for
+					// Only devices with network data and a group name are considered for
 					// removal.
-					bool show = nwDeviceInfo.NetworkDeviceProp == null || nwDeviceInfo.NetworkDeviceProp.GroupName != null;
+					bool show = nwDeviceInfo.NetworkDeviceProp != null && nwDeviceInfo.NetworkDeviceProp.GroupName != null;
 					if (show)
 					{
 						// create new name for list item, including possible added device serial number
@@ -2070,6 +2070,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					col.Width = -2;
 				}
+				_MainGuiManager.DiscoveryManager.NetworkDeviceSeeker_PacketReceived -= NetworkDeviceSeeker_PacketReceived;
+				_MainGuiManager.DiscoveryManager.NetworkDeviceSeeker_DeviceRemoved -= new NetworkDeviceInfoHandler(mManager_NetworkDeviceSeeker_DeviceRemoved);
 				_MainGuiManager.DiscoveryManager.NetworkDeviceSeeker_PacketReceived += NetworkDeviceSeeker_PacketReceived;
 				_MainGuiManager.DiscoveryManager.NetworkDeviceSeeker_DeviceRemoved += new NetworkDeviceInfoHandler(mManager_NetworkDeviceSeeker_DeviceRemoved);
 				bool clearLists = true;
@@ -2349,11 +2351,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					components.Dispose();
 				}
-				// Only the packet handler is detached here. The device-removed handler is not
-				// detached.
+				// The packet and device-removed handlers are detached here.
 				if (_MainGuiManager != null && _MainGuiManager.DiscoveryManager != null)
 				{
 					_MainGuiManager.DiscoveryManager.NetworkDeviceSeeker_PacketReceived -= NetworkDeviceSeeker_PacketReceived;
+					_MainGuiManager.DiscoveryManager.NetworkDeviceSeeker_DeviceRemoved -= new NetworkDeviceInfoHandler(mManager_NetworkDeviceSeeker_DeviceRemoved);
 				}
 			}
 			base.Dispose(disposing);
