@@ -354,7 +354,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				this.textBoxServerName.Text = serverNameParameter.ValueString;
                 // This checks the address again, now against the text just loaded from the
                 // parameter.
-                errorProviderDomainName.SetError(textBoxServerName, (Cognex.GalnoRia.DataMan.Utils.GenericUtils.ValidDomainNameOrIPAddress(this.textBoxServerName.Text) || AutomaticBackupEnabledParameter.Value == false) ? String.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
+                errorProviderDomainName.SetError(textBoxServerName, (Cognex.GalnoRia.DataMan.Utils.GenericUtils.ValidDomainNameOrIPAddress(this.textBoxServerName.Text) || AutomaticBackupEnabledParameter == null || AutomaticBackupEnabledParameter.Value == false) ? String.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
 				// A length of 0 or less leaves the TextBox default MaxLength (32767) in place.
 				if (serverNameParameter.Length > 0)
 				{
@@ -678,7 +678,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void serverNameParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
 		{
 			this.textBoxServerName.Text = serverNameParameter.ValueString;
-            errorProviderDomainName.SetError(textBoxServerName, (Cognex.GalnoRia.DataMan.Utils.GenericUtils.ValidDomainNameOrIPAddress(this.textBoxServerName.Text) || AutomaticBackupEnabledParameter.Value == false) ? String.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
+            errorProviderDomainName.SetError(textBoxServerName, (Cognex.GalnoRia.DataMan.Utils.GenericUtils.ValidDomainNameOrIPAddress(this.textBoxServerName.Text) || AutomaticBackupEnabledParameter == null || AutomaticBackupEnabledParameter.Value == false) ? String.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
 		}
 
 		private void serverPortParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
