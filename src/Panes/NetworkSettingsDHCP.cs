@@ -404,8 +404,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         labelDefaultGateway.Visible = true;
         ipAddressControlDefaultGateway.Visible = true;
+        System.Net.IPAddress gatewayAddress;
         if(this.gatewayParameter.ValueString.Length == 0 || 
-          System.Net.IPAddress.Parse(this.gatewayParameter.ValueString).Equals(System.Net.IPAddress.Any))
+          !System.Net.IPAddress.TryParse(this.gatewayParameter.ValueString, out gatewayAddress) ||
+          gatewayAddress.Equals(System.Net.IPAddress.Any))
           ipAddressControlDefaultGateway.Text = "";
         else
           ipAddressControlDefaultGateway.Text = this.gatewayParameter.ValueString;
