@@ -541,8 +541,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     false, UIResources.GetString("MessageBoxInvalidGatewayAddress")));
                 labelDefaultGateway.Visible = true;
                 ipAddressControlDefaultGateway.Visible = true;
+                IPAddress gatewayAddress;
                 if (gatewayParameter.ValueString.Length == 0 ||
-                    IPAddress.Parse(gatewayParameter.ValueString).Equals(IPAddress.Any))
+                    !IPAddress.TryParse(gatewayParameter.ValueString, out gatewayAddress) ||
+                    gatewayAddress.Equals(IPAddress.Any))
                 {
                     ipAddressControlDefaultGateway.Text = "";
                 }
@@ -621,8 +623,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             else
             {
                 mContentParameters.Add(readerNetMaskParameter);
-                // This mask node is built with the base station's mask label, not the reader's.
-                AddTableViewNode(new TableViewIpAddressNode(labelBaseSubnetMask, readerNetMaskParameter,
+                // This mask node is built with the reader's mask label.
+                AddTableViewNode(new TableViewIpAddressNode(labelReaderSubnetMask, readerNetMaskParameter,
                     true, UIResources.GetString("MessageBoxInvalidSubnetMask")));
                 labelReaderSubnetMask.Visible = true;
                 ipAddressControlReaderSubnetMask.Visible = true;
