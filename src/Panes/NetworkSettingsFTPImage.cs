@@ -576,7 +576,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				this.numericUpDownPort.Visible = true;
 				this.textBoxServerName.Text = serverNameParameter.ValueString;
 				//Update the error provider token.
-				this.errorProviderDomainName.SetError( this.textBoxServerName, ( GenericUtils.ValidDomainNameOrIPAddress( this.textBoxServerName.Text ) || !FTPImageEnabledParameter.Value ? String.Empty : UIResources.GetString( "errorInvalidDomainNameIPAddress" ) ) );
+				this.errorProviderDomainName.SetError( this.textBoxServerName, ( GenericUtils.ValidDomainNameOrIPAddress( this.textBoxServerName.Text ) || null == FTPImageEnabledParameter || !FTPImageEnabledParameter.Value ? String.Empty : UIResources.GetString( "errorInvalidDomainNameIPAddress" ) ) );
 
 				// A length of 0 means the parameter sets no limit, and the text box keeps its
 				// default MaxLength.
@@ -732,7 +732,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				numericUpDownMaxAppendValue.Value = maxAppendValueParameter.Value;
 				// Calls ExtenstionFromFormat, which reads imageFormatParameter, so the image
 				// format block must stay before this one.
-				this.labelExtension.Text = ExtenstionFromFormat( maxAppendValueParameter.Value );
+				if( null != imageFormatParameter )
+					this.labelExtension.Text = ExtenstionFromFormat( maxAppendValueParameter.Value );
 				maxAppendValueParameter.ValueChanged += new ParameterValueChangedHandler( maxAppendValueParameter_ValueChanged );
 			}
 			#endregion Max Append Value Parameter
@@ -1019,7 +1020,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void serverNameParameter_ValueChanged( object sender, ParameterValueChangedEventArgs e )
         {
 			this.textBoxServerName.Text = serverNameParameter.ValueString;
-			this.errorProviderDomainName.SetError( this.textBoxServerName, ( GenericUtils.ValidDomainNameOrIPAddress( this.textBoxServerName.Text ) || !FTPImageEnabledParameter.Value ? String.Empty : UIResources.GetString( "errorInvalidDomainNameIPAddress" ) ) );
+			this.errorProviderDomainName.SetError( this.textBoxServerName, ( GenericUtils.ValidDomainNameOrIPAddress( this.textBoxServerName.Text ) || null == FTPImageEnabledParameter || !FTPImageEnabledParameter.Value ? String.Empty : UIResources.GetString( "errorInvalidDomainNameIPAddress" ) ) );
         }
 
 		private void serverPortParameter_ValueChanged( object sender, ParameterValueChangedEventArgs e )
@@ -1066,7 +1067,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// The control must be updated before the preview, and the preview uses the parameter's
 			// value, not the control's.
 			this.numericUpDownMaxAppendValue.Value = maxAppendValueParameter.Value;
-			this.labelExtension.Text = ExtenstionFromFormat( maxAppendValueParameter.Value );
+			if( null != imageFormatParameter )
+				this.labelExtension.Text = ExtenstionFromFormat( maxAppendValueParameter.Value );
 		}
 
 		private void imagesToSendParameter_ValueChanged( object sender, ParameterValueChangedEventArgs e )
