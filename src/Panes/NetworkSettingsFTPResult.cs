@@ -127,7 +127,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 this.labelServerAddress.Visible = true;
                 this.textBoxServerName.Visible = true;
                 textBoxServerName.Text = serverNameParameter.ValueString;
-                this.errorProviderDomainName.SetError(this.textBoxServerName, (GenericUtils.ValidDomainNameOrIPAddress(textBoxServerName.Text) || !FTPResultEnabledParameter.Value)? string.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
+                this.errorProviderDomainName.SetError(this.textBoxServerName, (GenericUtils.ValidDomainNameOrIPAddress(textBoxServerName.Text) || (FTPResultEnabledParameter != null && !FTPResultEnabledParameter.Value))? string.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
                 // A length of zero or less leaves the text box's default MaxLength.
                 if (serverNameParameter.Length > 0)
                 {
@@ -409,7 +409,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void serverNameParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
         {
             this.textBoxServerName.Text = this.serverNameParameter.ValueString;
-            this.errorProviderDomainName.SetError(this.textBoxServerName, (GenericUtils.ValidDomainNameOrIPAddress(textBoxServerName.Text) || !FTPResultEnabledParameter.Value) ? string.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
+            this.errorProviderDomainName.SetError(this.textBoxServerName, (GenericUtils.ValidDomainNameOrIPAddress(textBoxServerName.Text) || (FTPResultEnabledParameter != null && !FTPResultEnabledParameter.Value)) ? string.Empty : UIResources.GetString("errorInvalidDomainNameIPAddress"));
         }
         private void serverPortParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
         {
