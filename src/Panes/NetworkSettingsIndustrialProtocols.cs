@@ -284,7 +284,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             IDataObject iData = Clipboard.GetDataObject();
 
             // Determines whether data is present in a specific format.
-            bool isPersent = iData.GetDataPresent(DataFormats.Text);
+            bool isPersent = iData != null && iData.GetDataPresent(DataFormats.Text);
         }
         #endregion
 
