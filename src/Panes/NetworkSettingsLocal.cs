@@ -563,8 +563,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             else {
                 labelDefaultGateway.Visible = true;
                 textBoxDefaultGateway.Visible = true;
+                IPAddress gatewayAddress;
                 if (gatewayParameter.ValueString.Length == 0
-                        || IPAddress.Parse(gatewayParameter.ValueString).Equals(IPAddress.Any)) {
+                        || !IPAddress.TryParse(gatewayParameter.ValueString, out gatewayAddress)
+                        || gatewayAddress.Equals(IPAddress.Any)) {
                     // we don't actually have a gateway
                     textBoxDefaultGateway.Text = @"";
                 }
@@ -680,12 +682,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             }
             if (authenticateParameter != null) {
                 authenticateParameter.ValueChanged -= new ParameterValueChangedHandler(authenticateParameter_ValueChanged);
+                authenticateParameter.ValueTransmitComplete -= new EventHandler(authenticateParameter_ValueTransmitComplete);
             }
             if (usernameParameter != null) {
                 usernameParameter.ValueChanged -= new ParameterValueChangedHandler(usernameParameter_ValueChanged);
+                usernameParameter.ValueTransmitComplete -= new EventHandler(usernameParameter_ValueTransmitComplete);
             }
             if (passwordParameter != null) {
                 passwordParameter.ValueChanged -= new ParameterValueChangedHandler(passwordParameter_ValueChanged);
+                passwordParameter.ValueTransmitComplete -= new EventHandler(passwordParameter_ValueTransmitComplete);
             }
             UnSubscribeDependentParams();
 
