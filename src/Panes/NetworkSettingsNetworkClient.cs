@@ -223,7 +223,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 // MaxLength, so a stored value longer than Length still shows in full.
                 this.textBoxHostName.MaxLength = hostAddressParameter.Length;
                 this.errorProviderDomainName.SetError(this.textBoxHostName, 
-                    (GenericUtils.ValidDomainNameOrIPAddress(this.textBoxHostName.Text) || !NetworkClientEnabledParameter.Value) ? string.Empty : UIResources.GetString(@"errorInvalidDomainNameIPAddress"));
+                    (GenericUtils.ValidDomainNameOrIPAddress(this.textBoxHostName.Text) || NetworkClientEnabledParameter == null || !NetworkClientEnabledParameter.Value) ? string.Empty : UIResources.GetString(@"errorInvalidDomainNameIPAddress"));
 
                 hostAddressParameter.ValueChanged += new ParameterValueChangedHandler(hostAddressParameter_ValueChanged);
             }
@@ -650,6 +650,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             this.labelHostAddress.Visible = this.textBoxHostName.Visible = this.labelColon.Visible = this.numericUpDownHostPort.Visible = showHostAddress;
             this.labelHostAddress.Enabled = this.textBoxHostName.Enabled = this.labelColon.Enabled = this.numericUpDownHostPort.Enabled = stateHostAddress;
+            if (this.hostPortParameter == null)
+            {
+                this.labelColon.Visible = this.numericUpDownHostPort.Visible = false;
+            }
 
             if (this.clientPortParameter != null)
             {
@@ -732,7 +736,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // it, unless the client is disabled.
             this.textBoxHostName.Text = this.hostAddressParameter.ValueString;
             this.errorProviderDomainName.SetError(this.textBoxHostName, 
-                (GenericUtils.ValidDomainNameOrIPAddress(this.textBoxHostName.Text) || !NetworkClientEnabledParameter.Value) ? string.Empty : UIResources.GetString(@"errorInvalidDomainNameIPAddress"));
+                (GenericUtils.ValidDomainNameOrIPAddress(this.textBoxHostName.Text) || NetworkClientEnabledParameter == null || !NetworkClientEnabledParameter.Value) ? string.Empty : UIResources.GetString(@"errorInvalidDomainNameIPAddress"));
 
             // save off this change only if the client UI component was enabled
             if (this.textBoxHostName.Enabled)
