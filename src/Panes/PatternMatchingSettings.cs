@@ -115,7 +115,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 this.AddTableViewNode(new TableViewTextNode(this.labelPattern, matchPatternParameter));
 
                 this.textBoxPattern.Visible = true;
-                this.textBoxPattern.MaxLength = matchPatternParameter.Length;
+                this.textBoxPattern.MaxLength = Math.Max(matchPatternParameter.Length, 0);
                 this.textBoxPattern.Text = matchPatternParameter.Value;
 
                 // A length of zero or less leaves MaxLength as set above rather than applying it
