@@ -762,13 +762,26 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // playback files. The likely cause is that we try to read the image file while it is 
             // still being written to the disk. Therefore, we first enumerate all files in the 
             // directory and only then we start decoding them. If you find exceptions in Playback, look here.
-            fileNames = System.IO.Directory.GetFiles(playbackFolder, "*.jpg");
-            foreach (string fileName in fileNames)
-                imageCount += ProcessImageFile(fileName) ? 1 : 0;
+            try
+            {
+                fileNames = System.IO.Directory.GetFiles(playbackFolder, "*.jpg");
+                foreach (string fileName in fileNames)
+                    imageCount += ProcessImageFile(fileName) ? 1 : 0;
 
-            fileNames = System.IO.Directory.GetFiles(playbackFolder, "*.bmp");
-            foreach (string fileName in fileNames)
-                imageCount += ProcessImageFile(fileName) ? 1 : 0;
+                fileNames = System.IO.Directory.GetFiles(playbackFolder, "*.bmp");
+                foreach (string fileName in fileNames)
+                    imageCount += ProcessImageFile(fileName) ? 1 : 0;
+            }
+            catch (Exception ex)
+            {
+                Cognex.GalnoRia.DataMan.Utils.Debug.print(this, 3 /*Error*/, ex);
+                _playbackDirectoryProcessorThread = null;
+                this.BeginInvoke((MethodInvoker)delegate()
+                {
+                    this.OnEnableControls(true);
+                });
+                return;
+            }
 
             _playbackDirectoryProcessorThread = null;
 
