@@ -1233,7 +1233,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     /// </summary>
     protected override void OnProgressChanged(TaskProgressArgs e)
     {
-      if (PaneManager.TuningPane != null && !mManager.TuningActive)
+      if (PaneManager.TuningPane == null || !mManager.TuningActive)
       {
         base.OnProgressChanged(e);
       }
@@ -1776,8 +1776,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
     public void UnInit()
     {
-      // UnInit assumes a preceding Init created the drag source.
-      DragSource.Reset();
+      // The drag source exists only when a preceding Init created it.
+      if (DragSource != null)
+      {
+        DragSource.Reset();
+      }
       DragSource = null;
 
       // Removal with a new delegate works because delegates compare equal by target and method.
@@ -2449,6 +2452,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         exposureParameter.ValueChanged += new ParameterValueChangedHandler(exposureParameter_ValueChanged);
         }
         Debug.print(this, (int)Debug.DebugLevel.Warning, e.Message);
+      tbExposureButtonIsDown = LiveStatus.OFF;
       UpdateExposureValueDisplays();
     }
 
@@ -2613,6 +2617,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
           exposureParameter.ValueChanged += new Cognex.GalnoRia.DataMan.DataObjects.Parameters.ParameterValueChangedHandler(this.exposureParameter_ValueChanged);
         }
+      tbExposureButtonIsDown = LiveStatus.OFF;
       UpdateExposureValueDisplays();
     }
 
@@ -3345,7 +3350,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       }
       else
       {
-        if (QueryEnableOptimizeBrightness())
+        if (optimizeBrightnessParameter != null && QueryEnableOptimizeBrightness())
         {
           OptimizeBrightness();
         }
@@ -3464,7 +3469,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       {
         // Only the keys that move the thumb end the drag. Other keys released over the slider
         // leave the loop state alone.
-        tbExposureButtonIsDown = LiveStatus.ShuttingDown;
+        if (tbExposureButtonIsDown == LiveStatus.ON)
+        {
+          tbExposureButtonIsDown = LiveStatus.ShuttingDown;
+        }
       }
     }
 
@@ -3522,7 +3530,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
     private void trackBarExposure_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
     {
-      if (e.Button == System.Windows.Forms.MouseButtons.Left)
+      if (e.Button == System.Windows.Forms.MouseButtons.Left && tbExposureButtonIsDown == LiveStatus.ON)
       {
         tbExposureButtonIsDown = LiveStatus.ShuttingDown;
       }
