@@ -345,7 +345,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         numericUpDownStartSetup.Visible = true;
         numericUpDownStartSetup.Value = startSetupParameter.Value;
         radioButtonStartSetup.Visible = true;
-        if(lastSuccessfulDecodeParameter.Value == false)
+        if(lastSuccessfulDecodeParameter == null || lastSuccessfulDecodeParameter.Value == false)
           radioButtonStartSetup.Checked = true;
         startSetupParameter.ValueChanged += new ParameterValueChangedHandler(startSetupParameter_ValueChanged);
       }
@@ -1180,7 +1180,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
               // Drops at or beyond the first free id are ignored, so a setup is never moved into
               // an unused slot. Example: ids 0 to 2 used and 3 free, so a drop on display index 5
               // gives 3 and is ignored.
-              if (dropIndex >= GetNextAvailableSetupId())
+              if (GetNextAvailableSetupId() >= 0 && dropIndex >= GetNextAvailableSetupId())
               {
                 break;
               }
