@@ -1399,8 +1399,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             int taskId = 0;
             while (taskId < drawingTasks.Count)
             {
+                Page pdfPage = new Page(PageSize.A4);
                 try {
-                    Page pdfPage = new Page(PageSize.A4);
                     PDFGraphics graphics = pdfPage.Graphics; // <- this line actually creates a graphics object! you should almost certainly keep it here
 
                     float currX = leftMargin, currY = topMargin;
@@ -1450,6 +1450,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
                 } catch (Exception e)
                 {
                     Debug.print(this, ThreadPriority.AboveNormal, e);
+                    document.Pages.Add(pdfPage);
+                    taskId++;
                 }
             }
         }
