@@ -1162,7 +1162,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void UnInit()
         {
-            DragSource.Reset();
+            if (DragSource != null)
+            {
+                DragSource.Reset();
+            }
             DragSource = null;
 
             // Removing a freshly created delegate works because delegate equality compares target
@@ -1878,7 +1881,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             if (focusFeedbackParameter != null)
             {
                 this.checkBoxTransferAllImages.AutoSize = true;
-                if (mManager.EvaluateExpression(transferAllBurstImagesParameter.Show, transferAllBurstImagesParameter))
+                if ((mManager != null) && (transferAllBurstImagesParameter != null)
+                    && mManager.EvaluateExpression(transferAllBurstImagesParameter.Show, transferAllBurstImagesParameter))
                 {
                     checkboxWidthsVisibilities[checkBoxTransferImage].width = Math.Max(checkBoxTransferImage.Width, (int)minSpacer + checkBoxTransferAllImages.PreferredSize.Width);
                 }
@@ -2280,6 +2284,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// </summary>
         private void UpdateSetupSelectionButtonText()
         {
+            if (this.mManager == null)
+            {
+                return;
+            }
             Button[] setupSelButtons = { this.buttonXP1, this.buttonXP2, this.buttonXP3, this.buttonXP4 };
             for (int i = 0; i < setupSelButtons.Length; i++)
             {
