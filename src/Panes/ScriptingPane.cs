@@ -523,7 +523,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             DeveloperMode = true;
 
             // SECRET EXTRA TAB that appears and disappears
-            if (mManager.DeviceDetails.SupportedScripts.Contains(ScriptType.Communication))
+            if (mManager != null && mManager.DeviceDetails.SupportedScripts.Contains(ScriptType.Communication))
             {
                 // Shown only when the device supports Communication scripts; RemoveSecret hides it
                 // unconditionally.
