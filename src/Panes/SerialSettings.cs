@@ -858,7 +858,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 // The routing value is used directly as the combo index: 0 is the base station and
                 // 1 is the reader entry. The item list above must be rebuilt before this is set.
-                comboBoxRouting.SelectedIndex = rs232RoutingParameter.Value;
+                comboBoxRouting.SelectedIndex = rs232RoutingParameter.Value < comboBoxRouting.Items.Count ? rs232RoutingParameter.Value : -1;
             }
         }
 
@@ -1147,8 +1147,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 }
                 this.AddTableViewNode(new TableViewIntegerNode(this.mRoutingToReader, rs232RoutingParameter, TableViewIntegerNode.DisplayStyle.Combo));
                 // This relies on the items added just above. Value 1 needs the reader entry to be
-                // present.
-                this.comboBoxRouting.SelectedIndex = rs232RoutingParameter.Value;
+                // present; without it, no entry is selected.
+                this.comboBoxRouting.SelectedIndex = rs232RoutingParameter.Value < this.comboBoxRouting.Items.Count ? rs232RoutingParameter.Value : -1;
                 this.rs232RoutingParameter.ValueChanged += new ParameterValueChangedHandler(rs232RoutingParameter_ValueChanged);
             }
             this.panelRouting.Visible = routing;
@@ -1437,7 +1437,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             // A routing change marks the device for reboot and asks the manager to raise the
             // request.
-            this.comboBoxRouting.SelectedIndex = this.rs232RoutingParameter.Value;
+            this.comboBoxRouting.SelectedIndex = this.rs232RoutingParameter.Value < this.comboBoxRouting.Items.Count ? this.rs232RoutingParameter.Value : -1;
             this.mManager.ParameterChangesRebootRequired = true;
             this.mManager.FireRebootRequested(this);
         }
