@@ -216,18 +216,18 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 			set
 			{
-				// Assigning a new non-null manager replaces the old one without UnInit; Init runs
-				// only when the new manager already has a SetupContainer.
+				// Assigning a new non-null manager UnInits the old one first; Init runs only when
+				// the new manager already has a SetupContainer.
 				if( value != null )
 				{
+					if( mManager != null )
+						UnInit();
 					mManager = value;
 					if( mManager.SetupContainer != null )
 					{
 						Init();
 					}
 				}
-				// It is only UnInited if the existing manager is destroyed
-				// and not if it is replaced by a new manager
 				else if( mManager != null )
 				{
 					// UnInit runs before mManager is cleared because the child controls need the
@@ -354,9 +354,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		#region Control event handlers
 		private void tabControlSymbologySettings_SelectedIndexChanged( object sender, System.EventArgs e )
 		{
-			// Throws if the tab changes before a manager is assigned, since mManager is used
-			// without a null check.
-			mManager.OnTabIndexChanged( this, e );
+			// A tab change while no manager is assigned is not forwarded.
+			if( mManager != null )
+				mManager.OnTabIndexChanged( this, e );
 		}
 
 		private void tabControlSymbologySettings_PreviewKeyDown( object sender, PreviewKeyDownEventArgs e )
