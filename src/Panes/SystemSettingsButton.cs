@@ -427,12 +427,17 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             tsOptFocusParameter = (BooleanParameter)mManager.CurrentParameter(string.Format(tsOptFocusPathId, tsFragmentPathId[(int)whichButton]));
             // Focus is offered only when liquid lens was on at Init time. The field is still
-            // assigned when the row is hidden here, so the parameter is neither listed nor
-            // subscribed. paramToSubscribe_ValueChanged can still show it later once isLiquidLens
-            // turns true.
+            // assigned when the row is hidden here, so the parameter is not listed, but its
+            // checkbox still tracks it. paramToSubscribe_ValueChanged can still show it later
+            // once isLiquidLens turns true.
             if (!isLiquidLens || tsOptFocusParameter == null)
             {
                 this.checkBoxTSOptFocus.Visible = false;
+                if (tsOptFocusParameter != null)
+                {
+                    this.checkBoxTSOptFocus.Checked = tsOptFocusParameter.Value;
+                    tsOptFocusParameter.ValueChanged += new ParameterValueChangedHandler(tsOptFocusParameter_ValueChanged);
+                }
             }
             else
             {
