@@ -256,7 +256,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 this.numericUpDownBeamSpacing.Minimum  = (decimal)this.beamSpacingParameter.Min / 1000;
                 this.numericUpDownBeamSpacing.Increment  = (decimal)this.beamSpacingParameter.Step / 1000;
                 this.numericUpDownBeamSpacing.Value = (decimal)this.beamSpacingParameter.Value / 1000;
-                this.numericUpDownBeamSpacing.Increment  = (decimal)this.beamSpacingParameter.Step;
+                this.numericUpDownBeamSpacing.Increment  = (decimal)this.beamSpacingParameter.Step / 1000;
                 this.beamSpacingParameter.ValueChanged += new ParameterValueChangedHandler(this.beamSpacingParameter_ValueChanged);            
             }
 
