@@ -642,6 +642,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
 			AddTableViewNode( new TableViewHeaderNode( this, 1 ) );
 
             mManager = manager;
+            isLegacy = false;
 
             if (mManager.IsDeviceIDOneOf(DeviceID.ID272, DeviceID.ID2005, DeviceID.CIC2005)) {
                 isLegacy = true;
@@ -795,9 +796,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
                         radioButtonTriggerDetectionRisingEdge.Checked = !customTriggerDetectionInvertPolarityParameter.Value;
                         radioButtonTriggerDetectionFallingEdge.Checked = customTriggerDetectionInvertPolarityParameter.Value;
                     } else {
-                        radioButtonTriggerDetectionRisingEdge.Checked = radioButtonTriggerDetectionRisingEdgeInput1.Checked = customTriggerDetectionInvertPolarityParameter.Value;
-                        radioButtonTriggerDetectionFallingEdge.Checked = radioButtonTriggerDetectionFallingEdgeInput1.Checked = !customTriggerDetectionInvertPolarityParameter.Value;
-                        customTriggerDetectionInvertPolarityInput1Parameter.ValueChanged += new ParameterValueChangedHandler(customTriggerDetectionPolarityInput1Parameter_ValueChanged);
+                        radioButtonTriggerDetectionRisingEdge.Checked = customTriggerDetectionInvertPolarityParameter.Value;
+                        radioButtonTriggerDetectionFallingEdge.Checked = !customTriggerDetectionInvertPolarityParameter.Value;
+                        if (customTriggerDetectionInvertPolarityInput1Parameter != null) {
+                            radioButtonTriggerDetectionRisingEdgeInput1.Checked = customTriggerDetectionInvertPolarityInput1Parameter.Value;
+                            radioButtonTriggerDetectionFallingEdgeInput1.Checked = !customTriggerDetectionInvertPolarityInput1Parameter.Value;
+                            customTriggerDetectionInvertPolarityInput1Parameter.ValueChanged += new ParameterValueChangedHandler(customTriggerDetectionPolarityInput1Parameter_ValueChanged);
+                        } else {
+                            radioButtonTriggerDetectionRisingEdgeInput1.Visible = radioButtonTriggerDetectionFallingEdgeInput1.Visible = false;
+                        }
                     }
                     isTableViewController = true;
                     customTriggerDetectionInvertPolarityParameter.ValueChanged += new ParameterValueChangedHandler(customTriggerDetectionPolarityParameter_ValueChanged);
@@ -950,6 +957,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             }
             if (customTriggerDetectionInvertPolarityParameter != null) {
                 customTriggerDetectionInvertPolarityParameter.ValueChanged -= new ParameterValueChangedHandler(customTriggerDetectionPolarityParameter_ValueChanged);
+            }
+            if (customTriggerDetectionInvertPolarityInput1Parameter != null) {
+                customTriggerDetectionInvertPolarityInput1Parameter.ValueChanged -= new ParameterValueChangedHandler(customTriggerDetectionPolarityInput1Parameter_ValueChanged);
             }
             if (customTriggerDetectionThresholdParameter != null) {
                 customTriggerDetectionThresholdParameter.ValueChanged -= new ParameterValueChangedHandler(customTriggerDetectionThresholdParameter_ValueChanged);
