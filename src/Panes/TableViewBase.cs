@@ -985,11 +985,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
         }
 
         /// <summary>
-        /// Runs on both check and uncheck. It stores the inverse of this button and also pushes the
-        /// current numeric value as the start setup.
+        /// Runs on both check and uncheck. It stores the inverse of this button, when the device has
+        /// last successful decode, and also pushes the current numeric value as the start setup.
         /// </summary>
         protected void radioButtonStartSetup_CheckedChanged(object sender, EventArgs e) {
-            lastSuccessfulDecodeParameter.Value = !radioButtonStartSetup.Checked;
+            if (lastSuccessfulDecodeParameter != null)
+                lastSuccessfulDecodeParameter.Value = !radioButtonStartSetup.Checked;
             startSetupParameter.Value = Convert.ToInt32(numericUpDownStartSetup.Value);
         }
 
@@ -1047,7 +1048,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
                             node = row.Cells[1].Tag as TableViewNode;
                             if (node != null && node is TableViewHeaderNode)
                                 (node as TableViewHeaderNode).Expanded = expand;
-                            if (node.Level != 0)
+                            if (node != null && node.Level != 0)
                                 row.Visible = expand;
                             DataGridViewImageCell cell = dataGridViewTableView.Rows[i].Cells[(int)Column.colIndexExpCol] as DataGridViewImageCell;
                             if (cell != null) {
