@@ -153,8 +153,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             this.dataGridViewTableView.UseAutoCellResize = true;
             this.dataGridViewTableView.ContextMenuStrip = contextMenuStripReset;
+            this.contextMenuStripReset.Opening -= new CancelEventHandler(this.contextMenuStripReset_Opening);
             this.contextMenuStripReset.Opening += new CancelEventHandler(this.contextMenuStripReset_Opening);
+            this.resetToolStripMenuItem.Click -= new EventHandler(this.resetToolStripMenuItem_Click);
             this.resetToolStripMenuItem.Click += new EventHandler(this.resetToolStripMenuItem_Click);
+            this.resetSetupToolStripMenuItem.Click -= new EventHandler(this.resetSetupToolStripMenuItem_Click);
             this.resetSetupToolStripMenuItem.Click += new EventHandler(this.resetSetupToolStripMenuItem_Click);
 
             // Columns are built once, in the order image, parameter, value; SetLanguage relies on
@@ -230,6 +233,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 }
             }
 
+            dataGridViewTableView.SelectionChanged -= new EventHandler(this.dataGridViewTableView_SelectionChanged);
             dataGridViewTableView.SelectionChanged += new EventHandler(this.dataGridViewTableView_SelectionChanged);
 
             CollectDependentParams();
