@@ -179,6 +179,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 if (value != null)
                 {
+                    if (this.mManager != null)
+                    {
+                        this.UnInit();
+                    }
                     mManager = value;
                     if (mManager.SetupContainer != null)
                     {
