@@ -467,7 +467,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             this.DeveloperMode = true;
             this.buttonShowColors.Visible = this.labelColor.Visible = this.DeveloperMode;
-            this.buttonShowColors_Click(this.mManager, new EventArgs());
+            if (this.mManager != null)
+            {
+                this.buttonShowColors_Click(this.mManager, new EventArgs());
+            }
         }
 
         //***********************************************************************
@@ -838,6 +841,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 weightBrightnessParameter.ValueChanged -= weightBrightnessParameter_ValueChanged;
             }
+            if (_lightControlParameterNames != null)
             foreach (String param_name in _lightControlParameterNames)
             {
                 BooleanParameter param = _lightControlResources.LightParameters[param_name] as BooleanParameter;
@@ -975,6 +979,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             foreach (String param_name in _lightControlParameterNames)
             {
                 BooleanParameter param = _lightControlResources.LightParameters[param_name] as BooleanParameter;
+                if (param == null)
+                {
+                    continue;
+                }
                 bool lightState = param.Value;
                 bool visible = mManager.EvaluateExpression(param.Show, param);
                 bool enabled = mManager.EvaluateExpression(param.State, param);
@@ -1411,7 +1419,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             if ((_lightControlResources != null) &&
                 (_lightControlResources.LightParameters.Contains(param)))
             {
-                BooleanParameter lightParam = this._lightControlResources.LightParameters[param.ParameterPathIdentifier] as BooleanParameter;
+                ContentParameter lightParam = this._lightControlResources.LightParameters[param.ParameterPathIdentifier];
                 return lightParam.ValueString == param.ValueString;
             }
 
