@@ -1150,7 +1150,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// Worker loop that turns the checked radio button into parameter writes. It wakes on
         /// doUpdateDisplay, which the rest timer sets after a selection settles, and which UnInit
         /// sets once more after clearing mManager so the loop sees null and ends. It reads
-        /// RadioButton.Checked from this background thread.
+        /// RadioButton.Checked and writes the parameters on the UI thread through Invoke.
         /// </summary>
         private void UpdateDisplayThread()
         {
@@ -1159,6 +1159,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 if (doUpdateDisplay.WaitOne() && mManager != null)
                 {
                     doUpdateDisplay.Reset();
+                    Invoke((MethodInvoker)delegate {
                     Validation selected = Validation.None;
                     // The first checked button wins and its index becomes the Validation value, so
                     // RadioButtons must stay in enum order: None, Dod, Iso, Gs1, Msv, Pattern.
@@ -1189,6 +1190,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         // was just switched on.
                         this.lastSelection = selected;
                     }
+                    });
                 }
             }
         }
