@@ -761,7 +761,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.textBoxCACertificate.ReadOnly = true;
             this.textBoxCACertificate.Size = new System.Drawing.Size(215, 20);
             this.textBoxCACertificate.TabIndex = 0;
-            this.textBoxCACertificate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxWirelessPassphrase_KeyUp);
             // 
             // label1
             // 
