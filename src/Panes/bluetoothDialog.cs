@@ -50,6 +50,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		public BluetoothDialog()
 		{
 			InitializeComponent();
+            this.VisibleChanged += new System.EventHandler(this.NonprintingCharactersDialog_VisibleChanged);
 
             this.Text = TitleText = UIResources.GetString("BluetoothDialogName");
             this.Name = UIResources.GetString("BluetoothDialogNameEnglish");
@@ -370,11 +371,19 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 groupBoxBattery.Visible = true;
                 // Minimum is set before Maximum and Value so the bar's range is in place before
-                // the value is checked against it. A value outside Min..Max throws here, whereas
-                // the change handler hides the section instead.
+                // the value is checked against it. A value outside Min..Max hides the section,
+                // as the change handler does.
                 progressBarBattery.Minimum = batteryParameter.Min;
                 progressBarBattery.Maximum = batteryParameter.Max;
-                progressBarBattery.Value = batteryParameter.Value;
+                if (batteryParameter.Value >= batteryParameter.Min && batteryParameter.Value <= batteryParameter.Max)
+                {
+                    progressBarBattery.Value = batteryParameter.Value;
+                }
+                else
+                {
+                    groupBoxBattery.Visible = false;
+                    Debug.print(this, 3, "Battery level is outside allowed range (" + batteryParameter.Value.ToString() + ")");
+                }
                 batteryParameter.ValueChanged += new ParameterValueChangedHandler(batteryParameter_ValueChanged);
             }
 
