@@ -156,7 +156,11 @@ namespace Cognex.GalnoRia.DataMan.UI
             string qrCodeForModelDescription = qrParams.GetLabelForCurrentSetup();
             groupBoxTrainingQR.Text = qrCodeForModelDescription;
             groupBoxTrainingDotCode.Text = UIResources.GetString("gbDotCode");
-            // The 1D group title depends on the LinearDecoding feature key.
+            // The 1D group title depends on the LinearDecoding feature key. Before Init there is
+            // no manager to ask, and the stacked title is shown.
+            if (mManager == null)
+                groupBoxTraining1dBarcode.Text = UIResources.GetString("gb1DBarcodeStacked");
+            else
             if (mManager.HasFeatureKeys(FeatureKey.LinearDecoding))
                 groupBoxTraining1dBarcode.Text = UIResources.GetString("gb1DBarcode");
             else
