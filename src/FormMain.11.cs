@@ -475,6 +475,11 @@ namespace Cognex.GalnoRia.DataMan.UI
         /// </summary>
         private void menuButtonItemPaste_Activate(object sender, EventArgs e)
         {
+            // An empty clipboard holds no data object, and there is nothing to paste.
+            if (Clipboard.GetDataObject() == null)
+            {
+                return;
+            }
             if (menuButtonItemViewSecret.Checked)
             {
                 // Pastes only when the clipboard holds text.
