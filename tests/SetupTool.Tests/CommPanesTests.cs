@@ -491,6 +491,47 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void BluetoothSettings_UnassignAnsweredCancel_KeepsTheAssignmentAndThePendingChange()
+		{
+			using (StandIn reader = new StandIn("DM860", ""))
+			{
+				reader.Set("/Communication/Base station/Assigned", "True");
+				ManagerBase manager = reader.Connect();
+				using (BluetoothSettings page = new BluetoothSettings())
+				using (Form form = Host(page))
+				using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer())
+				{
+					page.Init(manager.SetupContainer.MainSetup, manager);
+					Find<CheckBox>(page, "checkBoxForceBTClassicMode").Checked = true;
+					// The box asking to apply the change first is answered Cancel.
+					bool asked = false;
+					answer.Interval = 100;
+					answer.Tick += delegate
+					{
+						List<Form> open = new List<Form>();
+						foreach (Form f in Application.OpenForms)
+							open.Add(f);
+						foreach (Form f in open)
+							if (f != form && f.Visible && f.Modal)
+								foreach (Control control in f.Controls)
+									if (control is Button && control.Text == "Cancel")
+									{
+										asked = true;
+										((Button)control).PerformClick();
+										return;
+									}
+					};
+					answer.Start();
+					Find<Button>(page, "buttonUnassign").PerformClick();
+					answer.Stop();
+					Assert.True(asked);
+					Assert.Equal(new[] { "True", "True" }, reader.ApplyAndReadBack(manager, "/Communication/Base station/Assigned",
+						"/Communication/Interfaces/Bluetooth/Force Classic Mode"));
+				}
+			}
+		}
+
+		[Fact]
 		public void CustomCommandsSettingsDialog_SetsTheSerialTriggerOnTheDevice_StringsEditableOnlyWhenEnabled_HiddenOffTheReaderMount()
 		{
 			// A reader-mount type: only these have the serial trigger strings.
@@ -527,6 +568,36 @@ namespace SetupTool.Tests
 					dialog.Manager = manager;
 					Assert.False(Find<CheckBox>(dialog, "checkBoxSerialTrigger").Visible);
 					dialog.Manager = null;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void IndustrialProtocolsModbusTCP_AreaChangedElsewhereWhileTheOffsetCellIsEdited_ShownInTheGrid()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			{
+				ManagerBase manager = reader.Connect();
+				using (Form form = new Form())
+				using (IndustrialProtocolsModbusTCP pane = new IndustrialProtocolsModbusTCP())
+				{
+					form.Size = new System.Drawing.Size(800, 700);
+					pane.Dock = DockStyle.Fill;
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Init(manager.SetupContainer.MainSetup, manager);
+					DataGridView grid = Find<DataGridView>(pane, "dataGridViewDeviceAddressing");
+					grid.Focus();
+					// The user clicks into the Control row's offset cell; the grid edits on entering it.
+					grid.CurrentCell = grid.Rows[0].Cells[2];
+					grid.BeginEdit(true);
+					Assert.True(grid.IsCurrentCellInEditMode);
+					// The Control row's area is changed elsewhere (the table view) to Input Register.
+					EnumerationParameter area = (EnumerationParameter)manager.CurrentParameter("/Communication/Protocols/ModbusTCP/Control");
+					area.Value = 0;
+					Assert.Equal(area.Val2ItemLocalized[0], grid.Rows[0].Cells[1].Value);
+					pane.UnInit(null, manager);
 				}
 				manager.Dispose();
 			}

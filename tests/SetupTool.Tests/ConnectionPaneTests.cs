@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
@@ -245,6 +246,88 @@ namespace SetupTool.Tests
 				socat.WaitForExit(5000);
 				File.Delete(link + "-a");
 				File.Delete(port);
+			}
+		}
+
+		/// <summary>Right-clicks the node, as the user opens its menu, and picks the menu item.</summary>
+		private static void PickFromMenu(Window window, TreeNode node, string item)
+		{
+			typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(window.Tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+			ToolStripItem menuItem = (ToolStripItem)typeof(ConnectionPane).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Pane);
+			Assert.True(menuItem.Visible, item);
+			menuItem.PerformClick();
+		}
+
+		[Fact]
+		public void ADeletedSerialPort_NumberedAboveTheOthers_ComesBackWhenUndeleted()
+		{
+			string link = Path.Combine(Path.GetTempPath(), "pty" + Process.GetCurrentProcess().Id), port = "/dev/ttyUSB" + Process.GetCurrentProcess().Id;
+			Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + link + "-a pty,raw,echo=0,link=" + port) { UseShellExecute = false });
+			try
+			{
+				DateTime end = DateTime.Now.AddSeconds(10);
+				while (!(File.Exists(link + "-a") && File.Exists(port)) && DateTime.Now < end)
+					Thread.Sleep(20);
+				using (Window window = new Window(FreeTcpPort(), null))
+				{
+					window.Answer = delegate(Form form)
+					{
+						foreach (Control control in form.Controls)
+							if (control is Button && control.Text == "Yes")
+							{
+								((Button)control).PerformClick();
+								return true;
+							}
+						return false;
+					};
+					Button scan = Find<Button>(window.Pane, "buttonMain");
+					scan.PerformClick();
+					WaitFor(delegate { return Find<Control>(window.Pane, "dropDownButtonRefreshDevices").Enabled; });
+					WaitFor(delegate { return window.Tree.Nodes.Find(port, true).Length > 0; });
+					// The port (the highest number listed) is deleted; a new scan leaves it out.
+					PickFromMenu(window, window.Tree.Nodes.Find(port, true)[0], "deleteToolStripMenuItem");
+					scan.PerformClick();
+					WaitFor(delegate { return Find<Control>(window.Pane, "dropDownButtonRefreshDevices").Enabled; });
+					Assert.Empty(window.Tree.Nodes.Find(port, true));
+					PickFromMenu(window, window.Tree.Nodes.Find(UIResources.GetString("nodeCOMPorts"), false)[0], "undeleteToolStripMenuItem");
+					Assert.Single(window.Tree.Nodes.Find(port, true));
+				}
+			}
+			finally
+			{
+				socat.Kill();
+				socat.WaitForExit(5000);
+				File.Delete(link + "-a");
+				File.Delete(port);
+			}
+		}
+
+		[Fact]
+		public void AnAddressAddedByHand_StaysListedWhenOnlyTheNetworkDevicesAreRefreshed()
+		{
+			using (Window window = new Window(FreeTcpPort(), null))
+			{
+				window.Answer = delegate(Form form)
+				{
+					AddDeviceDialog dialog = form as AddDeviceDialog;
+					if (dialog == null)
+						return false;
+					dialog.DeviceName = "kept";
+					dialog.IPAddress = "127.0.0.1";
+					((Button)dialog.AcceptButton).PerformClick();
+					return true;
+				};
+				window.Click("buttonAddDevice");
+				window.WaitForNode("nodeNetworkDevices", "kept");
+				// The refresh button's drop-down offers the network-only refresh.
+				Control refresh = Find<Control>(window.Pane, "dropDownButtonRefreshDevices");
+				ContextMenuStrip actions = (ContextMenuStrip)refresh.GetType().GetField("contextMenuStripActions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(refresh);
+				Find<Button>(refresh, "buttonArrow").PerformClick();
+				typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(actions, new object[] { new ToolStripItemClickedEventArgs(actions.Items[0]) });
+				Assert.Equal(UIResources.GetString("refreshNetworkDevicesOnly"), actions.Items[0].Text);
+				Assert.Single(window.Tree.Nodes.Find("kept", true));
 			}
 		}
 	}

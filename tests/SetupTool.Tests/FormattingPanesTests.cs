@@ -111,6 +111,40 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void DataValidationPane_AddingAGs1IdentifierAfterALanguageSwitch_KeepsTheStoredOnes()
+		{
+			using (StandIn reader = new StandIn())
+			{
+				reader.Set("/Data Matrix/Data Validation/GS1 validation", "True");
+				reader.Set("/Data Matrix/Data Validation/GS1 validation pattern", "<AI(01)><AI(10)>");
+				ManagerBase manager = reader.Connect();
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (DataValidationPane pane = new DataValidationPane(main))
+				using (Form form = Host(pane))
+				{
+					pane.Manager = manager;
+					Gs1Settings gs1 = Find<Gs1Settings>(pane.ValidationSettingsDataMatrix, "Gs1Settings");
+					try
+					{
+						// The language menu gives the program the new strings, then the panes their texts.
+						UIResources.ResourceBase = "Strings_de";
+						pane.SetLanguage();
+						TextBox identifiers = Find<TextBox>(gs1, "textBoxApplicationIdentifiers");
+						identifiers.SelectionStart = identifiers.Text.Length;
+						Find<ListBox>(gs1, "listBoxApplicationIdentifiers").SelectedIndex = 3;
+						Find<Button>(gs1, "buttonAdd").PerformClick();
+					}
+					finally
+					{
+						UIResources.ResourceBase = "Strings_en";
+					}
+					Assert.Equal(new[] { "<AI(01)><AI(10)><AI(17)>" }, reader.ApplyAndReadBack(manager, "/Data Matrix/Data Validation/GS1 validation pattern"));
+					pane.Manager = null;
+				}
+			}
+		}
+
+		[Fact]
 		public void DataFormattingPane_TurnsFormattingOnAndTestsItOnTheDevice()
 		{
 			using (StandIn reader = new StandIn())

@@ -247,6 +247,49 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void FocusHeightSensorSettings_KeepsALensControlModeItDoesNotKnow()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			{
+				// The device's lens control is in a mode other than height sensor.
+				reader.Set("/Camera/Liquid Lens/Lens Control", "1");
+				ManagerBase manager = reader.Connect();
+				using (Form form = new Form())
+				using (FocusHeightSensorSettings settings = new FocusHeightSensorSettings())
+				{
+					form.Controls.Add(settings);
+					form.Show();
+					settings.Init(manager);
+					Assert.False(Find<CheckBox>(settings, "checkBoxAutoFocusEnable").Checked);
+					Assert.Equal("1", reader.ApplyAndReadBack(manager, "/Camera/Liquid Lens/Lens Control")[0]);
+					settings.UnInit(null, manager);
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void LightSettingsPane_ChangingTheTabAfterTheManagerIsGone_DoesNotFail()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			{
+				ManagerBase manager = reader.Connect();
+				using (MainGuiManager main = new MainGuiManager(null))
+				using (Form form = new Form())
+				using (LightSettingsPane pane = new LightSettingsPane(main))
+				{
+					form.Controls.Add(pane);
+					form.Show();
+					pane.Manager = manager;
+					pane.Manager = null;
+					TabControl tabs = Find<TabControl>(pane, "tabControlSettings");
+					tabs.SelectedIndex = tabs.SelectedIndex == 0 ? 1 : 0;
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
 		public void ImageFilteringDialog_AddsAFilterOnTheDevice_StackFixedWhileTriggeredExternally()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))

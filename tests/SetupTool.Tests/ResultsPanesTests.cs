@@ -128,6 +128,53 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void ResultsPane_LaysItselfOutWhenResizedAfterItsDeviceIsGone()
+		{
+			using (StandIn reader = new StandIn("DM8400", ""))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = reader.Connect();
+				main.SelectDevice(manager);
+				ResultsPane pane = PaneOf<ResultsPane>(PanesFor(main, new ReadSetupManager(new ComboBox(), main)));
+				pane.Dock = DockStyle.Fill;
+				using (Form host = Host(pane))
+				{
+					pane.Manager = manager;
+					// as the main window does when the connection closes; the window is then resized
+					pane.Manager = null;
+					host.Width += 40;
+					Application.DoEvents();
+				}
+				manager.Dispose();
+				ForgetPanes();
+			}
+		}
+
+		[Fact]
+		public void DeveloperMode_TurnedOnBeforeThePanesHaveTheirDevice_ShowsTheCommunicationScriptOnceTheyHave()
+		{
+			using (StandIn reader = new StandIn("DM8600", ""))
+			using (MainGuiManager main = NewMain())
+			{
+				ManagerBase manager = reader.Connect();
+				main.SelectDevice(manager);
+				PaneBase[] panes = PanesFor(main, new ReadSetupManager(new ComboBox(), main));
+				ScriptingPane scripting = PaneOf<ScriptingPane>(panes);
+				using (Form host = Host(scripting))
+				{
+					// as the main window does for each of its panes when developer mode is turned on while it connects
+					scripting.AddSecret();
+					PaneOf<TuningPane>(panes).AddSecret();
+					scripting.Manager = manager;
+					Assert.True(Find<TabControl>(scripting, "tabControlScripting").TabPages.ContainsKey("tabPageCommunication"));
+					scripting.Manager = null;
+				}
+				manager.Dispose();
+				ForgetPanes();
+			}
+		}
+
+		[Fact]
 		public void ResultsLogging_ExportsAReportPdf_OnlyForAResultWithQualityOrValidation()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N"));

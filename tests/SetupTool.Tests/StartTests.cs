@@ -264,6 +264,19 @@ namespace SetupTool.Tests
 			}
 		}
 
+		[Fact]
+		public void EditPaste_WithAnEmptyClipboard_PastesNothing()
+		{
+			using (StandIn reader = new StandIn())
+			using (Start start = new Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				Clipboard.Clear();
+				start.ClickMenu("&Edit", "Paste");
+				Assert.True(start.Manager.Connected);
+			}
+		}
+
 		/// <summary>Answers a message box with its Yes button.</summary>
 		private static bool Yes(Form form)
 		{

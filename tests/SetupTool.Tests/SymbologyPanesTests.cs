@@ -63,6 +63,20 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void SymbologyPane_TakesTheLanguageBeforeItIsBound()
+		{
+			using (MainGuiManager main = new MainGuiManager(null))
+			{
+				SymbologyPane pane = new SymbologyPane(main);
+				using (Form host = Host(pane))
+				{
+					pane.SetLanguage();
+					Assert.Equal(UIResources.GetString("gb1DBarcodeStacked"), Find<GroupBox>(pane, "groupBoxTraining1dBarcode").Text);
+				}
+			}
+		}
+
+		[Fact]
 		public void FeaturesTheDeviceLacks_HideTheirTabsAndControls()
 		{
 			using (StandIn reader = new StandIn("DM8100", ""))

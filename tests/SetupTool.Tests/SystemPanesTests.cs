@@ -469,6 +469,49 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void TwoInputs_EachInputKeepsItsOwnEdge()
+		{
+			using (StandIn reader = new StandIn("CIC2A30", ""))
+			{
+				reader.Set("/Communication/Interfaces/Input/Input 0/Rising edge", "True");
+				ManagerBase manager = reader.Connect();
+				using (Form form = new Form())
+				using (SystemSettingsTwoInputs page = new SystemSettingsTwoInputs())
+				{
+					form.Controls.Add(page);
+					form.Show();
+					page.Init(manager);
+					Assert.Equal(new[] { "True", "False" }, reader.ApplyAndReadBack(manager,
+						"/Communication/Interfaces/Input/Input 0/Rising edge", "/Communication/Interfaces/Input/Input 1/Rising edge"));
+					page.UnInit();
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void HeightSensor_BeamSpacingArrowMovesOneStep()
+		{
+			using (StandIn reader = new StandIn("DM300", ""))
+			{
+				ManagerBase manager = reader.Connect();
+				using (Form form = new Form())
+				using (SystemSettingsHeightSensor page = new SystemSettingsHeightSensor())
+				{
+					form.Controls.Add(page);
+					page.Init(manager);
+					form.Show();
+					NumericUpDown spacing = Find<NumericUpDown>(page, "numericUpDownBeamSpacing");
+					spacing.UpButton();
+					Leave(spacing);
+					Assert.Equal(new[] { "1" }, reader.ApplyAndReadBack(manager, "/Height-Sensor/Light Curtain (Digital)/Beam Spacing (um)"));
+					page.UnInit();
+				}
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
 		public void BufferSettings_ChosenImagesToBufferAndOverwriteReachTheDevice()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))
