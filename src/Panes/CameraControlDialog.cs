@@ -600,11 +600,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		//</summary>
 		protected void OnTabPageChanged(EventArgs e)
 		{
-			// When nobody subscribes, the change goes straight to the manager, and mManager must
-			// be non-null at that point.
+			// When nobody subscribes, the change goes straight to the manager, if one is set.
 			if (cp != null)
 				cp(this, e);
-			else
+			else if (mManager != null)
 				mManager.OnTabIndexChanged(this,e);
 		}
 

@@ -788,9 +788,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		private void tabControlCommunicationSettings_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// This assumes mManager is set. During init the manager is assigned before SelectTab
-			// can raise this event.
-			mManager.OnTabIndexChanged(this, e);
+			// Not forwarded while no manager is set. During init the manager is assigned before
+			// SelectTab can raise this event.
+			if (mManager != null)
+				mManager.OnTabIndexChanged(this, e);
         }
 
         /// <summary>

@@ -1170,13 +1170,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// <param name="e"></param>
         protected void OnTabPageChanged(EventArgs e)
         {
-            // With no subscriber, the tab change is passed to the manager instead. This needs
-            // Manager to be set.
+            // With no subscriber, the tab change is passed to the manager instead, if one is
+            // set.
             if (tabControlFocusSweepChanged != null)
             {
                 tabControlFocusSweepChanged(this, e);
             }
-            else
+            else if (mManager != null)
             {
                 mManager.OnTabIndexChanged(this, e);
             }

@@ -1165,7 +1165,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void tabControlImageRecordPlayback_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mManager.OnTabIndexChanged(this, e);
+            if (mManager != null)
+            {
+                mManager.OnTabIndexChanged(this, e);
+            }
         }
         
         #region VCR Button Handlers

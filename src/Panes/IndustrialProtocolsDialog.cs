@@ -734,7 +734,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void tabControlIndustrialProtocols_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Tab switches are forwarded to the manager with this dialog as the sender.
-            mManager.OnTabIndexChanged(this, e);
+            if (mManager != null)
+            {
+                mManager.OnTabIndexChanged(this, e);
+            }
         }
 
         #endregion

@@ -691,9 +691,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void tabControlNetworkSettings_SelectedIndexChanged(object sender, 
 			System.EventArgs e)
 		{
-			// Forwards tab changes to the manager. This depends on mManager being set while the
-			// tab control raises events.
-			mManager.OnTabIndexChanged(this, e);
+			// Forwards tab changes to the manager, if one is set.
+			if (mManager != null)
+			{
+				mManager.OnTabIndexChanged(this, e);
+			}
 		}
 
 		public int FTPBufferedImageCount

@@ -840,9 +840,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void tabControlPSRE_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			UpdateInfo();
-			// Runs after UpdateInfo. It assumes a manager is bound; mManager is null before the
+			// Runs after UpdateInfo, and only while a manager is bound; mManager is null before the
 			// first bind and after unbind.
-			mManager.OnTabIndexChanged(this, e);
+			if (mManager != null)
+				mManager.OnTabIndexChanged(this, e);
 		}
 
 		private void linkLabelInfo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

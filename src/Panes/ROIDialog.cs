@@ -355,7 +355,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 tabControlROIChanged(this, e);
             }
-            else
+            else if (mManager != null)
                 mManager.OnTabIndexChanged(this, e);
         }
 

@@ -840,9 +840,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void tabControlDataFormatting_SelectedIndexChanged(object sender, EventArgs e)
         {
             UpdateInfo();
-            // mManager is dereferenced without a null check, so this relies on a manager being
-            // assigned whenever the tab selection changes.
-            mManager.OnTabIndexChanged(this, e);
+            // A tab change while no manager is assigned is not forwarded.
+            if (mManager != null)
+            {
+                mManager.OnTabIndexChanged(this, e);
+            }
         }
 
         private void linkLabelInfo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -528,7 +528,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             // Tab changes are forwarded so the manager can follow the page shown in
             // CurrentTabPage.
-            mManager.OnTabIndexChanged(this, e);
+            if (mManager != null)
+                mManager.OnTabIndexChanged(this, e);
         }
 
         private BooleanParameter presentationModeParameter;

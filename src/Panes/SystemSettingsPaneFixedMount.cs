@@ -830,7 +830,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void tabControlIO_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Tab changes are reported to the manager with this pane as the sender.
-            mManager.OnTabIndexChanged(this, e);
+            if (mManager != null)
+                mManager.OnTabIndexChanged(this, e);
         }
 
         #region Windows Form Designer generated code
