@@ -659,6 +659,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// until a later assignment.
 				if(value != null)
 				{
+					if(mManager != null)
+						UnInit();
 					mManager = value;
 					if(mManager.SetupContainer != null)
 						Init();

@@ -389,6 +389,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 //if set to a valid object
                 if (value != null)
                 {
+                    if (mManager != null)
+                    {
+                        UnInit();
+                    }
                     // Init runs only once the manager has a SetupContainer; without it the
                     // controls keep their designer state.
                     mManager = value;

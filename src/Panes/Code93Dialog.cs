@@ -530,6 +530,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// tears down only when a manager was set.
 				if (value != null)
 				{
+					if (mManager != null)
+					{
+						UnInit();
+					}
 					mManager = value;
 					if (mManager.SetupContainer != null)
 					{

@@ -1196,6 +1196,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// reference is dropped.
 				if (value != null)
 				{
+					if (mManager != null)
+						UnInit();
 					mManager = value;
 					if (mManager.SetupContainer != null)
 						this.Init();

@@ -198,6 +198,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             { 
                 if (value != null)
                 {
+                    if (this.mManager != null)
+                    {
+                        this.UnInit();
+                    }
                     mManager = value;
                     if (this.mManager.SetupContainer != null)
                     {

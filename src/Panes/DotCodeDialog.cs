@@ -244,11 +244,21 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         }
 
         /// <summary>
-        /// Runs when the manager is reset to null. It drops the dependent-parameter subscriptions
-        /// and the table view nodes.
+        /// Runs when the manager is reset to null or replaced. It drops the value handlers, the
+        /// dependent-parameter subscriptions and the table view nodes.
         /// </summary>
         public void UnInit()
         {
+            if (minNumberOfDataRowsParameter != null)
+                minNumberOfDataRowsParameter.ValueChanged -= new Cognex.GalnoRia.DataMan.DataObjects.Parameters.ParameterValueChangedHandler(minNumberOfDataRowsParameter_ValueChanged);
+            if (maxNumberOfDataRowsParameter != null)
+                maxNumberOfDataRowsParameter.ValueChanged -= new Cognex.GalnoRia.DataMan.DataObjects.Parameters.ParameterValueChangedHandler(maxNumberOfDataRowsParameter_ValueChanged);
+            if (minNumberOfDataColumnsParameter != null)
+                minNumberOfDataColumnsParameter.ValueChanged -= new Cognex.GalnoRia.DataMan.DataObjects.Parameters.ParameterValueChangedHandler(minNumberOfDataColumnsParameter_ValueChanged);
+            if (maxNumberOfDataColumnsParameter != null)
+                maxNumberOfDataColumnsParameter.ValueChanged -= new Cognex.GalnoRia.DataMan.DataObjects.Parameters.ParameterValueChangedHandler(maxNumberOfDataColumnsParameter_ValueChanged);
+            if (polarityParameter != null)
+                polarityParameter.ValueChanged -= new Cognex.GalnoRia.DataMan.DataObjects.Parameters.ParameterValueChangedHandler(polarityParameter_ValueChanged);
             UnSubscribeDependentParams();
             ClearTableViewNodes();
         }
@@ -266,6 +276,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 // later assignment.
                 if (value != null)			// Set setup manager
                 {
+                    if (mManager != null)
+                    {
+                        UnInit();
+                    }
                     mManager = value;
 
 

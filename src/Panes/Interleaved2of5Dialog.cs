@@ -688,6 +688,10 @@ panelCodeSize.Visible = dialogIsVisible;
                 // clearing twice does nothing.
                 if (value != null)
                 {
+                    if (mManager != null)
+                    {
+                        UnInit();
+                    }
                     mManager = value;
 
                     //business inits are done only if device is  online

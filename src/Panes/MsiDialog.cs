@@ -103,6 +103,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
                 if (null != value)
                 {
+                    if (null != mManager)
+                    {
+                        UnInit();
+                    }
                     mManager = value;
 
                     if (null != mManager.SetupContainer)

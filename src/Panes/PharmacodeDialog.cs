@@ -431,6 +431,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 if (value != null)
                 {
+                    if (mManager != null)
+                    {
+                        UnInit();
+                    }
                     mManager = value;
                     if (mManager.SetupContainer != null)
                     {

@@ -264,6 +264,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// exist.
 				if(value != null)
 				{
+					if(mManager != null)
+					{
+						UnInit();
+					}
 					mManager			= value;
 					if(mManager.SetupContainer != null)
 					{

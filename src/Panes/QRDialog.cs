@@ -840,6 +840,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				new ParameterValueChangedHandler(flexibleGridSizeParameter_ValueChanged);
 			if (maximumGridSizeParameter != null) maximumGridSizeParameter.ValueChanged -=
 				new ParameterValueChangedHandler(maximumGridSizeParameter_ValueChanged);
+			if (processControlMetricsParameter != null) processControlMetricsParameter.ValueChanged -=
+				new ParameterValueChangedHandler(processControlMetricsParameter_ValueChanged);
 
 			UnSubscribeDependentParams();
 			ClearTableViewNodes();
@@ -857,6 +859,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// Assigning null runs UnInit and releases the manager, but only if one was set.
 				if (value != null)
 				{
+					if (mManager != null)
+					{
+						UnInit();
+					}
 					mManager = value;
 					if (mManager.SetupContainer != null)
 					{

@@ -920,6 +920,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 if (null != value)
                 {
+                    if (null != mManager)
+                    {
+                        UnInit();
+                    }
                     mManager = value;
                     if (null != mManager.SetupContainer)
                     {

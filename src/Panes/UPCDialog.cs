@@ -349,10 +349,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             get {return mManager;}
             set
             {
-                // A new manager replaces the old one without UnInit, so its handlers stay attached
-                // to the earlier parameters; Init only runs once a SetupContainer is present.
+                // A new manager UnInits the old one first, so no handlers stay attached to the
+                // earlier parameters; Init only runs once a SetupContainer is present.
                 if (value != null)
                 {
+                    if (mManager != null)
+                    {
+                        UnInit();
+                    }
                     mManager = value;
                     if (mManager.SetupContainer != null)
                     {
