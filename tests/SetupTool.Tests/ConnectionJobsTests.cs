@@ -17,7 +17,7 @@ using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
-	/// <summary>Connection and start jobs (issue 26) as a user meets them, with the stand-in on loopback.</summary>
+	/// <summary>Connection and start jobs as a user meets them, with the stand-in on loopback.</summary>
 	public class ConnectionJobsTests
 	{
 		/// <summary>The program's main window as the start tests make it; answer handles its modal windows.</summary>

@@ -19,7 +19,7 @@ using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
-	/// <summary>The connection pane (issue 22) against the device stand-in on loopback.</summary>
+	/// <summary>The connection pane against the device stand-in on loopback.</summary>
 	public class ConnectionPaneTests
 	{
 		/// <summary>

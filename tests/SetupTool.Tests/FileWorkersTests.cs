@@ -13,7 +13,7 @@ using Xunit;
 
 namespace SetupTool.Tests
 {
-	/// <summary>Progress dialogs, image and firmware workers (issue 28), image training and the buffered-image count (issue 34) through the main window, with the stand-in on loopback.</summary>
+	/// <summary>Progress dialogs, image and firmware workers, image training and the buffered-image count through the main window, with the stand-in on loopback.</summary>
 	public class FileWorkersTests
 	{
 		private const string GainPath = "/Camera/Gain";

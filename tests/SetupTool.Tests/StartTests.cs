@@ -15,7 +15,7 @@ using Xunit;
 
 namespace SetupTool.Tests
 {
-	/// <summary>The start (issue 23): the program's own main window from a command line, with the stand-in on loopback.</summary>
+	/// <summary>The program's own main window from a command line, with the stand-in on loopback.</summary>
 	public class StartTests
 	{
 		private const string BeepLengthPath = "/Communication/Interfaces/Output/Good read/Beep length";

@@ -10,8 +10,8 @@ using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
-	/// <summary>The panes and tabs of issue 14 against the device stand-in on loopback.</summary>
-	public class NewPanesTests
+	/// <summary>The test-mode, results and history panes and several tabs and dialogs against the device stand-in on loopback.</summary>
+	public class PanesAndTabsTests
 	{
 		[Fact]
 		public void TestModePane_TogglesTestModeOnTheDevice()
@@ -122,7 +122,7 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void NewTabsAndDialogs_ASettingChangedOnEachReachesTheDeviceAfterApply()
+		public void TabsAndDialogs_ASettingChangedOnEachReachesTheDeviceAfterApply()
 		{
 			// A handheld with WiFi, so that its WiFi timeouts are there too.
 			using (StandIn reader = new StandIn("DM860", ""))

@@ -10,8 +10,8 @@ using static SetupTool.Tests.StandIn;
 
 namespace SetupTool.Tests
 {
-	/// <summary>ManagerBase part 2 (reads, firmware, logs, formatting, read setups) against the device stand-in on loopback.</summary>
-	public class ManagerPart2Tests
+	/// <summary>ManagerBase reads, firmware, logs, formatting and read setups against the device stand-in on loopback.</summary>
+	public class ManagerReadsAndDeviceFilesTests
 	{
 		private const string GainPath = "/Camera/Gain";
 
