@@ -809,7 +809,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.buttonForceNetworkSettings.Enabled = false;
 		}
 
-		private void mManager_ConnectedChanged1(object sender, System.EventArgs e)
+		private void mManager_ConnectedChanged(object sender, System.EventArgs e)
 		{
 			if (!this.IsDisposed && mManager != null)
 			{

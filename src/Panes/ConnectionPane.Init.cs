@@ -642,7 +642,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             mManager.DeveloperMode = DevMode.EmulatorLicensed;
             mManager.AuthorizationRequired_EventHandler += new AuthorizationRequiredHandler(mManager_AuthorizationRequired);
-            mManager.ConnectedChanged += new EventHandler(mManager_ConnectedChanged1);
+            mManager.ConnectedChanged += new EventHandler(mManager_ConnectedChanged);
             mManager.ConnectionLost += new HttpPutCodeHandler(mManager_ConnectionLost);
 
             if (mManager.Connected)
@@ -659,7 +659,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             if (mManager != null)
             {
-                mManager.ConnectedChanged -= new EventHandler(mManager_ConnectedChanged1);
+                mManager.ConnectedChanged -= new EventHandler(mManager_ConnectedChanged);
                 mManager.ConnectionLost -= new HttpPutCodeHandler(mManager_ConnectionLost);
                 mManager.AuthorizationRequired_EventHandler -= new AuthorizationRequiredHandler(mManager_AuthorizationRequired);
                 mManager = null;

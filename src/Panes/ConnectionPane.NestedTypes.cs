@@ -447,8 +447,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
                     // Despite the name, this value is in milliseconds. The highlight lasts 3000
                     // ms.
-                    double secondsSinceFound = System.DateTime.Now.Subtract(ndi.TimeDiscoveredProp).TotalMilliseconds;
-                    if (secondsSinceFound < 3000)
+                    double millisecondsSinceFound = System.DateTime.Now.Subtract(ndi.TimeDiscoveredProp).TotalMilliseconds;
+                    if (millisecondsSinceFound < 3000)
                     {
                         if (index < 0)
                         {
@@ -462,9 +462,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         // 1000 ms it blends toward the normal colour; at 2500 ms green is half of
                         // 192 plus half of the normal channel. The red term blends from the normal
                         // colour's G channel and the green term from its R channel.
-                        double textRedValue = (secondsSinceFound < 2000.0) ? 0.0 : (((double)textColor.G) * (3000.0 - secondsSinceFound) / 1000.0);
-                        double textGreenValue = (secondsSinceFound < 2000.0) ? 192.0 : (((double)textColor.R) * (secondsSinceFound - 2000) / 1000.0) + 192.0 * (3000.0 - secondsSinceFound) / 1000.0;
-                        double textBlueValue = (secondsSinceFound < 2000.0) ? 0.0 : (((double)textColor.B) * (3000.0 - secondsSinceFound) / 1000.0);
+                        double textRedValue = (millisecondsSinceFound < 2000.0) ? 0.0 : (((double)textColor.G) * (3000.0 - millisecondsSinceFound) / 1000.0);
+                        double textGreenValue = (millisecondsSinceFound < 2000.0) ? 192.0 : (((double)textColor.R) * (millisecondsSinceFound - 2000) / 1000.0) + 192.0 * (3000.0 - millisecondsSinceFound) / 1000.0;
+                        double textBlueValue = (millisecondsSinceFound < 2000.0) ? 0.0 : (((double)textColor.B) * (3000.0 - millisecondsSinceFound) / 1000.0);
                         brushForeground = new SolidBrush(Color.FromArgb(255, (int)textRedValue, (int)textGreenValue, (int)textBlueValue));
                     }
                     else

@@ -251,10 +251,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					localizedAppIds.TryGetValue(s,out t);
 				    if (t!=null)
 					{
-						string isrxnoperations = Regex.Escape(s); 
+						string escapedAppId = Regex.Escape(s); 
 						// This replaces every occurrence in one pass. A repeated identifier is
 						// then already converted when its later matches are visited.
-						str = Regex.Replace(str, isrxnoperations , t);
+						str = Regex.Replace(str, escapedAppId , t);
 					}
 				}
 			}

@@ -2856,11 +2856,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				if (readerListViewNetwork.Focused)
 				{
-					System.Windows.Forms.ListView.SelectedListViewItemCollection selectedItYems = readerListViewNetwork.SelectedItems;
-					if (selectedItYems.Count > 0)
+					System.Windows.Forms.ListView.SelectedListViewItemCollection selectedItems = readerListViewNetwork.SelectedItems;
+					if (selectedItems.Count > 0)
 					{
 						string selectedText = "";
-						foreach (ListViewItem lvItem in selectedItYems)
+						foreach (ListViewItem lvItem in selectedItems)
 						{
 							if (selectedText.Length > 0)
 								selectedText += "\r\n";
@@ -2874,11 +2874,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				if (readerListViewGroup.Focused)
 				{
-					System.Windows.Forms.ListView.SelectedListViewItemCollection selectedItYems = readerListViewGroup.SelectedItems;
-					if (selectedItYems.Count > 0)
+					System.Windows.Forms.ListView.SelectedListViewItemCollection selectedItems = readerListViewGroup.SelectedItems;
+					if (selectedItems.Count > 0)
 					{
 						string selectedText = "";
-						foreach (ListViewItem lvItem in selectedItYems)
+						foreach (ListViewItem lvItem in selectedItems)
 						{
 							if (selectedText.Length > 0)
 								selectedText += "\r\n";
