@@ -916,7 +916,7 @@ namespace Cognex.GalnoRia.DataMan.UI
                         return false;
 
                     // May upload only in Internal Trigger mode.
-                    bool correctTriggerMode = triggerTypeParameter != null && (int)triggerTypeParameter.Value == (int)Commands016.TriggerMode.Internal;
+                    bool correctTriggerMode = triggerTypeParameter != null && triggerTypeParameter.Value == (int)Commands016.TriggerMode.Internal;
                     if (!correctTriggerMode)
                         return false;
 

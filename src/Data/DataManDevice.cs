@@ -17,7 +17,7 @@ namespace Cognex.GalnoRia.DataMan.Data
         /// </summary>
         public static DeviceID DetermineSetupToolDeviceId(DataManFirmwareDeviceId firmwareDeviceTypeId)
         {
-            DeviceID id = (DeviceID)(int)firmwareDeviceTypeId;
+            DeviceID id = (DeviceID)firmwareDeviceTypeId;
             return Enum.IsDefined(typeof(DeviceID), id) ? id : DeviceID.Unknown;
         }
 

@@ -21,7 +21,7 @@ namespace Cognex.GalnoRia.DataMan.Business
                 return false;
             }
             DataManDeviceDetails details = new DataManDeviceDetails();
-            details.Init("0.0", "0.0", (DataManFirmwareDeviceId)(int)id, DataObjects.CommunicationInterface.None, DataObjects.ConnectionMethod.Network);
+            details.Init("0.0", "0.0", (DataManFirmwareDeviceId)id, DataObjects.CommunicationInterface.None, DataObjects.ConnectionMethod.Network);
             return !details.IsDataMatrixAlgorithmSelectable;
         }
     }

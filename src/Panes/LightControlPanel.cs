@@ -546,7 +546,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
 
             if (targetLedParameter != null) // Get the aimer state 
-                states.Add("AIMER_IMAGE", DeviceUtils.GetAimerEnabledState(targetLedParameter));
+                states.Add(LightControl.AimerKey, DeviceUtils.GetAimerEnabledState(targetLedParameter));
 
             lightControl.UpdateLightStates(states); // Deploy the states to the control
 	    }
@@ -560,7 +560,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 // LightParameters as well.
                 var param = _lightControlResources.LightParameters[change.Key];
 
-                if (change.Key == "AIMER_IMAGE")
+                if (change.Key == LightControl.AimerKey)
                 {
                     DeviceUtils.SetAimerEnabledState(mManager.DeviceDetails, targetLedParameter, change.Value);
                 }
@@ -981,7 +981,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void paramToSubscribe_ValueChanged(object sender, ParameterValueChangedEventArgs e)
 		{
 			// Events can still arrive after UnInit has cleared the manager.
-			if (mManager == null) return;	// cpp7556 strange entry to this function
+			if (mManager == null) return;
 
             // Same condition as in Init, which decides whether the radio buttons are in use at
             // all.
@@ -1010,7 +1010,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					 *by the existence of illuminationParameter. */
 					radioButtonOff.Enabled = radioButtonInternal.Enabled = mManager.EvaluateExpression(illuminationParameter.State, illuminationParameter);
 					
-					// cpp7493
 					bool isIlluminationReserved = IsExternalIlluminationReserved();
 					// additional check: different devices have different ways of OUT pin control. Here checked for DM8500
 					if (illuminationParameter != null)
@@ -1132,7 +1131,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// </summary>
 		private void UpdateExternalIlluminationEnabled()
 		{
-			// cpp7493
 			bool isIlluminationReserved = IsExternalIlluminationReserved();
 			// additional check: different devices have different ways of OUT pin control. Here checked for DM8500
 			if (illuminationParameter != null)

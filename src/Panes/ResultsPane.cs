@@ -2021,7 +2021,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 this.buttonXPLearnCode.Location = new System.Drawing.Point(spacing, this.buttonXPLearnCode.Top);
                 this.buttonXPOptBrightness.Location = new System.Drawing.Point((2 * spacing) + this.buttonXPLearnCode.Width, this.buttonXPOptBrightness.Top);
 
-                // #3203: Make sure the label width is always correct based on the available control width
+                // Make sure the label width is always correct based on the available control width
                 this.labelCode.Width = this.groupBoxLastRead.Width - labelCode.Location.X - 16;
             }
             #endregion

@@ -628,7 +628,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             bool showLastSuccessfulDecode;
             String startSetupLabel;
             // -1 stands for "no trigger type parameter" and always reaches the default branch.
-            GetLastSuccessfulDecodeSettings(mManager.DeviceDetails.MountType, triggerTypeParameter != null ? (int)triggerTypeParameter.Value : -1, out showLastSuccessfulDecode, out startSetupLabel);
+            GetLastSuccessfulDecodeSettings(mManager.DeviceDetails.MountType, triggerTypeParameter != null ? triggerTypeParameter.Value : -1, out showLastSuccessfulDecode, out startSetupLabel);
 
             if (showLastSuccessfulDecode) {
                 radioButtonStartSetup.Visible = true;

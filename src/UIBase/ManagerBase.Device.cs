@@ -137,7 +137,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			mDeviceID = DataManDeviceDetails.GetDeviceIDFromModelName(IdentityValue("model"));
 			mDeviceVersion = new DeviceVersion(IdentityValue("firmware"));
 			DataManDeviceDetails details = new DataManDeviceDetails();
-			details.Init(IdentityValue("firmware"), IdentityValue("firmware"), (DataManFirmwareDeviceId)(int)mDeviceID,
+			details.Init(IdentityValue("firmware"), IdentityValue("firmware"), (DataManFirmwareDeviceId)mDeviceID,
 				cp.ConnectionMethod == ConnectionMethod.Serial ? CommunicationInterface.Serial : CommunicationInterface.Ethernet,
 				cp.ConnectionMethod);
 			mDeviceDetails = details;

@@ -59,21 +59,21 @@ namespace SetupTool.Tests
             Assert.False(DataManDeviceDetails.DeviceSupports(ApplicationFeature.TestMode, DeviceID.Unknown));
 
             DataManDeviceDetails fixedMount = new DataManDeviceDetails();
-            fixedMount.Init("0.0", "5.2.0", (DataManFirmwareDeviceId)(int)DeviceID.DM300, CommunicationInterface.Ethernet, ConnectionMethod.tcpIp);
+            fixedMount.Init("0.0", "5.2.0", (DataManFirmwareDeviceId)DeviceID.DM300, CommunicationInterface.Ethernet, ConnectionMethod.tcpIp);
             Assert.True(fixedMount.Supports(ApplicationFeature.TestMode));
             Assert.Equal(DataManDeviceDetails.DeviceMountType.FixedMount, fixedMount.MountType);
             Assert.True(fixedMount.IsCommLayerConfigurable(CommunicationLayerType.ETHERNET));
             Assert.True(fixedMount.PubliclySupportedScripts.Count > 0);
 
             DataManDeviceDetails handheld = new DataManDeviceDetails();
-            handheld.Init("0.0", "5.2.0", (DataManFirmwareDeviceId)(int)DeviceID.DM8100, CommunicationInterface.Serial, ConnectionMethod.comPort);
+            handheld.Init("0.0", "5.2.0", (DataManFirmwareDeviceId)DeviceID.DM8100, CommunicationInterface.Serial, ConnectionMethod.comPort);
             Assert.False(handheld.Supports(ApplicationFeature.TestMode));
             Assert.False(handheld.IsCommLayerConfigurable(CommunicationLayerType.Ethernet));
             Assert.Empty(handheld.PubliclySupportedScripts);
 
             // The firmware id is the DeviceID number; a base station on Bluetooth is the Bluetooth base.
             Assert.Equal(DeviceID.Unknown, DataManDevice.DetermineSetupToolDeviceId(DataManFirmwareDeviceId.Invalid));
-            Assert.Equal(DeviceID.DM8050_BT_Base, DataManDevice.DetermineSetupToolDeviceId((DataManFirmwareDeviceId)(int)DeviceID.DM8000_Base, CommunicationInterface.BT));
+            Assert.Equal(DeviceID.DM8050_BT_Base, DataManDevice.DetermineSetupToolDeviceId((DataManFirmwareDeviceId)DeviceID.DM8000_Base, CommunicationInterface.BT));
             Assert.True(DataManDevice.IsOrderValid(DataManDevice.GetDeviceOrder(DeviceID.DM300)));
             Assert.False(DataManDevice.IsOrderValid(DataManDevice.GetDeviceOrder(DeviceID.Unknown)));
         }
@@ -149,7 +149,7 @@ namespace SetupTool.Tests
         private static NetworkDevice Device(PhysicalAddress mac, string address)
         {
             return new NetworkDevice(mac, "1A2B", "DM300", true, IPAddress.Parse(address), IPAddress.Parse("255.0.0.0"), null, null, "",
-                "reader", "", "5.2.0", 80, 23, "", (DataManFirmwareDeviceId)(int)DeviceID.DM300, CommunicationInterface.Ethernet);
+                "reader", "", "5.2.0", 80, 23, "", (DataManFirmwareDeviceId)DeviceID.DM300, CommunicationInterface.Ethernet);
         }
 
         #region A self-signed certificate, DER encoded
