@@ -1807,10 +1807,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// </summary>
         private void buttonFullImage_Click(object sender, EventArgs e)
         {
-            if (roiLeftParameter != null)   { textBoxLeft.Text = roiLeftParameter.Min.ToString(); }
-            if (roiTopParameter != null)    { textBoxTop.Text = roiTopParameter.Min.ToString(); }
-            if (roiRightParameter != null)  { textBoxRight.Text = roiRightParameter.Max.ToString(); }
-            if (roiBottomParameter != null) { textBoxBottom.Text = roiBottomParameter.Max.ToString(); }
+            if (roiLeftParameter != null)
+                textBoxLeft.Text = roiLeftParameter.Min.ToString();
+            if (roiTopParameter != null)
+                textBoxTop.Text = roiTopParameter.Min.ToString();
+            if (roiRightParameter != null)
+                textBoxRight.Text = roiRightParameter.Max.ToString();
+            if (roiBottomParameter != null)
+                textBoxBottom.Text = roiBottomParameter.Max.ToString();
             if (mManager.DeviceDetails.IsCameraFovSupported)  // camera fov supported
             {
                 if (textBoxCamLeft.Enabled)

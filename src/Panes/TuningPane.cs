@@ -842,12 +842,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 weightBrightnessParameter.ValueChanged -= weightBrightnessParameter_ValueChanged;
             }
             if (_lightControlParameterNames != null)
-            foreach (String param_name in _lightControlParameterNames)
             {
-                BooleanParameter param = _lightControlResources.LightParameters[param_name] as BooleanParameter;
-                if (param != null)
+                foreach (String param_name in _lightControlParameterNames)
                 {
-                    param.ValueChanged -= this.light_param_ValueChanged;
+                    BooleanParameter param = _lightControlResources.LightParameters[param_name] as BooleanParameter;
+                    if (param != null)
+                    {
+                        param.ValueChanged -= this.light_param_ValueChanged;
+                    }
                 }
             }
             if (this.internalIntensityParameter != null)
