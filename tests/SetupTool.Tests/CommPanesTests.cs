@@ -243,7 +243,7 @@ namespace SetupTool.Tests
 				// the deadline every modal window is closed, so the test cannot hang.
 				List<string> messages = new List<string>();
 				bool answered = false;
-				DateTime deadline = DateTime.Now.AddSeconds(20);
+				DateTime deadline = DateTime.Now.AddSeconds(60);
 				answer.Interval = 100;
 				answer.Tick += delegate
 				{

@@ -60,7 +60,7 @@ namespace SetupTool.Tests
 		{
 			string firmware = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_5.3.0.bin.gz");
 			File.WriteAllBytes(firmware, new byte[] { 1, 2, 3 });
-			DateTime deadline = DateTime.Now.AddSeconds(30);
+			DateTime deadline = DateTime.Now.AddSeconds(90);
 			bool ended = false;
 			using (StandIn reader = new StandIn("DM300", ""))
 			using (StartTests.Start start = Start(reader, delegate(Form form)

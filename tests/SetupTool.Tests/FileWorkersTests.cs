@@ -21,14 +21,14 @@ namespace SetupTool.Tests
 		/// <summary>
 		/// The main window (StartTests.Start) connected to the stand-in, its message boxes shown: file dialogs
 		/// are answered with file, message boxes kept in messages and answered No (else closed); other modal
-		/// windows end by themselves, or 20 s on are closed and told in messages, so no test hangs.
+		/// windows end by themselves, or 60 s on are closed and told in messages, so no test hangs.
 		/// </summary>
 		private static StartTests.Start Main(StandIn reader, List<string> messages, string file = null)
 		{
 			StartTests.Start main = new StartTests.Start(reader, "-connect", "127.0.0.1");
 			main.WaitForConnection();
 			Program.MainGuiManager.ShowMessageBoxesEnabled = true;
-			DateTime deadline = DateTime.Now.AddSeconds(20);
+			DateTime deadline = DateTime.Now.AddSeconds(60);
 			main.Answer = delegate(Form form)
 			{
 				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);

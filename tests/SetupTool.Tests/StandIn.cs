@@ -98,7 +98,7 @@ namespace SetupTool.Tests
 			Application.ThreadException += Fault;
 			// A modal window still open at two ticks (such as the program's box telling of a fault on
 			// this thread) is closed, so that a wait ends within its limit.
-			mBoxes.Interval = 10000;
+			mBoxes.Interval = 30000;
 			mBoxes.Tick += delegate
 			{
 				List<Form> open = new List<Form>();
@@ -254,10 +254,13 @@ namespace SetupTool.Tests
 			Assert.False(manager.AnyParameterChanges);
 		}
 
-		/// <summary>Pumps the message loop until the condition holds (at most 20 s).</summary>
+		/// <summary>
+		/// Pumps the message loop until the condition holds (at most 60 s: on a slow or shared machine a
+		/// connection that builds the main window's panes takes more than 20 s).
+		/// </summary>
 		public static void WaitFor(Func<bool> condition)
 		{
-			DateTime end = DateTime.Now.AddSeconds(20);
+			DateTime end = DateTime.Now.AddSeconds(60);
 			while (!condition() && DateTime.Now < end)
 			{
 				Application.DoEvents();

@@ -361,10 +361,10 @@ namespace SetupTool.Tests
 				((IntegerParameter)start.Manager.CurrentParameter(BeepLengthPath)).Value = 250;
 				Program.MainGuiManager.ShowMessageBoxesEnabled = true;
 				start.Answer = Yes;
-				// The program's loop runs until the window ends it (at most 20 s).
+				// The program's loop runs until the window ends it (at most 60 s).
 				ApplicationContext loop = new ApplicationContext(start.Form);
 				bool ended = true;
-				limit.Interval = 20000;
+				limit.Interval = 60000;
 				limit.Tick += delegate { ended = false; loop.MainForm = null; Application.ExitThread(); };
 				limit.Start();
 				start.Form.BeginInvoke(new MethodInvoker(delegate { start.ClickMenu("File", "Exit"); }));
