@@ -304,10 +304,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         dialogImageQuality.SetLanguage();
                 }
 
-                // This dialog is registered here only on the language path, when setLanguageToo is
-                // true.
-                if (setLanguageToo)
-                    AddDialog(dialogImageQuality, mManager);
+                AddDialog(dialogImageQuality, mManager);
             }
             else
             {

@@ -210,6 +210,17 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
+		public void CommunicationSettingsPane_ListsTheImageQualityDialogInTheTasksOfAReaderThatSendsImagesByFTPButLiftsNone()
+		{
+			using (StandIn reader = new StandIn("DM9600WI", ""))
+			using (StartTests.Start start = new StartTests.Start(reader, "-connect", "127.0.0.1"))
+			{
+				start.WaitForConnection();
+				Assert.NotEmpty(start.Tree.Nodes.Find(UIResources.GetString("dlgBufferedImageSettings"), true));
+			}
+		}
+
+		[Fact]
 		public void ForceNetworkSettingsDialog_GivesTheReaderSelectedInTheConnectionPaneAStaticAddress()
 		{
 			using (StandIn reader = new StandIn("DM300", ""))
