@@ -475,11 +475,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					// at the first user-added node.
 					if (newDevice.IsUserAddedProp && !existingDevice.IsUserAddedProp)
 						{
-						mustInsert = true;
+						insertIndex = node.Index + 1;
 						}
 					else if (!newDevice.IsUserAddedProp && existingDevice.IsUserAddedProp)
 						{
-						insertIndex = node.Index + 1;
+						mustInsert = true;
 						}
 					else if (result > 0)
 						{

@@ -304,9 +304,10 @@ namespace SetupTool.Tests
 		}
 
 		[Fact]
-		public void AnAddressAddedByHand_StaysListedWhenOnlyTheNetworkDevicesAreRefreshed()
+		public void AnAddressAddedByHand_ListedAfterTheDiscoveredReaders_StaysListedWhenOnlyTheNetworkDevicesAreRefreshed()
 		{
-			using (Window window = new Window(FreeTcpPort(), null))
+			using (StandIn reader = new StandIn("DM300", "--name line-8"))
+			using (Window window = new Window(reader.DiscoveryPort, null))
 			{
 				window.Answer = delegate(Form form)
 				{
@@ -314,12 +315,14 @@ namespace SetupTool.Tests
 					if (dialog == null)
 						return false;
 					dialog.DeviceName = "kept";
-					dialog.IPAddress = "127.0.0.1";
+					dialog.IPAddress = "127.0.0.2";
 					((Button)dialog.AcceptButton).PerformClick();
 					return true;
 				};
+				TreeNode discovered = window.WaitForNode("nodeNetworkDevices", "line-8");
 				window.Click("buttonAddDevice");
-				window.WaitForNode("nodeNetworkDevices", "kept");
+				// Named to sort before the discovered reader, it still goes after it.
+				Assert.Equal(discovered.Index + 1, window.WaitForNode("nodeNetworkDevices", "kept").Index);
 				// The refresh button's drop-down offers the network-only refresh.
 				Control refresh = Find<Control>(window.Pane, "dropDownButtonRefreshDevices");
 				ContextMenuStrip actions = (ContextMenuStrip)refresh.GetType().GetField("contextMenuStripActions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(refresh);
