@@ -146,9 +146,9 @@ namespace Cognex.GalnoRia.DataMan.UI
   			mContentParameters.Add(targetBrightnessParameter);
   			AddTableViewNode(new TableViewIntegerNode(labelTargetBrightness, targetBrightnessParameter));
   			trackBarBrightness.Text = targetBrightnessParameter.ValueString;
-  			trackBarBrightness.Value = targetBrightnessParameter.Value;
   			trackBarBrightness.Minimum = targetBrightnessParameter.Min;
   			trackBarBrightness.Maximum = targetBrightnessParameter.Max;
+  			trackBarBrightness.Value = targetBrightnessParameter.Value;
   			labelTargetBrightnessMin.Text = targetBrightnessParameter.Min.ToString();
   			labelTargetBrightnessMax.Text = targetBrightnessParameter.Max.ToString();
   			textBoxTargetBrightness.Text = targetBrightnessParameter.ValueString;
