@@ -666,6 +666,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 BufferedImageCount = mManager.SetupContainer.StatusContainer.Statistics.ImageSlotCount;
             }
 
+            mContentParameters.Clear();
             bufferSettings.Init(mManager);
             mContentParameters.AddRange(bufferSettings.GetParameters().ToArray());
             bufferSettings.ReadBufferedImageCount += new EventHandler(settings_ReadBufferedImageCount);
@@ -728,7 +729,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 tabControlImageRecordPlayback.HideTabPage(tabPageFTPImage);
             }
 
-            mContentParameters.Clear();
             SubscribeDependentParams();
         }
 
