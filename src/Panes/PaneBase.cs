@@ -302,9 +302,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     /// </summary>
     public virtual bool Active
     {
-      // The getter always returns true and does not read mActive; derived panes that need the
-      // stored flag override this property.
-      get { return true; }
+      get { return mActive; }
       set { mActive = value; }
     }
     /// <summary>
