@@ -339,9 +339,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // Starting a read of the authenticate parameter makes the device answer with its
             // realm. The answer comes back through RealmRequired.
             mManager.GetGetOneWorker(authenticateParameter.ParameterPathIdentifier).StartWorker();
-            // Blocks the calling thread until the realm handler signals. If the device never
-            // raises RealmRequired, this wait has no timeout and does not return.
-            RealmReceived.WaitOne();
+            // Blocks the calling thread until the realm handler signals, at most as long as the
+            // read and the realm request may each take on the wire.
+            RealmReceived.WaitOne(20000, false);
           }
           finally
           {

@@ -985,8 +985,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
                         // raised quickly is not missed.
                         mManager.RealmRequired_EventHandler += new AuthorizationRequiredHandler(NetworkSettingsLocal_RealmRequired_EventHandler);
                         mManager.GetGetOneWorker(authenticateParameter.ParameterPathIdentifier).StartWorker(); // asking for any custom info 
-                        // and wait for the update
-                        RealmReceived.WaitOne();
+                        // and wait for the update, at most as long as the read and the realm
+                        // request may each take on the wire
+                        RealmReceived.WaitOne(20000, false);
                     }
                     finally {	// cleanup our handler, don't want to be notified about other stuff
                         // The finally block removes the handler even if StartWorker or the wait
