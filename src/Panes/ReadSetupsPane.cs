@@ -1462,7 +1462,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         writer.WriteLine("");
       }
       catch (Exception e)
-      { Debug.print(this, 3, e); }
+      { Debug.print(this, 3, e); throw; }
     }
 
     #endregion

@@ -58,8 +58,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             PublicDeviceInfoCollection.GetInfo(mManager, false, out parameters);
             try
             {               
-                // Any exception below is caught and logged, so the writer may keep a partial
-                // export and numParams may already have been raised.
+                // Any exception below is logged and passed on, so the caller saves no partial
+                // export.
                 parameters.Export(writer);
                 
                 // Write Table View content
@@ -142,6 +142,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             catch (Exception ex)
             {
                 Debug.print(this, 3, ex);
+                throw;
             }
         }
 
