@@ -1232,7 +1232,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     }
                     else
                     {
-                        radioButtonInternal.Checked = (illuminationParameter.ValueDescription == "Internal");
+                        radioButtonInternal.Checked = (illuminationParameter.ValueDescription == "Internal" || illuminationParameter.ValueDescription == "Enhanced" || illuminationParameter.ValueDescription == "During trigger");
                         // "During trigger" is tried first, then "Internal", then "Enhanced", so
                         // only the first existing item is written.
                         if (illuminationParameter.Items2Val.Contains("During trigger"))
